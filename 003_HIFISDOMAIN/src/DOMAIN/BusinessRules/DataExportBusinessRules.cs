@@ -1,0 +1,87 @@
+#region Using Statements
+
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+
+using HIFIS.DATA.Repositories;
+using HIFIS.DATA.UnitsOfWork;
+using HIFIS.CONTRACTS.Utilities;
+using HIFIS.MODELS.ViewModels;
+using HIFIS.DATA.EntityDataModel;
+using HIFIS.DATA.Extensions;
+using HIFIS.DATA.Security;
+using HIFIS.MODELS.Messages;
+using HIFIS.MODELS.PagedListResult;
+using HIFIS.ENUMS;
+using AutoMapper.QueryableExtensions;
+using HIFIS.MODELS.PagedListInputData;
+using HIFIS.MODELS.Validators.ValidatableTypes;
+using Zen.Barcode;
+using HIFIS_Image = HIFIS.DATA.EntityDataModel.HIFIS_Image;
+
+using Ionic.Zip;
+using HIFIS.DATA.Caching;
+using HIFIS.DATA.Caching.LookupTable;
+using HIFIS.DATA.ObjectTranslater.Translator;
+using HIFIS.DATA.ObjectTranslater;
+using HIFIS.DATA.SqlBulkInsert;
+using HIFIS.MODELS.Validators;
+using HIFIS.CONTRACTS.Services;
+using HIFIS.DOMAIN.CrystalReports;
+using System.Web.Hosting;
+using HIFIS.CONTRACTS;
+using HIFIS.CONTRACTS.Helpers;
+using HIFIS.MODELS.Validators.Validators.Services;
+using HIFIS.MODELS;
+using HIFIS.CONTRACTS.BusinessRules;
+using System.Data.SqlClient;
+using System.Data.Entity;
+using HIFIS.DATA.DomainCustomizations;
+using CsvHelper;
+using AutoMapper;
+using HIFIS.MODELS.ExportModels;
+
+#endregion Using Statements
+
+namespace HIFIS.DOMAIN.BusinessRules
+{
+    internal partial class DataExportBusinessRules : BaseBusinessRules
+    {
+        #region DataRepository
+
+        private DataRepository<HIFIS_Clients> drClients;
+        private DataRepository<HIFIS_CountryTypes> drCountryTypes;
+        private DataRepository<HIFIS_DataExports> drDataExports;
+        private DataRepository<EXPORT_ExportProgress> drExportProgress;
+        private DataRepository<EXPORT_Clients> drExportClients;
+        private DataRepository<EXPORT_Stays> drExportStays;
+        private DataRepository<EXPORT_Turnaways> drExportTurnaways;
+        private DataRepository<EXPORT_Indicators> drExportIndicators;
+        private DataRepository<EXPORT_Organizations> drExportOrganizations;
+        private DataRepository<EXPORT_CustomLookups> drExportCustomLookups;
+        private DataRepository<EXPORT_BedCountHistory> drExportBedCountHistory;
+
+        #endregion DataRepository
+
+        #region Constructors
+
+        public DataExportBusinessRules(UnitOfWork UnitOfWork) :
+            base(UnitOfWork)
+        {
+            drClients = new DataRepository<HIFIS_Clients>(UnitOfWork);
+            drCountryTypes = new DataRepository<HIFIS_CountryTypes>(UnitOfWork);
+            drDataExports = new DataRepository<HIFIS_DataExports>(UnitOfWork);
+            drExportProgress = new DataRepository<EXPORT_ExportProgress>(UnitOfWork);
+            drExportClients = new DataRepository<EXPORT_Clients>(UnitOfWork);
+            drExportStays = new DataRepository<EXPORT_Stays>(UnitOfWork);
+            drExportTurnaways = new DataRepository<EXPORT_Turnaways>(UnitOfWork);
+            drExportIndicators = new DataRepository<EXPORT_Indicators>(UnitOfWork);
+            drExportOrganizations = new DataRepository<EXPORT_Organizations>(UnitOfWork);
+            drExportCustomLookups = new DataRepository<EXPORT_CustomLookups>(UnitOfWork);
+            drExportBedCountHistory = new DataRepository<EXPORT_BedCountHistory>(UnitOfWork);
+            LogServiceSource = "DataExport";
+        }
+
+        #endregion Constructors
+    }
+}

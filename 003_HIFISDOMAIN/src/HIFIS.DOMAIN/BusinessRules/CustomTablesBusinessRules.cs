@@ -1,0 +1,69 @@
+using HIFIS.CONTRACTS.WCFContracts.DataContracts;
+using HIFIS.CONTRACTS.WCFContracts.InterchangeDataContracts;
+using HIFIS.DATA;
+using HIFIS.DATA.EntityDataModel;
+using HIFIS.DOMAIN.BusinessRules;
+using HIFIS.DOMAIN.Classes;
+using HIFIS.DOMAIN.LookUpTables;
+using System;
+using System.Linq;
+using System.Data;
+using HIFIS.ENUMS;
+using NLog;
+using System.Data.SqlClient;
+using System.Data.Entity.Core.Metadata.Edm;
+using static HIFIS.ENUMS.GlobalEnumerations;
+using System.Data.Entity.Infrastructure;
+using System.Data.Entity;
+using System.Data.Entity.Core.Objects;
+using System.Linq.Expressions;
+using HIFIS.DOMAIN.Versions._4_0;
+
+namespace HIFIS.DOMAIN.BusinessRules
+{
+    internal partial class CustomTablesBusinessRules : BaseBusinessRules
+    {
+        #region private methods
+
+        IQueryable<HIFIS_CustomLinks> applyLkpTableFiltering(IQueryable<HIFIS_CustomLinks> baseQuery,
+           IQueryable<HIFIS_CustomLinks> filteredQuery, int iFieldPosition, CustomTableFilters ctfilters, Authentication authentication)
+        {
+            string lkpTable = baseQuery.Select(l => l.HIFIS_CustomTables.HIFIS_CustomFields.Where(c => c.Position == iFieldPosition).FirstOrDefault().HIFIS_LookupTables.TableName).FirstOrDefault();
+            var lkpList = GetLookupQuery(lkpTable);
+            if (authentication.CurrentCulture == "en-CA")
+            {
+                filteredQuery = filteredQuery.Union(
+                   baseQuery.Where(s =>
+                       s.HIFIS_CustomData.Join(
+                           lkpList,
+                           cdata => cdata.NumericValue,
+                           lkp => (int?)lkp.ID,
+                           (cdata, lkp) => new bv<HIFIS_CustomData, LkpTables>(cdata, lkp)
+                       ).Any(cd => cd.cdata.HIFIS_CustomFields.FieldTypeID == (int)GlobalEnumerations.HIFIS_FieldTypes.HIFIS_Datatype_Lookup_Table_2_Value
+                                   && cd.cdata.HIFIS_CustomFields.Position == iFieldPosition
+                                   && cd.lkp.NameE.Contains(ctfilters.StringSearch)
+                       )
+                   )
+                );
+            }
+            else
+            {
+                filteredQuery = filteredQuery.Union(
+                  baseQuery.Where(s =>
+                      s.HIFIS_CustomData.Join(
+                          lkpList,
+                          cdata => cdata.NumericValue,
+                          lkp => (int?)lkp.ID,
+                          (cdata, lkp) => new bv<HIFIS_CustomData, LkpTables>(cdata, lkp)
+                      ).Any(cd => cd.cdata.HIFIS_CustomFields.FieldTypeID == (int)GlobalEnumerations.HIFIS_FieldTypes.HIFIS_Datatype_Lookup_Table_2_Value
+                                  && cd.cdata.HIFIS_CustomFields.Position == iFieldPosition
+                                  && cd.lkp.NameF.Contains(ctfilters.StringSearch)
+                      )
+                  )
+               );
+            }
+            return filteredQuery;
+        }
+        #endregion private methods
+    }
+}

@@ -1,0 +1,13 @@
+using HIFIS.CONTRACTS.WCFContracts.DataContracts;
+using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;
+using HIFIS.DOMAIN.BusinessRules;
+using HIFIS.DOMAIN.Repositories;
+using System.Runtime.Caching;
+
+namespace HIFIS.DOMAIN.BusinessServices
+{
+    public class ReservationService : BaseService
+    {
+        
+    }
+}

@@ -1,0 +1,38 @@
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+
+namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
+{
+    [DataContract]
+    public class IncidentAttachment : IncidentAttachmentDisplay
+    {
+        [Required]
+        [DataMember]
+        public byte[] Body { get; set; }
+    }
+
+    [DataContract]
+    public class IncidentAttachmentDisplay : BaseDataContract
+    {
+        [DataMember]
+        public int IncidentDocumentID { get; set; }
+        [DataMember]
+        public int DocumentID { get; set; }
+        [DataMember]
+        public int IncidentID { get; set; }
+        [DataMember]
+        public int PersonID { get; set; }
+        [DataMember]
+        public int ClientID { get; set; }
+        [DataMember]
+        [StringLength(255)]
+        public string Name { get; set; }
+        [DataMember]
+        [Required]
+        [StringLength(50)]
+        public string MIMEType { get; set; }
+        [DataMember]
+        [StringLength(1)]
+        public string DefaultYN { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
+{
+    [DataContract]
+    public class ServiceProviderTypes
+    {
+        [DataMember]
+        public int ServiceProviderTypeID { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
+{
+    [DataContract]
+    public class AddressListContract
+    {
+        [DataMember]
+        public int ClientID { get; set; }
+
+        [DataMember]
+        public int PersonID { get; set; }
+
+        [DataMember]
+        public List<Address> ClientAddresses { get; set; }
+
+    }
+}

@@ -1,0 +1,42 @@
+using System.Runtime.Serialization;
+using System.ComponentModel.DataAnnotations;
+
+namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
+{
+    [DataContract]
+    public class AddressSearchContract
+    {
+        [DataMember]
+        public string Building { get; set; }
+
+        [DataMember]
+        public string Floor { get; set; }
+
+        [DataMember]
+        public string AddressLn1 { get; set; }
+
+        [DataMember]
+        public string AddressLn2 { get; set; }
+
+        [DataMember]
+        public int? CityID { get; set; }
+
+        [DataMember]
+        public short? ProvinceID { get; set; }
+
+        [DataMember]
+        public short? CountryID { get; set; }
+
+        [DataMember]
+        public string PostalCode { get; set; }
+
+        [DataMember]
+        public string InternationalCityName { get; set; }
+
+        [DataMember]
+        public string InternationalProvinceName { get; set; }
+
+        [DataMember]
+        public string InternationalPostalCode { get; set; }
+    }
+}

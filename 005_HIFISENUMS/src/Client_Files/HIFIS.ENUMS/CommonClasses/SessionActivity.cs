@@ -1,0 +1,9 @@
+using System.Xml.Serialization;
+
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum SessionActivities
+    {
+        General = 1
+    }
+}

@@ -1,0 +1,9 @@
+using System.Xml.Serialization;
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum  UserCultureTypes
+    {
+        en_CA = 2,
+        fr_CA = 3
+    }
+}

@@ -1,0 +1,8 @@
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum CacheTypes
+    {
+        Mandatories = 1,
+        ReadOnly = 2
+    }
+}

@@ -1,0 +1,41 @@
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum ClientRelationshipTypes
+    {
+        Acquaintance = 1,
+        Colleague = 2,
+        Employer = 3,
+        Friend = 4,
+        ParentGuardian = 5,
+        Partner = 6,
+        Relative = 7,
+        Roommate = 8,
+        MedicalProfessional = 9,
+        ExPartner = 10,
+        Aunt = 11,
+        Brother = 12,
+        BrotherInLaw = 13,
+        Child = 14,
+        Cousin = 15,
+        Daughter = 16,
+        DaughterInLaw = 17,
+        ExHusband = 18,
+        ExWife = 20,
+        Father = 21,
+        FatherInLaw = 22,
+        Grandmother = 24,
+        InLaw = 25,
+        Mother = 26,
+        MotherInLaw = 27,
+        NA = 28,
+        Nephew = 29,
+        Niece = 30,
+        Sister = 33,
+        SisterInLaw = 34,
+        Son = 35,
+        Spouse = 36,
+        Uncle = 37,
+        Grandfather = 38,
+        Grandchild = 39
+    }
+}

@@ -1,0 +1,11 @@
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum ConsentTypes
+    {
+        Explicit = 1,
+        Implied = 2,
+        Inherited = 3,
+        CoordinatedAccess = 4,
+        CoordinatedAccessExplicit = 5
+    }
+}

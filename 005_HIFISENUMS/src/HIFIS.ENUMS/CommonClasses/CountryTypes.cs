@@ -1,0 +1,8 @@
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum CountryTypes
+    {
+        Canada = 1,
+        UnitedStates = 2
+    }
+}

@@ -1,0 +1,9 @@
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum DataExportTypes
+    {
+        Production = 1,
+        Test = 2,
+        DataGeneration = 3
+    }
+}

@@ -1,0 +1,9 @@
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum DispensingTypes
+    {
+        Refill = 1,
+        Initial = 8,
+        Dispensed = 9
+    }
+}

@@ -1,0 +1,8 @@
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum DiversionCountTypes
+    {
+        PastFollowUp = 1,
+        UpcomingFollowup = 2
+    }
+}

@@ -1,0 +1,7 @@
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum EmploymentTypes
+    {
+        Employed = 69
+    }
+}

@@ -1,0 +1,10 @@
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum ExportDataStatus
+    {
+        Ready = 1,
+        NoData = 2,
+        OutOfDate = 3,
+        Failed = 4
+    }
+}

@@ -1,0 +1,7 @@
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum GlobalUserRights
+    {
+        GlobalRoot = 879	// Global Root
+    }
+}

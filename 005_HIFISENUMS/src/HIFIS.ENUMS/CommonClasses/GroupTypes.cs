@@ -1,0 +1,9 @@
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum GroupTypes
+    {
+        Family = 1,
+        EmergencyContact = 5,
+        Adversary = 10
+    }
+}

@@ -1,0 +1,9 @@
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum LayoutTypes
+    {
+        Linear = 1,
+        Grid = 2,
+        Absolute = 3
+    }
+}

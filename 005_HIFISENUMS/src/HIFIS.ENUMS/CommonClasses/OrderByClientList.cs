@@ -1,0 +1,13 @@
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum OrderByClientList
+    {
+        FullName = 1,
+        Gender = 2,
+        Aka1 = 3,
+        DOB = 4,
+        Age = 5,
+        Filenumber = 6,
+        PersonID = 7
+    }
+}

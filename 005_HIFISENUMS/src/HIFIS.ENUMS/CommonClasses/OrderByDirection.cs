@@ -1,0 +1,8 @@
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum OrderByDirection
+    {
+        Ascending = 1,
+        Descending = 2
+    }
+}

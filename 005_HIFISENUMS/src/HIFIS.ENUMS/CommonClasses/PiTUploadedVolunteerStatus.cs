@@ -1,0 +1,10 @@
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum PiTUploadedVolunteerStatus
+    {
+        NewUser = 1,
+        OldUserRightAdded = 2,
+        OldUserRightNotAdded = 3,
+        NoUser = 4,
+    }
+}

@@ -1,0 +1,7 @@
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum VATTypes
+    {
+        vat = 1
+    }
+}

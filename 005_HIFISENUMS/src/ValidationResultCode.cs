@@ -1,0 +1,8 @@
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum ValidationResultCode
+    {
+        Failed = -1,
+        Success = 0
+    }
+}

@@ -1,0 +1,9 @@
+namespace HIFIS.ENUMS.CommonClasses
+{
+    public enum YesNoNATypes
+    {
+        Yes = 1,
+        No = 2,
+        NA = 3
+    }
+}
