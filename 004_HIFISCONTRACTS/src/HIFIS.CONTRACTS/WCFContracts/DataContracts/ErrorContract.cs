@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
+{
+    [DataContract]
+    public class ErrorContract
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
+{
+    [DataContract]
+    public class WCFValidationResult
+    {
+        public WCFValidationResult(bool isValid)
+        {
+        }
+    }
+}

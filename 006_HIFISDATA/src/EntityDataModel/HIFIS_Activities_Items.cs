@@ -1,0 +1,6 @@
+namespace HIFIS.DATA.EntityDataModel
+{
+    public partial class HIFIS_Activities_Items
+    {
+    }
+}
