@@ -6,7 +6,6 @@ using HIFIS.DATA.Repositories;
 using HIFIS.DOMAIN.Classes;
 using HIFIS.ENUMS.Labels;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using HIFIS.CONTRACTS.WCFContracts.DataContracts.Statistics;
 using HIFIS.ENUMS.CommonClasses;
 using HIFIS.DOMAIN.Mappers;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web;
 using System.Web.UI.WebControls;
 
-using HIFIS.DOMAIN.Services;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 
 using HIFIS.DATA.Repositories;

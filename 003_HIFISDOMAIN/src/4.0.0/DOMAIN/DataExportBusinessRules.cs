@@ -1,16 +1,9 @@
 using System;
 using System.Linq;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using HIFIS.DATA.DataResources;
-using HIFIS.DOMAIN.Interfaces;
-using HIFIS.DATA.DataAccessObject.UnitOfWorks;
-using HIFIS.DATA.DataAccessObject.Infrastructure;
 using System.Data.Entity;
-using HIFIS.DOMAIN.Common;
 using System.Security.Cryptography;
 using NHIS.Models.Export;
-using HIFIS.DOMAIN.Enumerations;
-using HIFIS.DATA.Helpers;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {

@@ -1,7 +1,6 @@
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.Repositories;
 using HIFIS.ENUMS;
-using HIFIS.CONTRACTS.ServiceContracts;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using System;
 using System.Collections.Generic;

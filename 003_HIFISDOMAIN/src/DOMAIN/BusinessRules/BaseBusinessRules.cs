@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.IO;
 
 using HIFIS.DOMAIN.Classes;
-using HIFIS.DOMAIN.DomainObjects;
 using HIFIS.DATA.UnitsOfWork;
 using HIFIS.DATA.Repositories;
 using HIFIS.DATA.Interfaces;

@@ -4,8 +4,6 @@ using HIFIS.DATA.Repositories;
 using HIFIS.DATA.UnitsOfWork;
 using HIFIS.DOMAIN.Classes;
 using HIFIS.DOMAIN.Mappers;
-using HIFIS.DOMAIN.Security;
-using HIFIS.ENUMS.AuditLog;
 using HIFIS.ENUMS.CommonClasses;
 using NLog;
 using System;
@@ -14,9 +12,7 @@ using System.Data.Entity.Infrastructure;
 using System.Linq;
 using System.Runtime.Caching;
 using System.Text.RegularExpressions;
-using static HIFIS.ENUMS.CommonClasses.Enumerations;
 using WCF = HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using HIFIS.ENUMS.Security;
 using HIFIS.TWOFACTOR.AUTH;
 
 namespace HIFIS.DOMAIN.BusinessRules

@@ -7,8 +7,6 @@ using HIFIS.DOMAIN.Classes;
 using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;
 using HIFIS.DATA.Repositories;
 using HIFIS.DOMAIN.Mappers;
-using HIFIS.DOMAIN.Security;
-using static HIFIS.ENUMS.CommonClasses.Enumerations;
 using WCF = HIFIS.CONTRACTS.WCFContracts.DataContracts;
 
 namespace HIFIS.DOMAIN.BusinessRules

@@ -8,7 +8,6 @@ using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.Repositories;
 
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using HIFIS.CONTRACTS.WCFContracts.ServiceContracts.Summaries;
 using HIFIS.ENUMS;
 
 namespace HIFIS.DOMAIN.BusinessRules

@@ -5,7 +5,6 @@ using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.Repositories;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DOMAIN.Mappers;
-using HIFIS.DOMAIN.BusinessRules.RuleHelpers.EntityValidation;
 using HIFIS.ENUMS.CommonClasses;
 using HIFIS.DOMAIN.Classes;
 

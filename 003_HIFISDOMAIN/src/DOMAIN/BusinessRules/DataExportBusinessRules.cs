@@ -5,41 +5,19 @@ using System.Security.Cryptography.X509Certificates;
 
 using HIFIS.DATA.Repositories;
 using HIFIS.DATA.UnitsOfWork;
-using HIFIS.CONTRACTS.Utilities;
-using HIFIS.MODELS.ViewModels;
 using HIFIS.DATA.EntityDataModel;
-using HIFIS.DATA.Extensions;
-using HIFIS.DATA.Security;
-using HIFIS.MODELS.Messages;
-using HIFIS.MODELS.PagedListResult;
 using HIFIS.ENUMS;
 using AutoMapper.QueryableExtensions;
-using HIFIS.MODELS.PagedListInputData;
-using HIFIS.MODELS.Validators.ValidatableTypes;
 using Zen.Barcode;
 using HIFIS_Image = HIFIS.DATA.EntityDataModel.HIFIS_Image;
 
 using Ionic.Zip;
-using HIFIS.DATA.Caching;
-using HIFIS.DATA.Caching.LookupTable;
-using HIFIS.DATA.ObjectTranslater.Translator;
-using HIFIS.DATA.ObjectTranslater;
-using HIFIS.DATA.SqlBulkInsert;
-using HIFIS.MODELS.Validators;
-using HIFIS.CONTRACTS.Services;
-using HIFIS.DOMAIN.CrystalReports;
 using System.Web.Hosting;
 using HIFIS.CONTRACTS;
-using HIFIS.CONTRACTS.Helpers;
-using HIFIS.MODELS.Validators.Validators.Services;
-using HIFIS.MODELS;
-using HIFIS.CONTRACTS.BusinessRules;
 using System.Data.SqlClient;
 using System.Data.Entity;
-using HIFIS.DATA.DomainCustomizations;
 using CsvHelper;
 using AutoMapper;
-using HIFIS.MODELS.ExportModels;
 
 #endregion Using Statements
 

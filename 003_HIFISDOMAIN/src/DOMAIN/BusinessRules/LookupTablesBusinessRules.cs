@@ -6,12 +6,10 @@ using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DOMAIN.Classes;
 using HIFIS.DOMAIN.Mappers;
 using HIFIS.DATA.Repositories;
-using HIFIS.DATA.Entities;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.UnitsOfWork;
 
 using HIFIS.ENUMS.CommonClasses;
-using HIFIS.ENUMS.ClientServerClasses;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.UnitsOfWork;
 using HIFIS.DOMAIN.Mappers;
-using HIFIS.DOMAIN.Exceptions;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DOMAIN.Classes;
 

@@ -5,7 +5,6 @@ using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.Repositories;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.ENUMS.CommonClasses;
-using HIFIS.CONTRACTS.WCFContracts.DataContracts.PickListDataContracts;
 using HIFIS.DOMAIN.Classes;
 using HIFIS.DOMAIN.Mappers;
 using System.Linq;

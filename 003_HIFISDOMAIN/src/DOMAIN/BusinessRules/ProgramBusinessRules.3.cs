@@ -1,7 +1,6 @@
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.Repositories;
-using HIFIS.DOMAIN.Logic;
 using HIFIS.DOMAIN.Mappers;
 using System;
 using System.Collections.Generic;

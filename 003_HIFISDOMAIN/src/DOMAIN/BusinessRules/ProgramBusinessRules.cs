@@ -8,7 +8,6 @@ using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.Repositories;
 using HIFIS.DOMAIN.Mappers;
-using HIFIS.DOMAIN.Services;
 using HIFIS.ENUMS;
 
 #endregion

@@ -1,6 +1,4 @@
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using HIFIS.CONTRACTS.WCFContracts.DataContracts.Support;
-using HIFIS.CONTRACTS.WCFContracts.DataContracts.Support.Enums;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.Repositories;
 using HIFIS.DOMAIN.Classes;

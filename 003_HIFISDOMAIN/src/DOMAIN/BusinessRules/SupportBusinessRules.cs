@@ -1,6 +1,5 @@
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.Repositories;
-using static HIFIS.ENUMS.Enumerations;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {

@@ -9,8 +9,6 @@ using HIFIS.DOMAIN.Classes;
 using System.Linq;
 using HIFIS.IMAGE;
 using AutoMapper;
-using HIFIS.DOMAIN.Config;
-using HIFIS.DOMAIN.CrystalReportWebService;
 using CrystalDecisions.Shared;
 using System.Collections.Generic;
 

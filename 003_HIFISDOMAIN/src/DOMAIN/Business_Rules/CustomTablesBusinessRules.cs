@@ -3,8 +3,6 @@ using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.Interfaces;
 using HIFIS.DATA.Repositories;
 using HIFIS.DOMAIN.Classes;
-using HIFIS.DOMAIN.Enums;
-using HIFIS.DOMAIN.Contracts;
 using HIFIS.DOMAIN.Utilities;
 using System.Data.SqlClient;
 using System.Linq;

@@ -1,5 +1,4 @@
 using System;
-using HIFIS.CONTRACTS.Utility;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.Repositories;
@@ -12,11 +11,8 @@ using System.Web;
 using HIFIS.DATA.UnitsOfWork;
 using Comment = HIFIS.CONTRACTS.WCFContracts.DataContracts.Comment;
 
-using HIFIS.CONTRACTS.DataAccess;
-using HIFIS.CONTRACTS.Registration;
 using NLog;
 
-using HIFIS.CONTRACTS.WCFContracts.StaticWCF;
 using CrystalDecisions.Shared;
 using Zen.Barcode;
 

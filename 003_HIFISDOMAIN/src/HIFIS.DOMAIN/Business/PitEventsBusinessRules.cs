@@ -2,7 +2,6 @@ using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.Repositories;
 using HIFIS.ENUMS.Labels;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using HIFIS.CONTRACTS.Contracts.PiT;
 using NHIS.Models.Export;
 using System;
 using System.Collections.Generic;

@@ -1,10 +1,8 @@
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using HIFIS.CONTRACTS.WCFContracts.InterchangeDataContracts;
 using HIFIS.DATA;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DOMAIN.BusinessRules;
 using HIFIS.DOMAIN.Classes;
-using HIFIS.DOMAIN.LookUpTables;
 using System;
 using System.Linq;
 using System.Data;
@@ -12,12 +10,10 @@ using HIFIS.ENUMS;
 using NLog;
 using System.Data.SqlClient;
 using System.Data.Entity.Core.Metadata.Edm;
-using static HIFIS.ENUMS.GlobalEnumerations;
 using System.Data.Entity.Infrastructure;
 using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
 using System.Linq.Expressions;
-using HIFIS.DOMAIN.Versions._4_0;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {

@@ -1,6 +1,5 @@
 using AutoMapper;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using HIFIS.DATA.EntityDataModel.StoredProcedures;
 using HIFIS.DATA.Repositories;
 using NHIS.Models.Export;
 using System;

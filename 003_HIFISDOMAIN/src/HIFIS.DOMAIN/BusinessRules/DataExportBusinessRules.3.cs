@@ -9,7 +9,6 @@ using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.Repositories;
-using Export = HIFIS.DATA.EntityDataModel.Export;
 using NHIS.Models.Export;
 using System.Configuration;
 

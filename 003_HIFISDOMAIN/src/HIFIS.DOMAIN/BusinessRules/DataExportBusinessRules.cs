@@ -9,8 +9,6 @@ namespace HIFIS.DOMAIN.BusinessRules
 {
     internal partial class DataExportBusinessRules : BaseBusinessRules
     {
-        private DataRepository<HIFIS_CountryTypes> drCountryTypes;
-        private DataRepository<EXPORT_Clients> drExportClients;
 
         internal DataExportTableViewData GetClientsTableViewData(int skip, int take)
         {

@@ -5,12 +5,10 @@ using HIFIS.DATA.UnitsOfWork;
 using HIFIS.DOMAIN.Classes;
 using HIFIS.DOMAIN.Mappers;
 using HIFIS.ENUMS.CommonClasses;
-using HIFIS.ENUMS.EnumClasses;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using static HIFIS.ENUMS.CommonClasses.Enums;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {

@@ -5,18 +5,11 @@ using System.Linq;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.Repositories;
 using HIFIS.DATA.UnitsOfWork;
-using HIFIS.UTILITIES.Logging;
 using Microsoft.SqlServer.Server;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DOMAIN.Mappers;
-using HIFIS.COMMON;
 using HIFIS.DOMAIN.Classes;
 using System.Data;
-using HIFIS.UTILITIES.Files;
-using SessionOptions = HIFIS.DOMAIN.Caching.SessionOptions;
-using SessionCache = HIFIS.DOMAIN.Caching.SessionCache;
-using HIFIS.DATA.EntityDataModel.StoredProceduresResults;
-using HIFIS.COMMON.HIFISException;
 using System.Transactions;
 
 namespace HIFIS.DOMAIN.BusinessRules

@@ -9,10 +9,8 @@ using HIFIS.DATA.UnitsOfWork;
 using HIFIS.DOMAIN.Classes;
 using System.Web.Security;
 using System.Web.UI.WebControls;
-using HIFIS.DOMAIN.BusinessRules.OtherBusiness;
 using HIFIS.DOMAIN.Mappers;
 using AutoMapper;
-using HIFIS.CONTRACTS.WCFContracts.DataContracts.Summaries;
 using HIFIS.ENUMS;
 
 namespace HIFIS.DOMAIN.BusinessRules

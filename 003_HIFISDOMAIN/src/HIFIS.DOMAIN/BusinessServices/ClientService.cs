@@ -6,13 +6,8 @@ using System.Linq;
 using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.EntityDataModel;
-using HIFIS.CONTRACTS.WCFContracts.DataContracts.Lists;
 using HIFIS.DOMAIN.Classes;
-using HIFIS.DOMAIN.Exceptions;
-using HIFIS.CONTRACTS.WCFContracts.DataContracts.Sections;
-using HIFIS.CONTRACTS.Constants;
 using HIFIS.DOMAIN.Mappers;
-using HIFIS.CONTRACTS.WCFContracts.DataContracts.Filters;
 
 namespace HIFIS.DOMAIN.BusinessServices
 {

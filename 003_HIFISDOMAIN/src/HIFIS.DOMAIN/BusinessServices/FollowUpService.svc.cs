@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using HIFIS.DOMAIN.ConversionServices;
 using HIFIS.DOMAIN.BusinessRules;
 
 namespace HIFIS.DOMAIN.BusinessServices

@@ -4,7 +4,6 @@ using System.ServiceModel;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;
 using HIFIS.DOMAIN.BusinessRules;
-using HIFIS.DOMAIN.ConversionServices;
 
 namespace HIFIS.DOMAIN.BusinessServices
 {

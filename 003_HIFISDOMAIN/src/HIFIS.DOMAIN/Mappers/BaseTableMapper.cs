@@ -1,6 +1,5 @@
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.EntityDataModel;
-using HIFIS.DATA.Helpers;
 using System.Collections.Generic;
 using System.Linq;
 

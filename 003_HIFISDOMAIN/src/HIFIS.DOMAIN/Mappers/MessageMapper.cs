@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using HIFIS.DATA.DataManipulation;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;

@@ -1,6 +1,5 @@
 using AutoMapper;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using HIFIS.DATA.DataLayer;
 using HIFIS.DATA.EntityDataModel;
 using System;
 using System.Collections.Generic;

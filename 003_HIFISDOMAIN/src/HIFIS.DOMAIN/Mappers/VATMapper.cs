@@ -1,13 +1,8 @@
 using AutoMapper;
 using HIFIS.CONTRACTS.WCFContracts;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using HIFIS.CONTRACTS.WCFContracts.RequestContracts;
 using HIFIS.DATA;
-using HIFIS.DATA.AppState;
 using HIFIS.DATA.EntityDataModel;
-using HIFIS.DATA.FilterByPermissions;
-using HIFIS.DATA.Interface;
-using HIFIS.DATA.Search;
 using HIFIS.ENUMS;
 using NLog;
 using System;

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using HIFIS.ENUMS.Labels;
 using HIFIS.DOMAIN.Mappers;
 using HIFIS.DOMAIN.Classes;
-using HIFIS.DATA.Queries;
-using HIFIS.DATA.Context;
 using HIFIS.DATA.Repositories;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.UnitsOfWork;

@@ -8,9 +8,6 @@ using System.Data.Entity.Core;
 using System.Linq;
 using ValidationResultCode = HIFIS.ENUMS.CommonClasses.ValidationResultCode;
 using HIFIS.ENUMS.Labels;
-using GroupRoleEnum = HIFIS.ENUMS.EntityEnums.GroupRoleTypes.GroupRoleTypes.Codes;
-using RelationshipEnum = HIFIS.ENUMS.EntityEnums.PeopleRelationshipTypes.PeopleRelationshipTypes.Codes;
-using GroupTypeEnum = HIFIS.ENUMS.EntityEnums.GroupTypes.GroupTypes.Codes;
 using System;
 
 namespace HIFIS.DOMAIN.BusinessRules

@@ -1,11 +1,8 @@
 using AutoMapper;
 using AutoMapper.Configuration;
 using HIFIS.CONTRACTS;
-using HIFIS.CONTRACTS.SERVICES;
 using HIFIS.DATA;
 using HIFIS.DATA.EntityDataModel;
-using HIFIS.DOMAIN.Libraries.Common.Extensions;
-using HIFIS.DOMAIN.Model;
 using NHIS.Models.Export;
 using System;
 using System.Collections.Generic;

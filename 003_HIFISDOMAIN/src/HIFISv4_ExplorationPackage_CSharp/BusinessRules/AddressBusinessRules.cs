@@ -1,6 +1,5 @@
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.EntityDataModel;
-using HIFIS.DATA.Metadata;
 using HIFIS.DATA.Repositories;
 using HIFIS.DATA.UnitsOfWork;
 using HIFIS.DOMAIN.Classes;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;
 using HIFIS.DOMAIN.BusinessRules;
-using HIFIS.DOMAIN.Repositories;
 using System.Runtime.Caching;
 
 namespace HIFIS.DOMAIN.BusinessServices

@@ -7,14 +7,13 @@ using HIFIS.DATA.Repositories;
 using HIFIS.DATA.UnitsOfWork;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DOMAIN.Classes;
-using CONTRACTS = HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using ENUMS = HIFIS.ENUMS;
 using System.Security;
 using HIFIS.DOMAIN.Mappers;
-using HIFIS.UTILITIES;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {
+    using CONTRACTS = HIFIS.CONTRACTS.WCFContracts.DataContracts;
     internal class HIFISServicesBusinessRules : BaseBusinessRules
     {
         protected DataRepository<HIFIS_Services> drServices;

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using HIFIS.ENUMS.Labels;
-using HIFIS.ENUMS.Strings;
 using HIFIS.DATA.EntityDataModel;
 
 namespace HIFIS.DOMAIN.BusinessRules

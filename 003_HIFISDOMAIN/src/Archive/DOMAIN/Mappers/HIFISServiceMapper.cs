@@ -2,7 +2,6 @@ using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using System.Linq;
 using dovm = HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using dom = HIFIS.DATA.EntityDataModel;
-using wcf = HIFIS.CONTRACTS.WCFContracts.OperationContracts;
 
 namespace HIFIS.DOMAIN.Mappers
 {

@@ -1,5 +1,4 @@
 using AutoMapper;
-using Converters;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.ENUMS.CommonClasses;
 using HIFIS.DATA.EntityDataModel;
@@ -12,9 +11,6 @@ using HIFIS.DATA.UnitsOfWork;
 using System.Data.SqlClient;
 using System.Data.Entity;
 using HIFIS.DOMAIN.Mappers;
-using HIFIS.CONTRACTS.WCFContracts.DataContracts.Premier;
-using HIFIS.CONTRACTS.WCFContracts.DataContracts.QSI;
-using HIFIS.CONTRACTS.WCFContracts.DataContracts.UserData;
 namespace HIFIS.DOMAIN.BusinessRules
 {
     internal class PeopleVitalsBusinessRules : PeopleBusinessRules

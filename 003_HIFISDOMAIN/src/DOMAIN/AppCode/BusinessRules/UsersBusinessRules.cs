@@ -1,13 +1,10 @@
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;
 using HIFIS.DATA.EntityDataModel;
-using HIFIS.DATA.Queries;
 using HIFIS.DATA.Repositories;
 using HIFIS.DOMAIN.Classes;
 using HIFIS.DOMAIN.Mappers;
-using HIFIS.ENUMS.Common;
 using HIFIS.ENUMS.CommonClasses;
-using HIFIS.ENUMS.ReportManagerClasses;
 using System;
 using System.Data.Entity.Infrastructure;
 using System.Data.Entity.Validation;

@@ -6,7 +6,6 @@ using HIFIS.DATA;
 using HIFIS.DATA.Repositories;
 using NHIS.Models.Export;
 using HIFIS.VERSION;
-using HIFIS.DATA.DAO;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {

@@ -5,14 +5,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using HIFIS.UTILITIES.SessionManagement.BusinessRules;
 using NLog;
-using HIFIS.COMMON;
-using HIFIS.UTILITIES.Tools;
 using System.Security.Claims;
 using System.Security;
-using HIFIS.TWOFACTOR.AUTH.BusinessRules;
-using HIFIS.UTILITIES;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {

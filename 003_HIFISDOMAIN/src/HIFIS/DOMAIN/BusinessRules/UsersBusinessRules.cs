@@ -5,18 +5,11 @@ using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.ENUMS;
 using HIFIS.DATA.Repositories;
-using HIFIS.DATA.Exceptions;
 using HIFIS.DOMAIN.Mappers;
-using HIFIS.CONTRACTS.WCFContracts.DataContracts.ReportRequests;
-using HIFIS.CONTRACTS.WCFContracts.DataContracts.Responses;
 using System.Data.Entity.Migrations;
 using NLog;
 using System.Data.Entity;
-using HIFIS.CONTRACTS.WCFContracts.DataContracts.Requests;
 using NHIS.Models;
-using HIFIS.DATA.Queries;
-using HIFIS.DOMAIN.Helpers;
-using HIFIS.DOMAIN.DTOGeneration;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NHIS.DataAccess;
 using NHIS.Models;
 using HIFIS.ENUMS;
 using HIFIS.ENUMS.CommonClasses;

@@ -8,7 +8,6 @@ using System.ServiceModel.Dispatcher;
 using System.ServiceModel;
 using HIFIS.DOMAIN.Utilities;
 using System.ServiceModel.Web;
-using HIFIS.ENUMS.Enums;
 using HIFIS.DOMAIN.Classes;
 using HIFIS.DOMAIN.BusinessServices;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using HIFIS.Common.CommonConstants;
-using HIFIS.Common.BusinessLogic;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DOMAIN.Mappers;
 using HIFIS.ENUMS.CommonClasses;

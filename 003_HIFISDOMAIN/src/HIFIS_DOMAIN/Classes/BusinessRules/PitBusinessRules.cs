@@ -12,11 +12,7 @@ using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DOMAIN.Classes;
 
-using EnumParameterSearch = HIFIS.ENUMS.ParameterSearch;
-using EnumReportParameterUsage = HIFIS.ENUMS.ReportParameterUsage;
-using EnumReportParameterValueSource = HIFIS.ENUMS.ReportParameterValueSource;
 using HIFIS.DATA.Repositories;
-using HIFIS.CONTRACTS.SupportContracts;
 using System.Data.Entity.Core.Objects;
 using HIFIS.DOMAIN.Mappers;
 

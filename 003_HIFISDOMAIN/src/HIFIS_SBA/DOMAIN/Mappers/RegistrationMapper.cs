@@ -1,4 +1,3 @@
-using HIFIS.CONTRACTS.ServiceContracts;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.ENUMS.CommonClasses;
 using System.Linq;

@@ -1,7 +1,6 @@
 using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DOMAIN.BusinessRules;
-using HIFIS.DATA.Administration;
 using System.Collections.Generic;
 using HIFIS.ENUMS.CommonClasses;
 

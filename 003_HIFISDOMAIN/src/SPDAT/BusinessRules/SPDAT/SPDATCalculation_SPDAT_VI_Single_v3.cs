@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using DTO = HIFIS.DATA.DataTransferObjects;
 
 namespace HIFIS.DOMAIN.BusinessRules.SPDAT
 {

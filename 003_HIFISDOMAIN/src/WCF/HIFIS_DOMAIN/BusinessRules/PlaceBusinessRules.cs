@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text.RegularExpressions;
-using static HIFIS.DOMAIN.Mappers.UserProfileMapper;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.Entity.Validation;
 using System.Linq;
 using System.Transactions;
-using HIFIS.CONTRACTS.HIFISModels;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;
 using HIFIS.DATA;

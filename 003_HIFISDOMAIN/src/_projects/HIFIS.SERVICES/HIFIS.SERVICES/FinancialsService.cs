@@ -1,7 +1,6 @@
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;
 using HIFIS.DOMAIN.BusinessRules;
-using HIFIS.ENUMS.Admin;
 
 namespace HIFIS.DOMAIN.BusinessServices
 {

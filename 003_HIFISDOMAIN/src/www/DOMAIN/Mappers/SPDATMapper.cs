@@ -1,4 +1,3 @@
-using HIFIS.CONTRACTS.SERVICES;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA;
 using HIFIS.DATA.EntityDataModel;

@@ -8,7 +8,6 @@ using HIFIS.DATA.Repositories;
 using HIFIS.DOMAIN.Classes;
 using HIFIS.DOMAIN.Mappers;
 using System.Web.Security;
-using HIFIS.ENUMS.Types;
 using HIFIS.ENUMS.CommonClasses;
 using HIFIS.ENUMS.Labels;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using HIFIS.DATA.EntityDataModel;
-using HIFIS.DATA.QueryModels;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.Repositories;
 using HIFIS.DATA.UnitsOfWork;

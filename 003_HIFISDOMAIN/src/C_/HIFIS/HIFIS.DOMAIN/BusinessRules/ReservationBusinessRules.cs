@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 
-using NHIS.HIFIS;
 
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.Repositories;

@@ -12,7 +12,6 @@ using HIFIS.DOMAIN.BusinessServices;
 using HIFIS.DOMAIN.Classes;
 using HIFIS.DOMAIN.Mappers;
 using HIFIS.ENUMS.CommonClasses;
-using HIFIS.ENUMS.GlobalConstants;
 using HIFIS.ENUMS.Labels;
 
 namespace HIFIS.DOMAIN.BusinessRules

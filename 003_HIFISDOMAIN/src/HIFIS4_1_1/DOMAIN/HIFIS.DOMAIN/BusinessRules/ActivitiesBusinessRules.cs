@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.UnitsOfWork;
-using HIFIS.DOMAIN.Definitions;
 using HIFIS.DATA.Repositories;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DOMAIN.Classes;
@@ -12,9 +11,7 @@ using HIFIS.DOMAIN.Mappers;
 using System.Linq.Expressions;
 using System.Data.Entity.Infrastructure;
 using System.Data;
-using HIFIS.ENUMS.Definitions;
 using HIFIS.ENUMS.CommonClasses;
-using HIFIS.CONTRACTS.WCFContracts.FaultContracts;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {

@@ -15,7 +15,6 @@ using HIFIS.ENUMS;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DOMAIN.Classes;
 using HIFIS.DOMAIN.Mappers;
-using HIFIS.DATA.QueryObject;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {

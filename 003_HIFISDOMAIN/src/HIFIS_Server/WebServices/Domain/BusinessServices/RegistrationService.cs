@@ -4,7 +4,6 @@ using HIFIS.DATA;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DOMAIN.BusinessRules;
 using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;
-using HIFIS.DATA.Enumerations;
 
 namespace HIFIS.DOMAIN.BusinessServices
 {

@@ -18,17 +18,9 @@ using System.Data.Entity;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {
-    internal class SupportBusinessRules : BaseBusinessRules
+    internal partial class SupportBusinessRules : BaseBusinessRules
     {
 
-        protected DataRepository<HIFIS_UserProfiles> drUsers;
-        protected DataRepository<HIFIS_CityTypes> drCities;
-        protected DataRepository<HIFIS_GeoRegion_CityTypes> drGeoCities;
-        protected DataRepository<HIFIS_ProvinceTypes> drProvinces;
-        protected DataRepository<aspnet_Roles> drRoles;
-        protected DataRepository<HIFIS_MVCMenus_MenuItems> drMenuItems;
-        protected DataRepository<HIFIS_MailingList> drMailingLists;
-        protected DataRepository<HIFIS_MailingList_Users> drMailingListMembers;
 
         #region Internal Methods
 

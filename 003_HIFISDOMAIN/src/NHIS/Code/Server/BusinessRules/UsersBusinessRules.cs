@@ -7,17 +7,12 @@ using System.Linq.Expressions;
 using HIFIS.ENUMS;
 using HIFIS.ENUMS.CommonClasses;
 using HIFIS.DATA.EntityDataModel;
-using HIFIS.DATA.Helpers;
-using HIFIS.CONTRACTS.WCFContracts.DataContracts.UserManagement; using Message = HIFIS.CONTRACTS.WCFContracts.DataContracts.Message;
-using HIFIS.CONTRACTS.WCFContracts.Authorization;
-using HIFIS.DATA.ParameterModels;
 using System.Web.Security;
 using HIFIS.ENUMS.Labels;
 using HIFIS.DOMAIN.Classes;
 using HIFIS.DOMAIN.Utilities;
 using System.Data.Entity.Core;
 using System.Data.Entity.Infrastructure;
-using HIFIS.CONTRACTS.WCFContracts.DataContracts.Domain;
 using HIFIS.DATA.Repositories;
 
 namespace HIFIS.DOMAIN.BusinessRules

@@ -12,10 +12,8 @@ using System.Data.Entity.Infrastructure;
 using System.Text.RegularExpressions;
 using System.Data.SqlClient;
 using System.Data.Entity.Validation;
-using HIFIS.CONTRACTS.Classes;
 using System.Data.Common;
 using System.Data.Entity;
-using HIFIS.DATA.EntityDataModel.Stored_Procedures;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {
-    internal class AdmissionsBusinessRules:ServiceBusinessRules
+    internal partial class AdmissionsBusinessRules:ServiceBusinessRules
     {
         internal AdmissionsBusinessRules(UnitOfWork UnitOfWork):base(UnitOfWork) { }
 
