@@ -6,6 +6,7 @@ using HIFIS.DATA.EntityDataModel;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using NHIS.Models;
 using NHIS.Models.Export;
+using BedCountHistory = NHIS.Models.Export.BedCountHistory;
 using HIFIS.ENUMS.CommonClasses;
 using HIFIS.DOMAIN.Mappers;
 

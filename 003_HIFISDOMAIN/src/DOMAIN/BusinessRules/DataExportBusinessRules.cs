@@ -7,7 +7,6 @@ using HIFIS.DATA.Repositories;
 using HIFIS.DATA.UnitsOfWork;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.ENUMS;
-using AutoMapper.QueryableExtensions;
 using Zen.Barcode;
 using HIFIS_Image = HIFIS.DATA.EntityDataModel.HIFIS_Image;
 

@@ -8,7 +8,6 @@ using HIFIS.DATA.UnitsOfWork;
 using HIFIS.DATA.Repositories;
 using HIFIS.DOMAIN.Mappers;
 using HIFIS.DOMAIN.Classes;
-using NHIS.Models.ViewModels;
 namespace HIFIS.DOMAIN.BusinessRules
 {
     internal class OutreachBusinessRules : BaseBusinessRules

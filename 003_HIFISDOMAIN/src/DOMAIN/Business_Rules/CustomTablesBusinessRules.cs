@@ -3,6 +3,7 @@ using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.Interfaces;
 using HIFIS.DATA.Repositories;
 using HIFIS.DOMAIN.Classes;
+using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DOMAIN.Utilities;
 using System.Data.SqlClient;
 using System.Linq;

@@ -16,6 +16,7 @@ using System.Data.SqlTypes;
 using System.Data.Entity;
 using System.Data;
 using System.IO;
+using File = HIFIS.CONTRACTS.WCFContracts.DataContracts.File;
 
 namespace HIFIS.DOMAIN.Mappers
 {

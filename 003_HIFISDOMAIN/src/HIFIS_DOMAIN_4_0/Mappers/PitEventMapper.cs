@@ -1,5 +1,4 @@
 using AutoMapper;
-using AutoMapper.Configuration;
 using HIFIS.CONTRACTS;
 using HIFIS.DATA;
 using HIFIS.DATA.EntityDataModel;

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Linq.Expressions;
 using HIFIS.DOMAIN.Classes;
+using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {

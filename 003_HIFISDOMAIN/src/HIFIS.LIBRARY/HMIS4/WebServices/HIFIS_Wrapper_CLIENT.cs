@@ -1,5 +1,6 @@
 namespace HIFIS.DOMAIN.NHISService {
     using NHIS.Models;
+    using HIFIS.CONTRACTS.WCFContracts.MessageContracts;
     
     
     [System.Diagnostics.DebuggerStepThrough()]

@@ -11,6 +11,7 @@ using System.ServiceModel.Web;
 using HIFIS.DOMAIN.Classes;
 using HIFIS.DOMAIN.BusinessServices;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
+using Message = System.ServiceModel.Channels.Message;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {

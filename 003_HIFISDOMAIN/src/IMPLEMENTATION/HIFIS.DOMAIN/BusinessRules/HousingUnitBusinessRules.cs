@@ -1,4 +1,3 @@
-using AutoMapper.QueryableExtensions;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.Repositories;

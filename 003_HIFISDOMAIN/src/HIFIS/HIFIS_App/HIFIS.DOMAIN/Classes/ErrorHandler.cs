@@ -4,6 +4,7 @@ using System;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Dispatcher;
+using Message = System.ServiceModel.Channels.Message;
 
 namespace HIFIS.DOMAIN.Classes
 {

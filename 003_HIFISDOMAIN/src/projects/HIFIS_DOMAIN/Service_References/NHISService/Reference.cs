@@ -1,3 +1,4 @@
+using HIFIS.CONTRACTS.WCFContracts.MessageContracts;
 namespace HIFIS.DOMAIN.NHISService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="NHISService.INHIS")]
