@@ -1,4 +1,5 @@
 using System.Data.Entity;
+using System.Data.Entity.ModelConfiguration.Conventions;
 
 namespace HIFIS.DATA.EntityDataModel
 {
@@ -7,6 +8,11 @@ namespace HIFIS.DATA.EntityDataModel
         public HIFISEntities()
             : base("name=HIFISEntities")
         {
+        }
+
+        protected override void OnModelCreating(DbModelBuilder modelBuilder)
+        {
+            modelBuilder.Conventions.Remove<PluralizingTableNameConvention>();
         }
 
         public virtual DbSet<EXPORT_BedCountHistory> EXPORT_BedCountHistory { get; set; }

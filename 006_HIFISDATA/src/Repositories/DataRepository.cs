@@ -19,14 +19,23 @@ namespace HIFIS.DATA.Repositories
             _set = unitOfWork.GetDataContext().Set<T>();
         }
 
-        public IQueryable<T> Get()
+        /// <summary>
+        /// The entities that pass the filter, with the navigation properties named in includeProperties
+        /// (comma separated) loaded, in the order orderBy gives.
+        /// </summary>
+        public IQueryable<T> Get(Expression<Func<T, bool>> filter = null, Func<IQueryable<T>, IOrderedQueryable<T>> orderBy = null, string includeProperties = "")
         {
-            return _set;
+            IQueryable<T> query = _set;
+            if (filter != null)
+                query = query.Where(filter);
+            foreach (var includeProperty in (includeProperties ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                query = query.Include(includeProperty.Trim());
+            return orderBy != null ? orderBy(query) : query;
         }
 
-        public IQueryable<T> Get(Expression<Func<T, bool>> filter)
+        public DbSet<T> DbContext()
         {
-            return _set.Where(filter);
+            return _set;
         }
 
         public T GetByID(object id)
@@ -39,12 +48,25 @@ namespace HIFIS.DATA.Repositories
             return _set.Add(entity);
         }
 
+        public void Add(IEnumerable<T> entities)
+        {
+            _set.AddRange(entities);
+        }
+
         public void Update(T entity)
         {
             var context = _unitOfWork.GetDataContext();
             if (context.Entry(entity).State == EntityState.Detached)
                 _set.Attach(entity);
             context.Entry(entity).State = EntityState.Modified;
+        }
+
+        /// <summary>
+        /// Copies the values of the scalar properties of values onto entityToUpdate.
+        /// </summary>
+        public void Update(T entityToUpdate, T values)
+        {
+            _unitOfWork.GetDataContext().Entry(entityToUpdate).CurrentValues.SetValues(values);
         }
 
         public void Remove(T entity)

@@ -1,6 +1,7 @@
 using AutoMapper;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.EntityDataModel;
+using HIFIS.DATA.Interfaces;
 using HIFIS.DATA.Repositories;
 using HIFIS.DATA.UnitsOfWork;
 using HIFIS.DOMAIN.BusinessServices;
