@@ -19,6 +19,8 @@ namespace HIFIS.HOST
             var stopped = new ManualResetEvent(false);
             Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stopped.Set(); };
 
+            if (HostDatabase.CreateIfMissing())
+                Console.WriteLine("HIFIS host: database created.");
             var hosts = OpenServices();
             Console.WriteLine("HIFIS host: {0} services open. Press Ctrl+C to stop.", hosts.Count);
             stopped.WaitOne();
