@@ -2,6 +2,7 @@ namespace HIFIS.ENUMS.CommonClasses
 {
     public enum VATTypes
     {
-        vat = 1
+        vat = 1,
+        VAT = vat
     }
 }

@@ -1,6 +1,21 @@
 namespace HIFIS.DATA.EntityDataModel
 {
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel.DataAnnotations;
+    using System.ComponentModel.DataAnnotations.Schema;
+
     public partial class HIFIS_Client_Services
     {
+        [Key, Column(Order = 0)]
+        public int ClientID { get; set; }
+        [Key, Column(Order = 1)]
+        public long ServiceID { get; set; }
+        public string PrimaryClientYN { get; set; }
+
+        [ForeignKey("ClientID")]
+        public virtual HIFIS_Clients HIFIS_Clients { get; set; }
+        [ForeignKey("ServiceID")]
+        public virtual HIFIS_Services HIFIS_Services { get; set; }
     }
 }

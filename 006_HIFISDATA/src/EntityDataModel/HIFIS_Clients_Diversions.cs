@@ -1,6 +1,18 @@
 namespace HIFIS.DATA.EntityDataModel
 {
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel.DataAnnotations;
+    using System.ComponentModel.DataAnnotations.Schema;
+
     public partial class HIFIS_Clients_Diversions
     {
+        [Key, Column(Order = 0)]
+        public int ClientID { get; set; }
+        [Key, Column(Order = 1)]
+        public int DiversionID { get; set; }
+
+        [ForeignKey("ClientID")]
+        public virtual HIFIS_Clients HIFIS_Clients { get; set; }
     }
 }

@@ -1,6 +1,14 @@
 namespace HIFIS.DATA.EntityDataModel
 {
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel.DataAnnotations;
+    using System.ComponentModel.DataAnnotations.Schema;
+
     public partial class HIFIS_ConsentTypes
     {
+        [Key]
+        public short ID { get; set; }
+        public string NameE { get; set; }
     }
 }

@@ -1,6 +1,18 @@
 namespace HIFIS.DATA.EntityDataModel
 {
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel.DataAnnotations;
+    using System.ComponentModel.DataAnnotations.Schema;
+
     public partial class HIFIS_CustomLookUps
     {
+        [Key]
+        public short ID { get; set; }
+        public int CustomFieldID { get; set; }
+        public string NameE { get; set; }
+        public string NameF { get; set; }
+        public Nullable<short> Sequence { get; set; }
+        public string ActiveYN { get; set; }
     }
 }

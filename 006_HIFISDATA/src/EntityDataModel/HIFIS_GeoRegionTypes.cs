@@ -1,6 +1,23 @@
 namespace HIFIS.DATA.EntityDataModel
 {
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel.DataAnnotations;
+    using System.ComponentModel.DataAnnotations.Schema;
+
     public partial class HIFIS_GeoRegionTypes
     {
+        public HIFIS_GeoRegionTypes()
+        {
+            this.HIFIS_GeoRegion_CityTypes = new HashSet<HIFIS_GeoRegion_CityTypes>();
+        }
+
+        [Key]
+        public short ID { get; set; }
+        public string NameE { get; set; }
+        public string NameF { get; set; }
+        public string ActiveYN { get; set; }
+
+        public virtual ICollection<HIFIS_GeoRegion_CityTypes> HIFIS_GeoRegion_CityTypes { get; set; }
     }
 }

@@ -1,6 +1,20 @@
 namespace HIFIS.DATA.EntityDataModel
 {
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel.DataAnnotations;
+    using System.ComponentModel.DataAnnotations.Schema;
+
     public partial class HIFIS_Goods_Items_ServiceProviders
     {
+        [Key, Column(Order = 0)]
+        public int GoodItemID { get; set; }
+        [Key, Column(Order = 1)]
+        public int OrgID { get; set; }
+        public int CreatedBy { get; set; }
+        public System.DateTime CreatedDate { get; set; }
+        public int LastUpdatedBy { get; set; }
+        public System.DateTime LastUpdatedDate { get; set; }
+        public byte[] HifisRowVersion { get; set; }
     }
 }

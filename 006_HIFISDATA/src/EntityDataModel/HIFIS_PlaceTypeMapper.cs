@@ -1,6 +1,21 @@
 namespace HIFIS.DATA.EntityDataModel
 {
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel.DataAnnotations;
+    using System.ComponentModel.DataAnnotations.Schema;
+
     public partial class HIFIS_PlaceTypeMapper
     {
+        [Key]
+        public int PlaceTypeMapperID { get; set; }
+
+        // The code sorts place types with HIFIS_PlaceTypeMapper.LanguagePicker(NameE, NameF, authentication):
+        // the French name when the caller's CurrentCulture is fr-CA, the English name otherwise.
+        public static string LanguagePicker(string nameE, string nameF, object authentication)
+        {
+            var culture = authentication == null ? null : authentication.GetType().GetProperty("CurrentCulture")?.GetValue(authentication, null) as string;
+            return culture == "fr-CA" ? nameF : nameE;
+        }
     }
 }

@@ -1,6 +1,18 @@
 namespace HIFIS.DATA.EntityDataModel
 {
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel.DataAnnotations;
+    using System.ComponentModel.DataAnnotations.Schema;
+
     public partial class HIFIS_ProvinceTypes
     {
+        [Key]
+        public short ID { get; set; }
+        public short CountryID { get; set; }
+        public string NameE { get; set; }
+        public string NameF { get; set; }
+        public string Abbreviation { get; set; }
+        public int LegacyID { get; set; }
     }
 }

@@ -1,6 +1,19 @@
 namespace HIFIS.DATA.EntityDataModel
 {
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel.DataAnnotations;
+    using System.ComponentModel.DataAnnotations.Schema;
+
     public partial class HIFIS_Template_Rights_SP
     {
+        [Key, Column(Order = 0)]
+        public int TemplateRightsID { get; set; }
+        [Key, Column(Order = 1)]
+        public int OrgID { get; set; }
+        public int CreatedBy { get; set; }
+        public System.DateTime CreatedDate { get; set; }
+        public int LastUpdatedBy { get; set; }
+        public System.DateTime LastUpdatedDate { get; set; }
     }
 }

@@ -87,5 +87,14 @@ namespace HIFIS.DATA.Repositories
         {
             _set.RemoveRange(_set.Where(filter));
         }
+
+        /// <summary>
+        /// Removes the entities whose keys are listed.
+        /// </summary>
+        public void RemoveAll<TKey>(IEnumerable<TKey> ids)
+        {
+            foreach (TKey id in ids)
+                Remove((object)id);
+        }
     }
 }

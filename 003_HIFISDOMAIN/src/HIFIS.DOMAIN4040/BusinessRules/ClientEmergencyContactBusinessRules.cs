@@ -13,6 +13,7 @@ using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 using System.Text.RegularExpressions;
+using Group = HIFIS.CONTRACTS.WCFContracts.DataContracts.Group;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {

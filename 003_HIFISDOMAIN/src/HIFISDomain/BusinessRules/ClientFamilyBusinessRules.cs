@@ -58,7 +58,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 grp.GroupCode = string.Empty;
                 grp.GroupHeadPersonID = personID;
                 grp.GroupHeadClientID = pID;
-                grp.GroupTypeID = (short) HIFIS.ENUMS.EntityEnums.GroupTypes.GroupTypes.Codes.FAMILY;
+                grp.GroupTypeID = (short) HIFIS.ENUMS.CommonClasses.GroupTypes.Family;
                 grp.LastUpdatedBy = HIFISUserCache.GetUserVitals(authentication).UserID;
                 //Create people group details
                 pg.PersonID = personID;

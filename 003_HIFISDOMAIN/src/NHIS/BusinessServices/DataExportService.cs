@@ -7,6 +7,7 @@ using HIFIS.DOMAIN.Utilities;
 using HIFIS.ENUMS.CommonClasses;
 using System;
 using System.IO;
+using File = System.IO.File;
 using System.IO.Compression;
 using System.Net.Configuration;
 using System.Net.Mail;

@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
-using HIFIS.CONTRACTS.WCFContracts.Job;
 
 namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Data.Common;
 using System.Runtime.Serialization;
-using HIFIS.CONTRACTS.WCFContracts.Job;
 
 /// <summary>
 /// Declaration of WCF Data Contracts

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Data.Common;
 using System.Runtime.Serialization;
-using HIFIS.CONTRACTS.WCFContracts.Job;
 
 /// <summary>
 /// Declaration of WCF Data Contracts

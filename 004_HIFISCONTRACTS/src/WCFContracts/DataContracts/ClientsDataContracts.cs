@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 using HIFIS.ENUMS.CommonClasses;
-using HIFIS.ENUMS.Resources;
 
 
 namespace HIFIS.CONTRACTS.WCFContracts.DataContracts

@@ -32,7 +32,23 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
         GeneratingIndicatorData,
         GeneratingCustomLookupData,
         FinishedGeneratingData,
-        GeneratingBedCountHistoryData
+        GeneratingBedCountHistoryData,
+        STOPPED = NotExporting,
+        InProgress = InitializingExportProcess,
+        ExtractingData = RetrievingClientData,
+        ExtractedData = RetrievingOrganizationData,
+        OrganizationExtracted = RetrievingCustomLookupData,
+        RetrievingBedCount = RetrievingBedCountHistory,
+        BedCountHistoryRetrieved = HashingClientIDs,
+        GeneratingExportData = HashingClientIDs,
+        HashedData = FinalizingExportData,
+        BuildXMLDocument = SerializingObject,
+        BuildCompressedData = CompressingData,
+        BuildEncryptedData = EncryptingData,
+        UploadingExport = UploadingExportFile,
+        Completed = Complete,
+        COMMANDSTART = StartingGenerationOfExportData,
+        OperationsCompleting = StartingGenerationOfExportData
 
     };
 }

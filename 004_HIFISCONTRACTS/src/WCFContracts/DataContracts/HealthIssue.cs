@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 using HIFIS.ENUMS.CommonClasses;
-using HIFIS.ENUMS.Resources;
 
 namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
 {

@@ -27,6 +27,24 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
         /// No ids and so forth
         /// </summary>
         [EnumMember]
-        Ontario
+        Ontario,
+
+        /// <summary>
+        /// The full (complete) data set
+        /// </summary>
+        [EnumMember]
+        HPSI = Full,
+
+        /// <summary>
+        /// The registry week data set
+        /// </summary>
+        [EnumMember]
+        RWD = RegistryWeek,
+
+        /// <summary>
+        /// The Ontario data set
+        /// </summary>
+        [EnumMember]
+        Complete = Ontario
     }
 }

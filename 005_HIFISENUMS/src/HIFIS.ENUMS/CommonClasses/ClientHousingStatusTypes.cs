@@ -9,6 +9,7 @@ namespace HIFIS.ENUMS.CommonClasses
         Transitional = 5,
         SuspectedHomeless = 6,
         SuspectedChronicallyHomeless = 7,
-        PublicInstitution = 8
+        PublicInstitution = 8,
+        Default = Unknown
     }
 }

@@ -6,6 +6,7 @@ namespace HIFIS.ENUMS.CommonClasses
         Implied = 2,
         Inherited = 3,
         CoordinatedAccess = 4,
-        CoordinatedAccessExplicit = 5
+        CoordinatedAccessExplicit = 5,
+        SharedWithOrg = Explicit
     }
 }

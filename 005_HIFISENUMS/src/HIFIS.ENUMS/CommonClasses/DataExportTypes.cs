@@ -4,6 +4,9 @@ namespace HIFIS.ENUMS.CommonClasses
     {
         Production = 1,
         Test = 2,
-        DataGeneration = 3
+        DataGeneration = 3,
+        TestExport = Test,
+        RealExport = Production,
+        CURRENT_SNAPSHOT = DataGeneration
     }
 }

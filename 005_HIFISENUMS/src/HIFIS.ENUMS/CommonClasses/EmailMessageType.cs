@@ -7,6 +7,7 @@ namespace HIFIS.ENUMS.CommonClasses
         AccountUnlocked = 2,
         AccountEnabled = 3,
         AccountDisabled = 4,
-        PasswordReset = 5
+        PasswordReset = 5,
+        ResetPassword = PasswordReset
     }
 }

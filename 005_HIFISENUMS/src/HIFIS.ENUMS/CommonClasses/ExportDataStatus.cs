@@ -5,6 +5,11 @@ namespace HIFIS.ENUMS.CommonClasses
         Ready = 1,
         NoData = 2,
         OutOfDate = 3,
-        Failed = 4
+        Failed = 4,
+        READY = Ready,
+        Valid = Ready,
+        FAILED = Failed,
+        OLD = OutOfDate,
+        DATAEXISTS = NoData
     }
 }

@@ -4,6 +4,7 @@ namespace HIFIS.ENUMS.CommonClasses
     {
         Family = 1,
         EmergencyContact = 5,
-        Adversary = 10
+        Adversary = 10,
+        CaseFile = 4
     }
 }

@@ -5,6 +5,7 @@ namespace HIFIS.ENUMS.CommonClasses
         ChildrenMaxAge = 1,
         YouthMaxAge = 2,
         FamilyHeadMinimumAge = 3,
-        HIFISImplementationCode = 4
+        HIFISImplementationCode = 4,
+        OrgIdOfInstallation = 5
     }
 }

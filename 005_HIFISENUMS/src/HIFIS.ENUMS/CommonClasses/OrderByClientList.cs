@@ -8,6 +8,10 @@ namespace HIFIS.ENUMS.CommonClasses
         DOB = 4,
         Age = 5,
         Filenumber = 6,
-        PersonID = 7
+        PersonID = 7,
+        LastNameFirstName = FullName,
+        Aka = Aka1,
+        FileNumber = Filenumber,
+        LastDOB = 8
     }
 }

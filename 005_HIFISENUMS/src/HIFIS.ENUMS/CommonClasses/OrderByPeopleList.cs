@@ -6,6 +6,10 @@ namespace HIFIS.ENUMS.CommonClasses
         Gender = 2,
         Aka1 = 3,
         DOB = 4,
-        Age = 5
+        Age = 5,
+        Name = FullName,
+        PreferredName = Aka1,
+        EstimatedAge = Age,
+        HomeCommunity = 6
     }
 }

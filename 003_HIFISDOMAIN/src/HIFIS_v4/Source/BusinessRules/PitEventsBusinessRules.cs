@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
+using File = System.IO.File;
 using System.Xml.Serialization;
 
 namespace HIFIS.DOMAIN.BusinessRules

@@ -36,9 +36,6 @@ namespace HIFIS.CONTRACTS.WCFContracts.ServiceContracts
         WCFValidationResult Remove(int houseID, Authentication authentication);
 
         [OperationContract]
-        List<HousingPhoto> GetPhotoList(int housingID, Authentication authentication);
-
-        [OperationContract]
         HousingPhoto GetPhoto(long housingPhotoID, Authentication authentication);
 
         [OperationContract]

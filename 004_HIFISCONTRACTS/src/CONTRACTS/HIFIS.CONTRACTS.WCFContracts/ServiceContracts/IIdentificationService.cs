@@ -27,9 +27,6 @@ namespace HIFIS.CONTRACTS.WCFContracts.ServiceContracts
         WCFValidationResult Update(Identification identificationDoc, Authentication authentication);
 
         [OperationContract]
-        WCFValidationResult RemoveList(List<int> identificationDocsID, Authentication authentication);
-
-        [OperationContract]
         WCFValidationResult Remove(int identificationDocID, Authentication authentication);
 
         [OperationContract]

@@ -35,9 +35,6 @@ namespace HIFIS.CONTRACTS.WCFContracts.ServiceContracts
 
         [OperationContract]
         WCFValidationResult Update(HousingPlacement wcf, Authentication authentication);
-
-        [OperationContract]
-        WCFValidationResult Remove(int housingPlacementID, Authentication authentication);
         #endregion
 
         #region Currently in Retention Movement

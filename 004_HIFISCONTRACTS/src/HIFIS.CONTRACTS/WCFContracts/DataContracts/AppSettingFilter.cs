@@ -5,5 +5,10 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
     [DataContract]
     public class AppSettingFilter
     {
+        [DataMember]
+        public bool GetActive { get; set; }
+
+        [DataMember]
+        public bool GetEditable { get; set; }
     }
 }

@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
 {
     [DataContract]
-    public class AuditFilter
+    public class AuditFilter : BaseFilters
     {
     }
 }

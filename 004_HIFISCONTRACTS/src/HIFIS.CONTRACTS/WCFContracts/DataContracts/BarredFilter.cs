@@ -1,9 +1,21 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
 {
     [DataContract]
-    public class BarredFilter
+    public class BarredFilter : BaseFilters
     {
+        [DataMember]
+        public List<int> SelectedOrganizationIDs { get; set; }
+
+        [DataMember]
+        public bool ShowAll { get; set; }
+
+        [DataMember]
+        public List<short> SelectedModules { get; set; }
+
+        [DataMember]
+        public List<short> ReasonBarredTypeID { get; set; }
     }
 }

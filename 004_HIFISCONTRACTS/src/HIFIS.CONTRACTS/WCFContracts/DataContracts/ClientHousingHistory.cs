@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
-using HIFIS.CONTRACTS.ProcedureClasses;
 
 namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
 {

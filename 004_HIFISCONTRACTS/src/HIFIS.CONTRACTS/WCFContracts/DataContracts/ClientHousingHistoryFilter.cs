@@ -3,7 +3,9 @@ using System.Runtime.Serialization;
 namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
 {
     [DataContract]
-    public class ClientHousingHistoryFilter
+    public class ClientHousingHistoryFilter : BaseFilters
     {
+        [DataMember]
+        public bool includeStays { get; set; }
     }
 }

@@ -1,4 +1,3 @@
-using HIFIS.CONTRACTS.WCFContracts.SupportContracts;
 using System;
 using System.Runtime.Serialization;
 

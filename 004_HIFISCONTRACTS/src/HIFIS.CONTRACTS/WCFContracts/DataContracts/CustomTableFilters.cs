@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
@@ -5,5 +6,28 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
     [DataContract]
     public class CustomTableFilters
     {
+        [DataMember]
+        public string StringSearch { get; set; }
+
+        [DataMember]
+        public int MaxFieldPosition { get; set; }
+
+        [DataMember]
+        public string BoolSearch { get; set; }
+
+        [DataMember]
+        public List<int> FieldTypesArray { get; set; }
+
+        [DataMember]
+        public List<int> FieldPositionArray { get; set; }
+
+        [DataMember]
+        public int OrderFieldPosition { get; set; }
+
+        [DataMember]
+        public bool? OrderDescending { get; set; }
+
+        [DataMember]
+        public int OrderColumnPosition { get; set; }
     }
 }

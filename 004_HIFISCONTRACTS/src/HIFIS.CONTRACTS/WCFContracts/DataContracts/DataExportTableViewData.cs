@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
@@ -5,5 +6,32 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
     [DataContract]
     public class DataExportTableViewData
     {
+        public DataExportTableViewData()
+        {
+            Admissions = new List<AdmissionExportTableData>();
+            Clients = new List<ClientExportTableData>();
+            Turnaways = new List<TurnawayExportTableData>();
+        }
+
+        [DataMember]
+        public int Count { get; set; }
+
+        [DataMember]
+        public List<NHIS.Models.Export.Organization> Organizations { get; set; }
+
+        [DataMember]
+        public List<NHIS.Models.Export.CustomIndicators> CustomIndicators { get; set; }
+
+        [DataMember]
+        public List<NHIS.Models.Export.BedCountHistory> BedCountHistory { get; set; }
+
+        [DataMember]
+        public List<AdmissionExportTableData> Admissions { get; set; }
+
+        [DataMember]
+        public List<ClientExportTableData> Clients { get; set; }
+
+        [DataMember]
+        public List<TurnawayExportTableData> Turnaways { get; set; }
     }
 }

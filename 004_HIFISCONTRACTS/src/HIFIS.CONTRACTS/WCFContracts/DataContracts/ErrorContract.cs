@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
@@ -5,5 +6,10 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
     [DataContract]
     public class ErrorContract
     {
+        [DataMember]
+        public DateTime DateCreated { get; set; }
+
+        [DataMember]
+        public string Message { get; set; }
     }
 }

@@ -36,5 +36,11 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
         /// </summary>
         [DataMember]
         public int? PeopleGroupID { get; set; }
+
+        /// <summary>
+        /// ID of the person whose families are listed.
+        /// </summary>
+        [DataMember]
+        public int? PersonID { get; set; }
     }
 }

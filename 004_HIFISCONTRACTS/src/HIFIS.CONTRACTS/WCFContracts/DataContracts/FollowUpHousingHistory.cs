@@ -5,5 +5,10 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
     [DataContract]
     public class FollowUpHousingHistory
     {
+        [DataMember]
+        public FollowUp FollowUpHeader { get; set; }
+
+        [DataMember]
+        public int ClientHouseID { get; set; }
     }
 }

@@ -1,9 +1,24 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
 {
     [DataContract]
-    public class GeoRegion
+    public class GeoRegion : BaseDataContract
     {
+        [DataMember]
+        public int GeoRegionID { get; set; }
+
+        [DataMember]
+        public string NameE { get; set; }
+
+        [DataMember]
+        public string NameF { get; set; }
+
+        [DataMember]
+        public List<int> Cities { get; set; }
+
+        [DataMember]
+        public short? ProvinceID { get; set; }
     }
 }

@@ -5,5 +5,13 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
     [DataContract]
     public class LkpTables
     {
+        [DataMember]
+        public short ID { get; set; }
+
+        [DataMember]
+        public string NameE { get; set; }
+
+        [DataMember]
+        public string NameF { get; set; }
     }
 }

@@ -1,9 +1,45 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
 {
     [DataContract]
-    public class SPDATAssessmentQuestion
+    public class SPDATAssessmentQuestion : BaseDataContract
     {
+        [DataMember]
+        public int AssessmentQuestionID { get; set; }
+
+        [DataMember]
+        public string Component { get; set; }
+
+        [DataMember]
+        public string Question { get; set; }
+
+        [DataMember]
+        public short IntakeTypeID { get; set; }
+
+        [DataMember]
+        public string IntakeTypeName { get; set; }
+
+        [DataMember]
+        public short? CategoryTypeID { get; set; }
+
+        [DataMember]
+        public string CategoryTypeName { get; set; }
+
+        [DataMember]
+        public short QuestionTypeID { get; set; }
+
+        [DataMember]
+        public string QuestionTypeName { get; set; }
+
+        [DataMember]
+        public bool ObserveYN { get; set; }
+
+        [DataMember]
+        public string Description { get; set; }
+
+        [DataMember]
+        public List<string> QuestionScoreMeanings { get; set; }
     }
 }

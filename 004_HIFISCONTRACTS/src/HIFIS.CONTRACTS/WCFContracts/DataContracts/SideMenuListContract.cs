@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
@@ -5,5 +6,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
     [DataContract]
     public class SideMenuListContract
     {
+        [DataMember]
+        public List<SideMenuContract> SideMenuList { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
     [DataContract]
     public class UnAuthenticatedAppToken
     {
+        [DataMember]
+        public string Key { get; set; }
     }
 }

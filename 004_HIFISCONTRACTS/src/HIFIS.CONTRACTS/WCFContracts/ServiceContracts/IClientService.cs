@@ -1,6 +1,5 @@
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.ENUMS;
-using NHIS.Models.Person;
 using System;
 using System.Collections.Generic;
 
@@ -84,6 +83,8 @@ namespace HIFIS.CONTRACTS.WCFContracts.ServiceContracts
         [System.ServiceModel.OperationContract]
         ClientAddressListContract GetListClientHouses(int pClientID, string section, Authentication authentication);
         [System.ServiceModel.OperationContract]
+        AddressListContract GetAddressList(AddressSearchContract pWCF, int pClientID, string section, Authentication authentication);
+        [System.ServiceModel.OperationContract]
         ClientAddressDetailContract GetClientAddress(int pClientAddressID, int pClientID, Authentication authentication);
         [System.ServiceModel.OperationContract]
         ClientAddressDetailContract GetAddressByID(int pAddressID, int pClientID, string section, Authentication authentication);
@@ -119,6 +120,8 @@ namespace HIFIS.CONTRACTS.WCFContracts.ServiceContracts
         FamilySearchList FindPotentialFamilies(int pID, string pSerachString, string section, Authentication authentication);
         [System.ServiceModel.OperationContract]
         FamilyMembersContract GetFamilyMembers(int pID, string section, Authentication authentication);
+        [System.ServiceModel.OperationContract]
+        List<FamilyMemberContract> GetHeadMembers(int pID, string section, Authentication authentication);
         [System.ServiceModel.OperationContract]
         ClientFamilyMemberContract GetFamilyMember(int pPeopleGroupID, int pID, int pGroupID, string section, Authentication authentication);
         [System.ServiceModel.OperationContract]

@@ -1,6 +1,5 @@
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.ENUMS;
-using NHIS.Models.Person;
 using System.Collections.Generic;
 
 namespace HIFIS.CONTRACTS.WCFContracts.ServiceContracts

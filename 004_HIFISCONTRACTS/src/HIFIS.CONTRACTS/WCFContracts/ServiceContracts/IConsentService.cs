@@ -1,7 +1,5 @@
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.ENUMS;
-using NHIS.Models.CommonTables;
-using NHIS.Models.Search;
 using System.Collections.Generic;
 
 namespace HIFIS.CONTRACTS.WCFContracts.ServiceContracts

@@ -33,9 +33,6 @@ namespace HIFIS.CONTRACTS.WCFContracts.ServiceContracts
         WCFValidationResult InsertTransactionUsingLastVisit(int clientID, long serviceID, Authentication authentication);
 
         [OperationContract]
-        List<FoodBankItem> GetListFoodBankItems(int serviceTypeID, int serviceType, Authentication authentication);
-
-        [OperationContract]
         List<FoodBankItem> GetListFoodBankItemsForTransaction(long transactionID, Authentication authentication);
 
         [OperationContract]

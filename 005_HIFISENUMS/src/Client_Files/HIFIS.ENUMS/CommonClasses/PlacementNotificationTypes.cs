@@ -6,6 +6,9 @@ namespace HIFIS.ENUMS.CommonClasses
         PastTargetDate =1,
         UpcomingTargetDate =2,
         PastMoveInDate =3,
-        UpcomingFollowup=4
+        UpcomingFollowup=4,
+        PastMoveDate = PastMoveInDate,
+        PastPlacementDate = PastTargetDate,
+        UpcomingPlacementDate = UpcomingTargetDate
      }
 }

@@ -25,6 +25,8 @@ namespace HIFIS.ENUMS.CommonClasses
          /// System considers a client as failed placement when the Follow ups aren't successful 
          /// or by some other condition.
          /// </summary>
-         Failed = 5           
+         Failed = 5,
+         SearchStarted = HousingNotSecured,
+         Secured = HousingSecured           
     }
 }

@@ -17,5 +17,10 @@ namespace HIFIS.ENUMS.CommonClasses
         DPA_CounterSigned = 34009,
         DPA_Downloaded = 34010,
         SiteActivated = 34011,
+        Unregistered_Registration = Unregistered,
+        Pending_Registration_Approval = PendingApproval,
+        Local_Registration = 34012,
+        Removed_Registration = 34013,
+        Unrecognised_Instance = 34014
     }
 }

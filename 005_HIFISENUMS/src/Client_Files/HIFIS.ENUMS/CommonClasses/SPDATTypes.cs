@@ -18,6 +18,15 @@ namespace HIFIS.ENUMS.CommonClasses
         spdat_vi_pr,
         spdat_vi_youth_v2,
         spdat_vi_family_v3,
-        spdat_vi_singleAdult_v3
+        spdat_vi_singleAdult_v3,
+        SPDATv1 = spdat,
+        SPDATFamilyv1 = spdat_f,
+        SPDATYouthv1 = spdat_Y,
+        SPDATVI = spdat_vi,
+        SPDATVIFamily = spdat_vi_f,
+        SPDATVIYouth = spdat_vi_tay,
+        Individual = spdat_vi,
+        Family = spdat_vi_f,
+        Youth = spdat_vi_tay
     }
 }

@@ -7,6 +7,7 @@ namespace HIFIS.ENUMS.CommonClasses
         public const int MIN_DOB_YEAR = 150;
         public const int ANONYMOUS_CLIENT_ID = 1;
         public const int ADMIN_PEOPLE_ID = 2;
+        public const int USERNAME_INVALID = -1;
         public const string PASSWORD_KEYWORD = "password";
         public const string PASSWORD_KEYWORD_WITHCAPITAL = "Password";
         public const string HIDDEN_PLACEHOLDER = "***hidden***";

@@ -24,6 +24,18 @@ public interface ISupportService
     UserProfile GetUserProfileByUserName(string pUserName, Authentication authentication);
 
     [OperationContract]
+    UserProfile GetUserProfileBy(object pUserID, Authentication authentication);
+
+    [OperationContract]
+    UserProfile GetUserProfileByEmail(string pEmail, Authentication authentication);
+
+    [OperationContract]
+    WCFValidationResult DeleteUserProfileByGuid(System.Guid pUserID, Authentication authentication);
+
+    [OperationContract]
+    WCFValidationResult DeleteUserProfileByUserName(string pUserName, Authentication authentication);
+
+    [OperationContract]
     int GetPersonIDByClientID(int clientId, Authentication authentication);
 
     [OperationContract]

@@ -219,6 +219,9 @@ public interface IUsersService
     [OperationContract]
     List<UserRight> GetListRightsForUser(int userID, int? orgID, byte rightGroupID, Authentication authentication);
 
+    [OperationContract]
+    List<UserRight> GetListRightsForUserName(string userName, int orgID, byte rightGroupID, Authentication authentication);
+
     /// <summary>
     /// Gets list of rights for a specified user within multiple orgs
     /// </summary>

@@ -9,6 +9,8 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
         [DataMember()]
         public Nullable<long> ProgramID { get; set; }
         [DataMember()]
+        public Nullable<long> ServiceID { get; set; }
+        [DataMember()]
         public bool GetProgramData { get; set; }
         [DataMember()]
         public bool GetPaymentData { get; set; }

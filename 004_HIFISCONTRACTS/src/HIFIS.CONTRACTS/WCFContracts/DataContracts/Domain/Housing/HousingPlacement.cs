@@ -18,6 +18,18 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
         public List<int> ClientIDs { get; set; }
 
         /// <summary>
+        /// Case worker (person) ID for filtering
+        /// </summary>
+        [DataMember]
+        public int? CaseworkerID { get; set; }
+
+        /// <summary>
+        /// If true, return the placements of the front desk's organization
+        /// </summary>
+        [DataMember]
+        public bool FrontDesk { get; set; }
+
+        /// <summary>
         /// If true, return active placements, if false, inactive
         /// </summary>
         [DataMember]

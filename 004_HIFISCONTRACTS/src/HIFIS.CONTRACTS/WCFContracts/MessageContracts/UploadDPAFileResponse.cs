@@ -1,0 +1,9 @@
+using System.ServiceModel;
+
+namespace HIFIS.CONTRACTS.WCFContracts.MessageContracts
+{
+    [MessageContract(IsWrapped = false)]
+    public class UploadDPAFileResponse
+    {
+    }
+}
