@@ -678,4 +678,20 @@ namespace HIFIS.DOMAIN.NHISService
             }
         }
     }
+
+    [System.ServiceModel.MessageContract(WrapperName = "ExportFileInfo", WrapperNamespace = "http://tempuri.org/", IsWrapped = true)]
+    public partial class ExportFileInfo
+    {
+        [System.ServiceModel.MessageHeader(Namespace = "http://tempuri.org/")]
+        public ExportAttempt ExportInfo;
+
+        [System.ServiceModel.MessageHeader(Namespace = "http://tempuri.org/")]
+        public string FileName;
+
+        [System.ServiceModel.MessageHeader(Namespace = "http://tempuri.org/")]
+        public long Length;
+
+        [System.ServiceModel.MessageBodyMember(Namespace = "http://tempuri.org/", Order = 0)]
+        public System.IO.Stream FileByteStream;
+    }
 }
