@@ -5,6 +5,7 @@ namespace HIFIS.ENUMS.CommonClasses
         Administrator = 1,
         Supervisor = 2,
         User = 3,
-        Service = 4
+        Service = 4,
+        Client = 5
     }
 }

@@ -33,7 +33,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 {
                     foreach (var stay in stays)
                     {
-                        stay.ServiceTypeID = (short)EnumServiceType.Reservation;
+                        stay.ServiceTypeID = (short)ServiceTypes.Reservation;
                         var reservationStartdate = stay.DateStart;
                         var clientBooked = IsClientReservedOnRequestedDate(stay.PrimaryClientID, authentication.CurrentOrgID, reservationStartdate.Date);
                         if (clientBooked)

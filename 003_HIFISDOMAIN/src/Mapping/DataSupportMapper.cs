@@ -29,7 +29,7 @@ namespace HIFIS.DOMAIN.Mappers
         {
             entity = new HIFIS_Services();
             entity.OrganizationID = contract.OrganizationID;
-            entity.ServiceTypeID = (short?)ServiceTypes.sStorage;
+            entity.ServiceTypeID = (short)HIFIS.ENUMS.CommonClasses.ServiceTypes.Storage;
             entity.DateStart = contract.DateStart;
             entity.DateEnd = contract.DateEnd;
             HIFIS_StoredItems hifis_stored = new HIFIS_StoredItems();
@@ -59,7 +59,7 @@ namespace HIFIS.DOMAIN.Mappers
             ef.HIFIS_Services.ServiceID = wcf.ServiceID;
             ef.HIFIS_Services.DateStart = wcf.DateStart;
             ef.HIFIS_Services.DateEnd = wcf.DateEnd;
-            ef.HIFIS_Services.ServiceTypeID = (short?)ServiceTypes.sStorage;
+            ef.HIFIS_Services.ServiceTypeID = (short)HIFIS.ENUMS.CommonClasses.ServiceTypes.Storage;
             ef.HIFIS_Services.OrganizationID = wcf.OrganizationID;
             BaseTableMapper.ToEF(ef.HIFIS_Services, wcf, authentication);
             return ef;

@@ -44,12 +44,10 @@ namespace HIFIS.DATA.EntityDataModel
         public virtual DbSet<HIFIS_ArmyServicePeriods> HIFIS_ArmyServicePeriods { get; set; }
         public virtual DbSet<HIFIS_ArmyServicePeriods_VeternsAttributeTypes> HIFIS_ArmyServicePeriods_VeternsAttributeTypes { get; set; }
         public virtual DbSet<HIFIS_ArrivingByTypes> HIFIS_ArrivingByTypes { get; set; }
-        public virtual DbSet<HIFIS_Article> HIFIS_Article { get; set; }
         public virtual DbSet<HIFIS_AssetTypes> HIFIS_AssetTypes { get; set; }
         public virtual DbSet<HIFIS_AtRiskstatusTypes> HIFIS_AtRiskstatusTypes { get; set; }
         public virtual DbSet<HIFIS_AuditLog> HIFIS_AuditLog { get; set; }
         public virtual DbSet<HIFIS_AuditMessages> HIFIS_AuditMessages { get; set; }
-        public virtual DbSet<HIFIS_AuditTrail> HIFIS_AuditTrail { get; set; }
         public virtual DbSet<HIFIS_BailEvents> HIFIS_BailEvents { get; set; }
         public virtual DbSet<HIFIS_BandNameTypes> HIFIS_BandNameTypes { get; set; }
         public virtual DbSet<HIFIS_Barred_Modules> HIFIS_Barred_Modules { get; set; }
@@ -110,7 +108,6 @@ namespace HIFIS.DATA.EntityDataModel
         public virtual DbSet<HIFIS_Clients_Diversions> HIFIS_Clients_Diversions { get; set; }
         public virtual DbSet<HIFIS_Clients_HousePlacements> HIFIS_Clients_HousePlacements { get; set; }
         public virtual DbSet<HIFIS_Clients_Houses> HIFIS_Clients_Houses { get; set; }
-        public virtual DbSet<HIFIS_Clients_Houses1> HIFIS_Clients_Houses1 { get; set; }
         public virtual DbSet<HIFIS_Clients_Turnaways> HIFIS_Clients_Turnaways { get; set; }
         public virtual DbSet<HIFIS_Cluster> HIFIS_Cluster { get; set; }
         public virtual DbSet<HIFIS_CommentTypes> HIFIS_CommentTypes { get; set; }
@@ -122,7 +119,6 @@ namespace HIFIS.DATA.EntityDataModel
         public virtual DbSet<HIFIS_Conflicts_RefferedBy> HIFIS_Conflicts_RefferedBy { get; set; }
         public virtual DbSet<HIFIS_Conflicts_RefferedTo> HIFIS_Conflicts_RefferedTo { get; set; }
         public virtual DbSet<HIFIS_Consent> HIFIS_Consent { get; set; }
-        public virtual DbSet<HIFIS_Consent2> HIFIS_Consent2 { get; set; }
         public virtual DbSet<HIFIS_ConsentTypes> HIFIS_ConsentTypes { get; set; }
         public virtual DbSet<HIFIS_Consent_ServiceProviders> HIFIS_Consent_ServiceProviders { get; set; }
         public virtual DbSet<HIFIS_ContactEventTypes> HIFIS_ContactEventTypes { get; set; }
@@ -131,7 +127,6 @@ namespace HIFIS.DATA.EntityDataModel
         public virtual DbSet<HIFIS_Continuums> HIFIS_Continuums { get; set; }
         public virtual DbSet<HIFIS_ContributingFactorTypes> HIFIS_ContributingFactorTypes { get; set; }
         public virtual DbSet<HIFIS_CountryTypes> HIFIS_CountryTypes { get; set; }
-        public virtual DbSet<HIFIS_Creator> HIFIS_Creator { get; set; }
         public virtual DbSet<HIFIS_CustomData> HIFIS_CustomData { get; set; }
         public virtual DbSet<HIFIS_CustomDataDropDownSelected> HIFIS_CustomDataDropDownSelected { get; set; }
         public virtual DbSet<HIFIS_CustomFieldTypes> HIFIS_CustomFieldTypes { get; set; }
@@ -139,9 +134,7 @@ namespace HIFIS.DATA.EntityDataModel
         public virtual DbSet<HIFIS_CustomLinks> HIFIS_CustomLinks { get; set; }
         public virtual DbSet<HIFIS_CustomLookUps> HIFIS_CustomLookUps { get; set; }
         public virtual DbSet<HIFIS_CustomTables> HIFIS_CustomTables { get; set; }
-        public virtual DbSet<HIFIS_DOMAIN_ca_hifis_services_BedAvailability> HIFIS_DOMAIN_ca_hifis_services_BedAvailability { get; set; }
         public virtual DbSet<HIFIS_DataExports> HIFIS_DataExports { get; set; }
-        public virtual DbSet<HIFIS_Datatype_Lookup_Table_2_Value> HIFIS_Datatype_Lookup_Table_2_Value { get; set; }
         public virtual DbSet<HIFIS_DesiredOutcomeTypes> HIFIS_DesiredOutcomeTypes { get; set; }
         public virtual DbSet<HIFIS_DietCategoryTypes> HIFIS_DietCategoryTypes { get; set; }
         public virtual DbSet<HIFIS_DietFoodItemTypes> HIFIS_DietFoodItemTypes { get; set; }
@@ -157,7 +150,6 @@ namespace HIFIS.DATA.EntityDataModel
         public virtual DbSet<HIFIS_Diversions> HIFIS_Diversions { get; set; }
         public virtual DbSet<HIFIS_DocumentTypes> HIFIS_DocumentTypes { get; set; }
         public virtual DbSet<HIFIS_DocumentVersions> HIFIS_DocumentVersions { get; set; }
-        public virtual DbSet<HIFIS_DocumentVersions1> HIFIS_DocumentVersions1 { get; set; }
         public virtual DbSet<HIFIS_Documents> HIFIS_Documents { get; set; }
         public virtual DbSet<HIFIS_DomainOperationTypes> HIFIS_DomainOperationTypes { get; set; }
         public virtual DbSet<HIFIS_DomainServiceTypes> HIFIS_DomainServiceTypes { get; set; }
@@ -174,7 +166,6 @@ namespace HIFIS.DATA.EntityDataModel
         public virtual DbSet<HIFIS_ExpenseTypes> HIFIS_ExpenseTypes { get; set; }
         public virtual DbSet<HIFIS_EyeColorTypes> HIFIS_EyeColorTypes { get; set; }
         public virtual DbSet<HIFIS_FamilyRelationshipTypes> HIFIS_FamilyRelationshipTypes { get; set; }
-        public virtual DbSet<HIFIS_FieldTypes> HIFIS_FieldTypes { get; set; }
         public virtual DbSet<HIFIS_FirstNations_Clients> HIFIS_FirstNations_Clients { get; set; }
         public virtual DbSet<HIFIS_FollowUps> HIFIS_FollowUps { get; set; }
         public virtual DbSet<HIFIS_Followup_Housing> HIFIS_Followup_Housing { get; set; }
@@ -205,22 +196,17 @@ namespace HIFIS.DATA.EntityDataModel
         public virtual DbSet<HIFIS_HouseAttributeTypes> HIFIS_HouseAttributeTypes { get; set; }
         public virtual DbSet<HIFIS_HouseMaintenance> HIFIS_HouseMaintenance { get; set; }
         public virtual DbSet<HIFIS_HousePhotos> HIFIS_HousePhotos { get; set; }
-        public virtual DbSet<HIFIS_HousePlacement> HIFIS_HousePlacement { get; set; }
         public virtual DbSet<HIFIS_HousePlacementAttempt> HIFIS_HousePlacementAttempt { get; set; }
         public virtual DbSet<HIFIS_HousePlacements> HIFIS_HousePlacements { get; set; }
-        public virtual DbSet<HIFIS_HousePlacements1> HIFIS_HousePlacements1 { get; set; }
         public virtual DbSet<HIFIS_HouseStatusTypes> HIFIS_HouseStatusTypes { get; set; }
         public virtual DbSet<HIFIS_HouseTypes> HIFIS_HouseTypes { get; set; }
         public virtual DbSet<HIFIS_HouseTypes_SP> HIFIS_HouseTypes_SP { get; set; }
         public virtual DbSet<HIFIS_House_HouseAttributes> HIFIS_House_HouseAttributes { get; set; }
-        public virtual DbSet<HIFIS_Houseretention> HIFIS_Houseretention { get; set; }
         public virtual DbSet<HIFIS_Houses> HIFIS_Houses { get; set; }
         public virtual DbSet<HIFIS_Houses_HouseStatus> HIFIS_Houses_HouseStatus { get; set; }
         public virtual DbSet<HIFIS_HousingSubsidy> HIFIS_HousingSubsidy { get; set; }
         public virtual DbSet<HIFIS_HousingTypes_HousingPlacements> HIFIS_HousingTypes_HousingPlacements { get; set; }
-        public virtual DbSet<HIFIS_Housing_Services> HIFIS_Housing_Services { get; set; }
         public virtual DbSet<HIFIS_IdentificationTypes> HIFIS_IdentificationTypes { get; set; }
-        public virtual DbSet<HIFIS_Image> HIFIS_Image { get; set; }
         public virtual DbSet<HIFIS_IncidentTypes> HIFIS_IncidentTypes { get; set; }
         public virtual DbSet<HIFIS_Incident_PeopleInvolved> HIFIS_Incident_PeopleInvolved { get; set; }
         public virtual DbSet<HIFIS_Incident_PeopleWitnesses> HIFIS_Incident_PeopleWitnesses { get; set; }
@@ -262,7 +248,6 @@ namespace HIFIS.DATA.EntityDataModel
         public virtual DbSet<HIFIS_Messages> HIFIS_Messages { get; set; }
         public virtual DbSet<HIFIS_ModuleTypes> HIFIS_ModuleTypes { get; set; }
         public virtual DbSet<HIFIS_MultiSelectAnswers> HIFIS_MultiSelectAnswers { get; set; }
-        public virtual DbSet<HIFIS_Nationalities> HIFIS_Nationalities { get; set; }
         public virtual DbSet<HIFIS_NatureOfContactTypes> HIFIS_NatureOfContactTypes { get; set; }
         public virtual DbSet<HIFIS_NotWorkingReasonTypes> HIFIS_NotWorkingReasonTypes { get; set; }
         public virtual DbSet<HIFIS_OccupancyStatusTypes> HIFIS_OccupancyStatusTypes { get; set; }
@@ -272,15 +257,12 @@ namespace HIFIS.DATA.EntityDataModel
         public virtual DbSet<HIFIS_Organization_OrgAttributeTypes> HIFIS_Organization_OrgAttributeTypes { get; set; }
         public virtual DbSet<HIFIS_Organization_ServicesOffered> HIFIS_Organization_ServicesOffered { get; set; }
         public virtual DbSet<HIFIS_Organizations> HIFIS_Organizations { get; set; }
-        public virtual DbSet<HIFIS_Organizations1> HIFIS_Organizations1 { get; set; }
-        public virtual DbSet<HIFIS_Organizations2> HIFIS_Organizations2 { get; set; }
         public virtual DbSet<HIFIS_Organizations_Client_Barred_Periods> HIFIS_Organizations_Client_Barred_Periods { get; set; }
         public virtual DbSet<HIFIS_Organizations_Mandatories> HIFIS_Organizations_Mandatories { get; set; }
         public virtual DbSet<HIFIS_ParentSituationTypes> HIFIS_ParentSituationTypes { get; set; }
         public virtual DbSet<HIFIS_PayFrequencyTypes> HIFIS_PayFrequencyTypes { get; set; }
         public virtual DbSet<HIFIS_PaymentMethodTypes> HIFIS_PaymentMethodTypes { get; set; }
         public virtual DbSet<HIFIS_People> HIFIS_People { get; set; }
-        public virtual DbSet<HIFIS_People1> HIFIS_People1 { get; set; }
         public virtual DbSet<HIFIS_PeopleCars> HIFIS_PeopleCars { get; set; }
         public virtual DbSet<HIFIS_PeopleGroupsComments> HIFIS_PeopleGroupsComments { get; set; }
         public virtual DbSet<HIFIS_PeopleIdentification> HIFIS_PeopleIdentification { get; set; }
@@ -302,7 +284,6 @@ namespace HIFIS.DATA.EntityDataModel
         public virtual DbSet<HIFIS_PiTQuestionAffectedQuestion> HIFIS_PiTQuestionAffectedQuestion { get; set; }
         public virtual DbSet<HIFIS_PiTQuestionCategoryTypes> HIFIS_PiTQuestionCategoryTypes { get; set; }
         public virtual DbSet<HIFIS_PiTQuestionDropDown> HIFIS_PiTQuestionDropDown { get; set; }
-        public virtual DbSet<HIFIS_PiTQuestionDropDown2> HIFIS_PiTQuestionDropDown2 { get; set; }
         public virtual DbSet<HIFIS_PiTQuestionTypes> HIFIS_PiTQuestionTypes { get; set; }
         public virtual DbSet<HIFIS_PiTQuestionnaires> HIFIS_PiTQuestionnaires { get; set; }
         public virtual DbSet<HIFIS_PiTQuestions> HIFIS_PiTQuestions { get; set; }
@@ -311,11 +292,9 @@ namespace HIFIS.DATA.EntityDataModel
         public virtual DbSet<HIFIS_PiTShifts> HIFIS_PiTShifts { get; set; }
         public virtual DbSet<HIFIS_PiTSurvey> HIFIS_PiTSurvey { get; set; }
         public virtual DbSet<HIFIS_PiTTemplates> HIFIS_PiTTemplates { get; set; }
-        public virtual DbSet<HIFIS_PlaceTypeMapper> HIFIS_PlaceTypeMapper { get; set; }
         public virtual DbSet<HIFIS_PlaceTypes> HIFIS_PlaceTypes { get; set; }
         public virtual DbSet<HIFIS_PlacementStatusTypes> HIFIS_PlacementStatusTypes { get; set; }
         public virtual DbSet<HIFIS_Places> HIFIS_Places { get; set; }
-        public virtual DbSet<HIFIS_Places1> HIFIS_Places1 { get; set; }
         public virtual DbSet<HIFIS_Places_PeopleContacts> HIFIS_Places_PeopleContacts { get; set; }
         public virtual DbSet<HIFIS_Places_ServicesOffered> HIFIS_Places_ServicesOffered { get; set; }
         public virtual DbSet<HIFIS_ProbabilityTypes> HIFIS_ProbabilityTypes { get; set; }
@@ -323,7 +302,6 @@ namespace HIFIS.DATA.EntityDataModel
         public virtual DbSet<HIFIS_ProgramFixedCosts> HIFIS_ProgramFixedCosts { get; set; }
         public virtual DbSet<HIFIS_ProgramPayingSourceTypes> HIFIS_ProgramPayingSourceTypes { get; set; }
         public virtual DbSet<HIFIS_ProgramSP_Services_Defaults> HIFIS_ProgramSP_Services_Defaults { get; set; }
-        public virtual DbSet<HIFIS_ProgramServiceProviderID> HIFIS_ProgramServiceProviderID { get; set; }
         public virtual DbSet<HIFIS_ProgramStayTypes> HIFIS_ProgramStayTypes { get; set; }
         public virtual DbSet<HIFIS_ProgramTypes> HIFIS_ProgramTypes { get; set; }
         public virtual DbSet<HIFIS_Program_ServiceProviders> HIFIS_Program_ServiceProviders { get; set; }
@@ -381,7 +359,6 @@ namespace HIFIS.DATA.EntityDataModel
         public virtual DbSet<HIFIS_SPDAT_YesNoNATypes> HIFIS_SPDAT_YesNoNATypes { get; set; }
         public virtual DbSet<HIFIS_ScheduledFollowUps> HIFIS_ScheduledFollowUps { get; set; }
         public virtual DbSet<HIFIS_SchoolEnrolProblemTypes> HIFIS_SchoolEnrolProblemTypes { get; set; }
-        public virtual DbSet<HIFIS_Service> HIFIS_Service { get; set; }
         public virtual DbSet<HIFIS_ServiceGroupTypes> HIFIS_ServiceGroupTypes { get; set; }
         public virtual DbSet<HIFIS_ServiceProviderTypes> HIFIS_ServiceProviderTypes { get; set; }
         public virtual DbSet<HIFIS_ServiceRestrictionsModuleTypes> HIFIS_ServiceRestrictionsModuleTypes { get; set; }
@@ -400,8 +377,6 @@ namespace HIFIS.DATA.EntityDataModel
         public virtual DbSet<HIFIS_SettingTypes> HIFIS_SettingTypes { get; set; }
         public virtual DbSet<HIFIS_Settings> HIFIS_Settings { get; set; }
         public virtual DbSet<HIFIS_SocialAssistManagers> HIFIS_SocialAssistManagers { get; set; }
-        public virtual DbSet<HIFIS_Staff> HIFIS_Staff { get; set; }
-        public virtual DbSet<HIFIS_Staff_Alerts> HIFIS_Staff_Alerts { get; set; }
         public virtual DbSet<HIFIS_Stays> HIFIS_Stays { get; set; }
         public virtual DbSet<HIFIS_StaysRoomBedsHistory> HIFIS_StaysRoomBedsHistory { get; set; }
         public virtual DbSet<HIFIS_StillInHousingTypes> HIFIS_StillInHousingTypes { get; set; }
@@ -410,7 +385,6 @@ namespace HIFIS.DATA.EntityDataModel
         public virtual DbSet<HIFIS_TargetClienteleTypes> HIFIS_TargetClienteleTypes { get; set; }
         public virtual DbSet<HIFIS_Template_ReportCategories> HIFIS_Template_ReportCategories { get; set; }
         public virtual DbSet<HIFIS_Template_Rights> HIFIS_Template_Rights { get; set; }
-        public virtual DbSet<HIFIS_Template_Rights1> HIFIS_Template_Rights1 { get; set; }
         public virtual DbSet<HIFIS_Template_Rights_SP> HIFIS_Template_Rights_SP { get; set; }
         public virtual DbSet<HIFIS_TimeUnitTypes> HIFIS_TimeUnitTypes { get; set; }
         public virtual DbSet<HIFIS_Turnaways> HIFIS_Turnaways { get; set; }
@@ -450,7 +424,6 @@ namespace HIFIS.DATA.EntityDataModel
         public virtual DbSet<aspnet_Users> aspnet_Users { get; set; }
         public virtual DbSet<vw_ClientCases> vw_ClientCases { get; set; }
         public virtual DbSet<vw_ClientHousePlacements> vw_ClientHousePlacements { get; set; }
-        public virtual DbSet<vw_ClientSearch> vw_ClientSearch { get; set; }
         public virtual DbSet<vw_CoordinatedAccess> vw_CoordinatedAccess { get; set; }
         public virtual DbSet<vw_CoordinatedAccessExport> vw_CoordinatedAccessExport { get; set; }
         public virtual DbSet<vw_HousingAndShelterHistory> vw_HousingAndShelterHistory { get; set; }

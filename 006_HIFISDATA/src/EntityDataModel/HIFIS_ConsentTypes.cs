@@ -10,5 +10,6 @@ namespace HIFIS.DATA.EntityDataModel
         [Key]
         public short ID { get; set; }
         public string NameE { get; set; }
+        public string NameF { get; set; }
     }
 }

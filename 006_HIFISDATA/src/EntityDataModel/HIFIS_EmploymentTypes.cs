@@ -1,6 +1,15 @@
 namespace HIFIS.DATA.EntityDataModel
 {
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel.DataAnnotations;
+    using System.ComponentModel.DataAnnotations.Schema;
+
     public partial class HIFIS_EmploymentTypes
     {
+        [Key]
+        public short ID { get; set; }
+        public string NameE { get; set; }
+        public string NameF { get; set; }
     }
 }

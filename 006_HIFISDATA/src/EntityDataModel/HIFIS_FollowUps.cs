@@ -10,6 +10,7 @@ namespace HIFIS.DATA.EntityDataModel
         public HIFIS_FollowUps()
         {
             this.HIFIS_Followup_Housing = new HashSet<HIFIS_Followup_Housing>();
+            this.HIFIS_Clients_HousePlacements = new HashSet<HIFIS_Clients_HousePlacements>();
         }
 
         [Key]
@@ -21,11 +22,13 @@ namespace HIFIS.DATA.EntityDataModel
         public string Comments { get; set; }
         public int LastUpdatedBy { get; set; }
         public Nullable<int> HousePlacementID { get; set; }
+        public Nullable<int> ClientHouseID { get; set; }
 
         [ForeignKey("OrgID")]
         public virtual HIFIS_Organizations HIFIS_Organizations { get; set; }
         [ForeignKey("ServiceID")]
         public virtual HIFIS_Services HIFIS_Services { get; set; }
         public virtual ICollection<HIFIS_Followup_Housing> HIFIS_Followup_Housing { get; set; }
+        public virtual ICollection<HIFIS_Clients_HousePlacements> HIFIS_Clients_HousePlacements { get; set; }
     }
 }

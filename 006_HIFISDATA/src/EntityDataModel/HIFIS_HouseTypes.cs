@@ -17,11 +17,14 @@ namespace HIFIS.DATA.EntityDataModel
         public short ID { get; set; }
         public string NameE { get; set; }
         public string NameF { get; set; }
+        public byte Stratum { get; set; }
+        public Nullable<int> OwnerOrgID { get; set; }
         public string ActiveYN { get; set; }
         public string placeableYN { get; set; }
         public Nullable<int> RollUpID { get; set; }
 
         public virtual ICollection<HIFIS_ContinuumCategoryHouseTypes> HIFIS_ContinuumCategoryHouseTypes { get; set; }
+        [ForeignKey("LookupID")]
         public virtual ICollection<HIFIS_HouseTypes_SP> HIFIS_HouseTypes_SP { get; set; }
     }
 }

@@ -5,11 +5,11 @@ namespace HIFIS.DATA.EntityDataModel
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
 
+    /// <summary>
+    /// Not an entity: the code only calls its static LanguagePicker, so it has no DbSet and no table.
+    /// </summary>
     public partial class HIFIS_PlaceTypeMapper
     {
-        [Key]
-        public int PlaceTypeMapperID { get; set; }
-
         // The code sorts place types with HIFIS_PlaceTypeMapper.LanguagePicker(NameE, NameF, authentication):
         // the French name when the caller's CurrentCulture is fr-CA, the English name otherwise.
         public static string LanguagePicker(string nameE, string nameF, object authentication)

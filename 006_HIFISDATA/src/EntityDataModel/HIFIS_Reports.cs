@@ -22,7 +22,7 @@ namespace HIFIS.DATA.EntityDataModel
         public string Description { get; set; }
         public string MIMEType { get; set; }
         public int FileSizeBytes { get; set; }
-        public System.DateTime DateUploaded { get; set; }
+        public Nullable<System.DateTime> DateUploaded { get; set; }
         public byte[] Body { get; set; }
         public Nullable<System.Guid> GUID { get; set; }
         public Nullable<int> DBVersion { get; set; }

@@ -8,7 +8,7 @@ namespace HIFIS.DATA.EntityDataModel
     public partial class HIFIS_ServicesOfferedTypes
     {
         [Key]
-        public int ID { get; set; }
+        public short ID { get; set; }
         public string NameE { get; set; }
         public string NameF { get; set; }
         public string ActiveYN { get; set; }

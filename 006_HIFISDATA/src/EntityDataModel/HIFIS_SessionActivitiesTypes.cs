@@ -16,9 +16,13 @@ namespace HIFIS.DATA.EntityDataModel
         public short ID { get; set; }
         public string NameE { get; set; }
         public string NameF { get; set; }
+        public byte Stratum { get; set; }
+        public Nullable<int> RollUpID { get; set; }
+        public Nullable<int> OwnerOrgID { get; set; }
         public string ActiveYN { get; set; }
-        public short DesiredOutcomeTypeID { get; set; }
+        public Nullable<short> DesiredOutcomeTypeID { get; set; }
 
+        [ForeignKey("LookupID")]
         public virtual ICollection<HIFIS_SessionActivitiesTypes_SP> HIFIS_SessionActivitiesTypes_SP { get; set; }
     }
 }

@@ -11,6 +11,9 @@ namespace HIFIS.DATA.EntityDataModel
         public short ID { get; set; }
         public string NameE { get; set; }
         public string NameF { get; set; }
+        public byte Stratum { get; set; }
+        public Nullable<int> RollUpID { get; set; }
+        public Nullable<int> OwnerOrgID { get; set; }
         public string ActiveYN { get; set; }
     }
 }

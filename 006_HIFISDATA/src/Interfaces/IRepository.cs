@@ -15,6 +15,6 @@ namespace HIFIS.DATA.Interfaces
         void Update(T entityToUpdate, T values);
         void Remove(T entity);
         void Remove(object id);
-        void RemoveAll(Expression<Func<T, bool>> filter);
+        IRepository<T> RemoveAll(Expression<Func<T, bool>> filter);
     }
 }

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Globalization;
 using System.Data.Entity;
 using System.Linq;
 using System.Linq.Expressions;
+using System.Reflection;
 using HIFIS.DATA.Interfaces;
 using HIFIS.DATA.UnitsOfWork;
 
@@ -38,10 +41,42 @@ namespace HIFIS.DATA.Repositories
             return _set;
         }
 
+        /// <summary>
+        /// The number of entities that pass the query.
+        /// </summary>
+        public int Count(Expression<Func<T, bool>> query)
+        {
+            return _set.Count(query);
+        }
+
+        /// <summary>
+        /// The entity whose key is id; an id of another integer type than the key (e.g. an int for a short key)
+        /// is converted to the type of T's [Key] property first.
+        /// </summary>
         public T GetByID(object id)
         {
-            return id == null ? null : _set.Find(id);
+            if (id == null)
+                return null;
+            if (KeyProperties.Length == 1)
+            {
+                Type keyType = Nullable.GetUnderlyingType(KeyProperties[0].PropertyType) ?? KeyProperties[0].PropertyType;
+                if (id.GetType() != keyType && keyType.IsPrimitive && id.GetType().IsPrimitive)
+                {
+                    try
+                    {
+                        id = Convert.ChangeType(id, keyType, CultureInfo.InvariantCulture);
+                    }
+                    catch (OverflowException)
+                    {
+                        return null; // no key of the key's type has this value
+                    }
+                }
+            }
+            return _set.Find(id);
         }
+
+        private static readonly PropertyInfo[] KeyProperties = typeof(T).GetProperties()
+            .Where(p => p.IsDefined(typeof(KeyAttribute), true)).ToArray();
 
         public T Add(T entity)
         {
@@ -83,9 +118,13 @@ namespace HIFIS.DATA.Repositories
                 Remove(entity);
         }
 
-        public void RemoveAll(Expression<Func<T, bool>> filter)
+        /// <summary>
+        /// Removes the entities that pass the filter; returns this repository, so that an Add of their replacements can follow.
+        /// </summary>
+        public IRepository<T> RemoveAll(Expression<Func<T, bool>> filter)
         {
             _set.RemoveRange(_set.Where(filter));
+            return this;
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.Repositories;
 using HIFIS.DOMAIN.Mappers;
 using HIFIS.ENUMS;
+using Labels = HIFIS.ENUMS.Labels;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -7,6 +7,7 @@ using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DOMAIN.Mappers;
 using HIFIS.DOMAIN.Classes;
 using HIFIS.ENUMS.CommonClasses;
+using ServiceTypeEnum = HIFIS.ENUMS.CommonClasses.ServiceTypes;
 using AutoMapper;
 
 namespace HIFIS.DOMAIN.BusinessRules
@@ -30,7 +31,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
             //Close Stay
             stayEntity.DateEnd = timeNow;
-            stayEntity.ReasonForDischargeID = (short?)ReasonForDischargeEnum.ClientRevoked;
+            stayEntity.ReasonForDischargeID = (short?)ReasonForDischargeTypes.ExpelledBarredSuspended;
             _Stays.Update(stayEntity);
 
             var stayRoom = stayEntity.HIFIS_StaysRoomBedsHistory.Where(b => b.DateEnd == null).FirstOrDefault();
@@ -64,7 +65,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
             //Close Reservation
             resEntity.DateEnd = timeNow;
-            resEntity.ReasonForDischargeID = (short?)ReasonForDischargeEnum.MovedInToService;
+            resEntity.ReasonForDischargeID = (short?)ReasonForDischargeTypes.CloseReservation;
             _Reservations.Update(resEntity);
 
             var stayRoom = resEntity.HIFIS_StaysRoomBedsHistory.Where(b => b.DateEnd == null).FirstOrDefault();

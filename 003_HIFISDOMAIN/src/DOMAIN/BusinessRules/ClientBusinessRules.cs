@@ -107,6 +107,17 @@ namespace HIFIS.DOMAIN.BusinessRules
             return GetFamilyHead(person.PersonID);
         }
 
+        /// <summary>
+        /// The head of the current family of the person, or the person when in no family.
+        /// </summary>
+        internal HIFIS_People GetFamilyHead(int personID)
+        {
+            HIFIS_Groups family = drPeopleGroups.Get(f => f.PersonID == personID && (f.DateEnd == null || f.DateEnd > DateTime.Today)
+                && f.HIFIS_Groups.GroupTypeID == (short)GroupTypes.Family && (f.HIFIS_Groups.DateEnd == null || f.HIFIS_Groups.DateEnd > DateTime.Today))
+                .Select(f => f.HIFIS_Groups).FirstOrDefault();
+            return GetPerson(family != null ? family.GroupHeadPersonID : personID);
+        }
+
         public WCF.ClientReadOnlyVitals GetReadOnlyVitals(int pClientID, Authentication authentication)
         {
             return ClientMapper.ToWCF(GetClient(pClientID), authentication);
@@ -203,8 +214,8 @@ namespace HIFIS.DOMAIN.BusinessRules
         private IQueryable<HIFIS_AuditLog> applyFilters(IQueryable<HIFIS_AuditLog> query, AuditFilter filters)
         {
             query = query.Where(s =>
-            s.AuditMessageID != (int)AuditMessages.ACTIVITY_ADD &&
-            s.AuditMessageID != (int)AuditMessages.ACTIVITY_DELETE);
+            s.AuditMessageID != (int)AuditMessageTypes.ActivityAdd &&
+            s.AuditMessageID != (int)AuditMessageTypes.ActivityDelete);
 
             if (filters == null) return query;
 

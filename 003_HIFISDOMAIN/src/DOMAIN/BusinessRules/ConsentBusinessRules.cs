@@ -9,6 +9,7 @@ using HIFIS.DATA.UnitsOfWork;
 using HIFIS.DOMAIN.Classes;
 using HIFIS.DOMAIN.Mappers;
 using HIFIS.ENUMS.CommonClasses;
+using ConsentType = HIFIS.ENUMS.CommonClasses.ConsentTypes;
 using HIFIS.ENUMS.Labels;
 
 namespace HIFIS.DOMAIN.BusinessRules

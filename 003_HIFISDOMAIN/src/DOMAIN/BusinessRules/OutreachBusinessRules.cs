@@ -8,6 +8,7 @@ using HIFIS.DATA.UnitsOfWork;
 using HIFIS.DATA.Repositories;
 using HIFIS.DOMAIN.Mappers;
 using HIFIS.DOMAIN.Classes;
+using Enums = HIFIS.ENUMS.CommonClasses;
 namespace HIFIS.DOMAIN.BusinessRules
 {
     internal class OutreachBusinessRules : BaseBusinessRules
@@ -180,7 +181,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         internal PagedList<EncampmentClient> GetEncampmentClients(EncampmentFilter filter, Pagination pagination, Authentication authentication)
         {
             IQueryable<HIFIS_Encampments_Clients> query = drEncClients.Get(e => e.EncampmentID == filter.EncampmentID);
-            bool hasAcces = Helper.HasRight(authentication.CurrentOrgID, (int)Enums.FunctionalRights.Stealth_Client_Access, authentication);
+            bool hasAcces = Helper.HasRight(authentication.CurrentOrgID, (int)Enums.UserRights.Client_Hide, authentication);
 
             if (!hasAcces)
             {
@@ -418,7 +419,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             OutreachServices swcf = new OutreachServices()
             {
                 ServiceID = sef.ServiceID,
-                ProvidedServiceID = sef.ServiceTypeID == (int)Enums.ServiceTypes.Goods_Distribution_ServicesProvided && sef.HIFIS_GoodsActivities.Any(ga => ga.ServiceID == sef.ServiceID) ? sef.HIFIS_GoodsActivities.FirstOrDefault(ga => ga.ServiceID == sef.ServiceID).GoodsActivitiesID : sef.ServiceTypeID == (int)Enums.ServiceTypes.Group_Activity_ServicesProvided && sef.HIFIS_GroupActivities.Any(ga => ga.ServiceID == sef.ServiceID) ? sef.HIFIS_GroupActivities.FirstOrDefault(ga => ga.ServiceID == sef.ServiceID).GroupActivityID : (int?)null,
+                ProvidedServiceID = sef.ServiceTypeID == (int)Enums.ServiceTypes.Goods && sef.HIFIS_GoodsActivities.Any(ga => ga.ServiceID == sef.ServiceID) ? sef.HIFIS_GoodsActivities.FirstOrDefault(ga => ga.ServiceID == sef.ServiceID).GoodsActivitiesID : sef.ServiceTypeID == (int)Enums.ServiceTypes.GroupActivities && sef.HIFIS_GroupActivities.Any(ga => ga.ServiceID == sef.ServiceID) ? sef.HIFIS_GroupActivities.FirstOrDefault(ga => ga.ServiceID == sef.ServiceID).GroupActivityID : (int?)null,
                 ServiceTypeID = sef.ServiceTypeID,
                 PrimaryClientID = sef.HIFIS_Client_Services.Any(c => c.PrimaryClientYN == "Y") ? sef.HIFIS_Client_Services.FirstOrDefault(c => c.PrimaryClientYN == "Y").ClientID : (int?)null,
                 IsActive = sef.DateStart <= DateTime.Now && (sef.DateEnd >= DateTime.Now || sef.DateEnd == null)
@@ -444,9 +445,9 @@ namespace HIFIS.DOMAIN.BusinessRules
             pList.List = query.Skip(pagination.Page).Take(pagination.Take).Select(s => new OutreachServices()
             {
                 ServiceID = s.ServiceID,
-                ProvidedServiceID = s.ServiceTypeID == (int)Enums.ServiceTypes.Goods_Distribution_ServicesProvided && s.HIFIS_GoodsActivities.Any(ga => ga.ServiceID == s.ServiceID) ? s.HIFIS_GoodsActivities.FirstOrDefault(ga => ga.ServiceID == s.ServiceID).GoodsActivitiesID : s.ServiceTypeID == (int)Enums.ServiceTypes.Group_Activity_ServicesProvided && s.HIFIS_GroupActivities.Any(ga => ga.ServiceID == s.ServiceID) ? (int?)s.HIFIS_GroupActivities.FirstOrDefault(ga => ga.ServiceID == s.ServiceID).GroupActivityID : null,
+                ProvidedServiceID = s.ServiceTypeID == (int)Enums.ServiceTypes.Goods && s.HIFIS_GoodsActivities.Any(ga => ga.ServiceID == s.ServiceID) ? s.HIFIS_GoodsActivities.FirstOrDefault(ga => ga.ServiceID == s.ServiceID).GoodsActivitiesID : s.ServiceTypeID == (int)Enums.ServiceTypes.GroupActivities && s.HIFIS_GroupActivities.Any(ga => ga.ServiceID == s.ServiceID) ? (int?)s.HIFIS_GroupActivities.FirstOrDefault(ga => ga.ServiceID == s.ServiceID).GroupActivityID : null,
                 ServiceTypeID = s.ServiceTypeID,
-                GroupActivityTypeID = s.ServiceTypeID == (int)Enums.ServiceTypes.Group_Activity_ServicesProvided ? (short?)s.HIFIS_GroupActivities.FirstOrDefault().GroupActivityTypeID : null,
+                GroupActivityTypeID = s.ServiceTypeID == (int)Enums.ServiceTypes.GroupActivities ? (short?)s.HIFIS_GroupActivities.FirstOrDefault().GroupActivityTypeID : null,
                 GeoRegionIDs = s.HIFIS_Addresses.HIFIS_Addresses_GeoRegion.Select(g => g.GeoRegionID).ToList(),
                 DateStart = s.DateStart,
                 DateEnd = s.DateEnd,

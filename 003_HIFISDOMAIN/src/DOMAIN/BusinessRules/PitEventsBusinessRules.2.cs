@@ -16,6 +16,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
     using ENUMS;
     using HIFIS.ENUMS.CommonClasses;
+    using WCFObjectState = HIFIS.ENUMS.CommonClasses.PiTUploadedVolunteerStatus;
 
     internal partial class PitEventsBusinessRules : BaseBusinessRules
     {
@@ -312,7 +313,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                                 results.Add(new PitUploadedVolunteer(userID, wcf.Profile.UserName, wcf.Profile.EmailAddress, (short)result.ObjectID));
                                 var personID = drPeople.Get(p => p.HIFIS_UserProfiles.FirstOrDefault().UserID == userID).FirstOrDefault().PersonID;
                                 var digitalContactsBusinessRules = new DigitalContactsBusinessRules(UnitOfWork);
-                                digitalContactsBusinessRules.InsertDigitalContact(new DigitalContact() { PersonID = personID, DigitalContactTypeID = (short)DigitalContact_DigitalContactsConstants.PhonePrimaryID, DigitalContactValue = wcf.PhoneNumber }, authentication);
+                                digitalContactsBusinessRules.InsertDigitalContact(new DigitalContact() { PersonID = personID, DigitalContactTypeID = (short)DigitalContactTypes.Telephone1, DigitalContactValue = wcf.PhoneNumber }, authentication);
                             }
                             else
                                 results.Add(new PitUploadedVolunteer(-1, wcf.Profile.UserName, wcf.Profile.EmailAddress, (short)WCFObjectState.Failed));

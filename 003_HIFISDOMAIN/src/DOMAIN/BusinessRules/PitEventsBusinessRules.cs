@@ -4,6 +4,7 @@ using System.Web;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.ENUMS;
+using HIFIS.ENUMS.CommonClasses;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {
@@ -22,7 +23,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             var familySurveys = (from s in drPitSurveys.Get()
                                  where s.ShiftID == shiftID
                                 && s.HIFIS_PiTQuestionsAnswers
-                                    .Any(qa => qa.HIFIS_PiTFamilyMemberAnswers.Any(fa => (fa.FamilyMemberRole == (short)HIFISPitSurveyPersonMembership.PrimaryAdult || fa.FamilyMemberRole == (short)HIFISPitSurveyPersonMembership.SecondaryAdult) && fa.PitSurveyNo == null))
+                                    .Any(qa => qa.HIFIS_PiTFamilyMemberAnswers.Any(fa => (fa.FamilyMemberRole == (short)PitFamilyMemberTypes.Partner || fa.FamilyMemberRole == (short)PitFamilyMemberTypes.OtherAdult) && fa.PitSurveyNo == null))
                                 
                                  select new { survey = new PitSurvey() { 
                                      PitSurveyID = s.PitSurveyID,
@@ -31,7 +32,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                                      SurveyIdentifier = s.SurveyIdentifier,
                                      Location = s.Location,
                                      ReasonForAbandonedFreeText = s.HIFIS_PiTQuestionsAnswers
-                                                                  .Where(q => q.HIFIS_PiTQuestions.QuestionTypeID == (short)SurveyQuestionType.NumericInput && q.HIFIS_PiTQuestions.ParentOfQuestionID == null)
+                                                                  .Where(q => q.HIFIS_PiTQuestions.QuestionTypeID == (short)PitQuestionTypes.Numeric && q.HIFIS_PiTQuestions.ParentOfQuestionID == null)
                                                                   .Select(q => ((int)q.NumericValue).ToString()).FirstOrDefault()
                                   },
                                      familyAnswerList = s.HIFIS_PiTQuestionsAnswers.Where(qa => qa.HIFIS_PiTFamilyMemberAnswers.Count > 0).Select(qa => qa.HIFIS_PiTFamilyMemberAnswers.Where(fa => fa.PitSurveyNo == null).Select(fa => fa.FamilyMemberRole)).FirstOrDefault()

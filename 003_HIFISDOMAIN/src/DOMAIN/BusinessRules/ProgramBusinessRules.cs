@@ -103,7 +103,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 temp.ProgramServiceProviderID = entity.HIFIS_ProgramServiceProviderID;
                 temp.ProgramName = entity.HIFIS_Programs.Name;
                 
-                if (entity.HIFIS_ProgramSP_Services_Defaults.Any(s => s.HIFIS_Programs_ServiceTypes.ServiceTypeID == serviceType)) temp.DefaultYN = entity.HIFIS_ProgramSP_Services_Defaults.Where(s => s.HIFIS_Programs_ServiceTypes.ServiceTypeID == serviceType).FirstOrDefault().DefaultYN == YN_Enum.Y.ToString();
+                if (entity.HIFIS_ProgramSP_Services_Defaults.Any(s => s.HIFIS_Programs_ServiceTypes.ServiceTypeID == serviceType)) temp.DefaultYN = entity.HIFIS_ProgramSP_Services_Defaults.Where(s => s.HIFIS_Programs_ServiceTypes.ServiceTypeID == serviceType).FirstOrDefault().DefaultYN == BaseTableMapper.YNBoolean(true);
                 returnprograms.Add(temp);
             }
             return returnprograms;

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
+using Support_Services = HIFIS.ENUMS.CommonClasses.ServiceTypes;
 namespace HIFIS.DOMAIN.BusinessRules
 {
     internal partial class SupportBusinessRules : BaseBusinessRules

@@ -78,12 +78,12 @@ namespace HIFIS.DOMAIN.BusinessServices
 
         public WCFValidationResult InsertMailingList(MailingList mailingList, Authentication authentication)
         {
-            return messageBusinessRules.InsertMailingList(mailingList: mailingList, authentication: authentication);
+            return messageBusinessRules.InsertMailingList(wcf: mailingList, authentication: authentication);
         }
 
         public WCFValidationResult UpdateMailingList(MailingList mailingList, Authentication authentication)
         {
-            return messageBusinessRules.UpdateMailingList(mailingList: mailingList, authentication: authentication);
+            return messageBusinessRules.UpdateMailingList(wcf: mailingList, authentication: authentication);
         }
 
         public WCFValidationResult DeleteMailingList(int mailListID, Authentication authentication)

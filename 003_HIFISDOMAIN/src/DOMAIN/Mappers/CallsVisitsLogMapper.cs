@@ -7,7 +7,7 @@ namespace HIFIS.DOMAIN.Mappers
     /// <summary>
     /// Mapper logic for converting Calls Visits data classes for the UI layout and entities for persistence in the Data Access layers. 
     /// </summary>
-    public class CallsVisitsLogMapper
+    public static class CallsVisitsLogMapper
     {        
         #region ToWCF
 
@@ -43,7 +43,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static CallsVisitsLog ToWCF_Mini(HIFIS_Client_ContactEventTypes ef, Authentication authentication)
+        public static CallsVisitsLog ToWCF_Mini(this HIFIS_Client_ContactEventTypes ef, Authentication authentication)
         {
             var wcf = new CallsVisitsLog
             {

@@ -6,13 +6,13 @@ using entity = HIFIS.DATA.EntityDataModel;
 
 namespace HIFIS.DOMAIN.Mappers
 {
-    public class CaseManagementMapper : ServicesMapper
+    public static class CaseManagementMapper
     {
         #region ToWCF
 
-        public static Case ToWCF_CaseMini(entity.HIFIS_Cases entity, Authentication authentication)
+        public static Case ToWCF_CaseMini(this entity.HIFIS_Cases entity, Authentication authentication)
         {
-            var contract = (Case)ToWCF_ServiceMini(new Case(), entity.HIFIS_Services, authentication, false);
+            var contract = (Case)ServicesMapper.ToWCF_ServiceMini(new Case(), entity.HIFIS_Services, authentication, false);
 
             contract.CaseID = entity.CaseID;
             contract.CaseStateTypeID = entity.CaseStateTypeID;
@@ -28,9 +28,9 @@ namespace HIFIS.DOMAIN.Mappers
             return contract;
         }
 
-        public static Case ToWCF_Case(entity.HIFIS_Cases entity, Authentication authentication)
+        public static Case ToWCF_Case(this entity.HIFIS_Cases entity, Authentication authentication)
         {
-            var contract = (Case)ToWCF_Service(new Case(), entity.HIFIS_Services, authentication, false);
+            var contract = (Case)ServicesMapper.ToWCF_Service(new Case(), entity.HIFIS_Services, authentication, false);
 
             contract.CaseID = entity.CaseID;
             contract.CaseStateTypeID = entity.CaseStateTypeID;

@@ -8,7 +8,7 @@ namespace HIFIS.DOMAIN.Mappers
 {
     public static class CustomTablesMapper
     {
-        public static CustomTable ToWCF(HIFIS_CustomTables ef, Authentication authentication, bool includeInactiveFields, bool includeFields = true)
+        public static CustomTable ToWCF(HIFIS_CustomTables ef, Authentication authentication, bool includeInactiveFields = false, bool includeFields = true)
         {
             CustomTable wcf = new CustomTable();
             wcf.CustomTableID = ef.CustomTableID;

@@ -9,7 +9,7 @@ namespace HIFIS.DOMAIN.Mappers
 {
     public static class PeopleMapper
     {
-        public static PeopleReadOnlyVitals ToWCF(HIFIS_People pEF, PeopleReadOnlyVitals pWCF, Authentication authentication)
+        public static PeopleReadOnlyVitals ToWCF(this HIFIS_People pEF, PeopleReadOnlyVitals pWCF, Authentication authentication)
         {
             if (pWCF == null) pWCF = new PeopleReadOnlyVitals();
 
@@ -124,7 +124,7 @@ namespace HIFIS.DOMAIN.Mappers
             return ef;
         }
 
-        public static PeopleVitals ToWCF(HIFIS_People pEF)
+        public static PeopleVitals ToWCF(this HIFIS_People pEF)
         {
             PeopleVitals wcf = new PeopleVitals();
 
@@ -169,7 +169,7 @@ namespace HIFIS.DOMAIN.Mappers
 
         public static List<PeopleAddress> ToWCF(ICollection<HIFIS_People_Addresses> efs, Authentication authentication) => efs == null ? null : efs.Select(ef => ToWCF(ef, authentication)).ToList();
 
-        public static PeopleAddress ToWCF(HIFIS_People_Addresses ef, Authentication authentication)
+        public static PeopleAddress ToWCF(this HIFIS_People_Addresses ef, Authentication authentication)
         {
             var wcf = new PeopleAddress
             {
@@ -198,7 +198,7 @@ namespace HIFIS.DOMAIN.Mappers
             return ef;
         }
 
-        public static HIFIS_People_Addresses ToEF(PeopleAddress wcf, Authentication authentication)
+        public static HIFIS_People_Addresses ToEF(this PeopleAddress wcf, Authentication authentication)
         {
             var ef = new HIFIS_People_Addresses
             {
@@ -228,7 +228,7 @@ namespace HIFIS.DOMAIN.Mappers
             return pWCF;
         }
 
-        internal static PeopleLanguage ToWCF(HIFIS_People_Languages pEF, PeopleLanguage pWCF, Authentication authentication)
+        internal static PeopleLanguage ToWCF(this HIFIS_People_Languages pEF, PeopleLanguage pWCF, Authentication authentication)
         {
             pWCF.PersonID = pEF.PersonID;
             pWCF.PersonLanguageID = pEF.PeopleLanguageID;

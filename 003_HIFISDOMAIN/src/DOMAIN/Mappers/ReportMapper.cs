@@ -20,14 +20,14 @@ using File = HIFIS.CONTRACTS.WCFContracts.DataContracts.File;
 
 namespace HIFIS.DOMAIN.Mappers
 {
-    class ReportsMapper
+    static class ReportsMapper
     {
         public static List<Report> ToWCF(List<HIFIS_Reports> model, Authentication authentication, bool includeContent = false)
         {
             return model.Select(ef => ToWCF(ef, authentication, includeContent)).ToList();
         }
 
-        public static Report ToWCF(HIFIS_Reports model, Authentication authentication, bool includeContent)
+        public static Report ToWCF(this HIFIS_Reports model, Authentication authentication, bool includeContent)
         {
             Report wcf = new Report
             {
@@ -84,7 +84,7 @@ namespace HIFIS.DOMAIN.Mappers
             return model;
         }
 
-        public static HIFIS_Reports ToEF(Report pWCF, Authentication authentication)
+        public static HIFIS_Reports ToEF(this Report pWCF, Authentication authentication)
         {
 
             HIFIS_Reports pMdl = new HIFIS_Reports
@@ -145,7 +145,7 @@ namespace HIFIS.DOMAIN.Mappers
             return pMdl;
         }
 
-        public static File ToFile(HIFIS_Reports report)
+        public static File ToFile(this HIFIS_Reports report)
         {
             return new File
             {

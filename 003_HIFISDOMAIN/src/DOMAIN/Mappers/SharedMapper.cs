@@ -110,7 +110,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static ListItem ToWCF(HIFIS_ModuleTypes ef, Authentication authentication)
+        public static ListItem ToWCF(this HIFIS_ModuleTypes ef, Authentication authentication)
         {
             ListItem wcf = new ListItem()
             {
@@ -128,7 +128,7 @@ namespace HIFIS.DOMAIN.Mappers
             };
             return wcf;
         }
-        public static ListItem ToWCF(HIFIS_ContributingFactorTypes ef, Authentication authentication)
+        public static ListItem ToWCF(this HIFIS_ContributingFactorTypes ef, Authentication authentication)
         {
             ListItem wcf = new ListItem()
             {
@@ -178,7 +178,7 @@ namespace HIFIS.DOMAIN.Mappers
         }
 
 
-        public static ListItem ToWCF(HIFIS_PeopleRoleTypes ef, Authentication authentication)
+        public static ListItem ToWCF(this HIFIS_PeopleRoleTypes ef, Authentication authentication)
         {
             ListItem wcf = new ListItem()
             {
@@ -198,7 +198,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static ListItem ToWCF(HIFIS_GeoRegionTypes ef, Authentication authentication)
+        public static ListItem ToWCF(this HIFIS_GeoRegionTypes ef, Authentication authentication)
         {
             ListItem wcf = new ListItem()
             {

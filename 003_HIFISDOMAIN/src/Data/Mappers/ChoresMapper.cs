@@ -12,7 +12,7 @@ namespace HIFIS.DOMAIN.Mappers
         /// <param name="ef">The EF model</param>
         /// <param name="authentication">The authenticated user's credentials</param>
         /// <returns></returns>
-        public static Chore ToWCF(HIFIS_Chores ef, Authentication authentication)
+        public static Chore ToWCF(this HIFIS_Chores ef, Authentication authentication)
         {
             var wcf = new Chore();
             wcf.ChoreID = ef.ChoreID;
@@ -35,7 +35,7 @@ namespace HIFIS.DOMAIN.Mappers
         /// <param name="wcf">The WCF object</param>
         /// <param name="authentication">The authenticated user's credentials</param>
         /// <returns></returns>
-        public static HIFIS_Chores ToEF(Chore wcf, Authentication authentication)
+        public static HIFIS_Chores ToEF(this Chore wcf, Authentication authentication)
         {
             var ef = new HIFIS_Chores();
             ef.ChoreID = wcf.ChoreID;

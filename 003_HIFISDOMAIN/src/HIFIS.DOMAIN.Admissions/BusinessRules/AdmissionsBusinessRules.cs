@@ -207,7 +207,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
                         if (reservation != null)
                         {
-                            reservation.ReservationStatusID = (short)ReservationCode.CheckedIn;
+                            reservation.ReservationStatusID = (short)ReservationStatusTypes.Arrived;
                             CloseReservationToStay(reservation);
                             reservationID = stay.StayID;
                             stay.StayID = 0;

@@ -35,7 +35,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                            cdata => cdata.NumericValue,
                            lkp => (int?)lkp.ID,
                            (cdata, lkp) => new bv<HIFIS_CustomData, LkpTables>(cdata, lkp)
-                       ).Any(cd => cd.cdata.HIFIS_CustomFields.FieldTypeID == (int)GlobalEnumerations.HIFIS_FieldTypes.HIFIS_Datatype_Lookup_Table_2_Value
+                       ).Any(cd => cd.cdata.HIFIS_CustomFields.FieldTypeID == (int)ENUMS.CommonClasses.CustomTableFieldTypes.LookupTablesDropDown
                                    && cd.cdata.HIFIS_CustomFields.Position == iFieldPosition
                                    && cd.lkp.NameE.Contains(ctfilters.StringSearch)
                        )
@@ -51,7 +51,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                           cdata => cdata.NumericValue,
                           lkp => (int?)lkp.ID,
                           (cdata, lkp) => new bv<HIFIS_CustomData, LkpTables>(cdata, lkp)
-                      ).Any(cd => cd.cdata.HIFIS_CustomFields.FieldTypeID == (int)GlobalEnumerations.HIFIS_FieldTypes.HIFIS_Datatype_Lookup_Table_2_Value
+                      ).Any(cd => cd.cdata.HIFIS_CustomFields.FieldTypeID == (int)ENUMS.CommonClasses.CustomTableFieldTypes.LookupTablesDropDown
                                   && cd.cdata.HIFIS_CustomFields.Position == iFieldPosition
                                   && cd.lkp.NameF.Contains(ctfilters.StringSearch)
                       )

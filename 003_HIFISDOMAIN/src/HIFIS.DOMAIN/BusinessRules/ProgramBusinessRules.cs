@@ -7,6 +7,7 @@ using HIFIS.DOMAIN.Mappers;
 using HIFIS.DATA.Repositories;
 using System.Data.Entity;
 using HIFIS.ENUMS;
+using HIFIS.ENUMS.CommonClasses;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {
@@ -127,28 +128,28 @@ namespace HIFIS.DOMAIN.BusinessRules
 
             switch (serviceTypeID)
             {
-                case (int) DataModelEnums.ServiceType.Case:
+                case (int) ServiceTypes.CaseManagement:
                     result = orgMandatoryRepo.Get().Where(o =>
                             o.OrganizationID == ProgramOrgID && o.MandatoryYN == "Y" &&
                             o.HIFIS_Mandatories.ViewModel == "CaseViewModel" &&
                             o.HIFIS_Mandatories.Field == "AssociatedProgramIDs")
                         .Any();
                     break;
-                case (int) DataModelEnums.ServiceType.Financial:
+                case (int) ServiceTypes.Other:
                     result = orgMandatoryRepo.Get().Where(o =>
                             o.OrganizationID == ProgramOrgID && o.MandatoryYN == "Y" &&
                             o.HIFIS_Mandatories.ViewModel == "ClientHIFISServiceViewModel" &&
                             o.HIFIS_Mandatories.Field == "ProgramIDs")
                         .Any();
                     break;
-                case (int) DataModelEnums.ServiceType.GoodsAndServices:
+                case (int) ServiceTypes.Goods:
                     result = orgMandatoryRepo.Get().Where(o =>
                             o.OrganizationID == ProgramOrgID && o.MandatoryYN == "Y" &&
                             o.HIFIS_Mandatories.ViewModel == "GoodsAndServices_ServiceViewModel" &&
                             o.HIFIS_Mandatories.Field == "ProgramIDs")
                         .Any();
                     break;
-                case (int) DataModelEnums.ServiceType.GroupActivity:
+                case (int) ServiceTypes.GroupActivities:
                     result = orgMandatoryRepo.Get().Where(o =>
                             o.OrganizationID == ProgramOrgID && o.MandatoryYN == "Y" &&
                             o.HIFIS_Mandatories.ViewModel == "GroupActivityViewModel" &&
@@ -156,42 +157,42 @@ namespace HIFIS.DOMAIN.BusinessRules
                         .Any();
                     break;
 
-                case (int) DataModelEnums.ServiceType.HousingPlacement:
+                case (int) ServiceTypes.Housing:
                     result = orgMandatoryRepo.Get().Where(o =>
                             o.OrganizationID == ProgramOrgID && o.MandatoryYN == "Y" &&
                             o.HIFIS_Mandatories.ViewModel == "HousingPlacementViewModel" &&
                             o.HIFIS_Mandatories.Field == "AssociatedProgramIDs")
                         .Any();
                     break;
-                case (int) DataModelEnums.ServiceType.HousingRetention:
+                case (int) ServiceTypes.HousingLossPrevention:
                     result = orgMandatoryRepo.Get().Where(o =>
                             o.OrganizationID == ProgramOrgID && o.MandatoryYN == "Y" &&
                             o.HIFIS_Mandatories.ViewModel == "HousingRetentionViewModel" &&
                             o.HIFIS_Mandatories.Field == "AssociatedProgramIDs")
                         .Any();
                     break;
-                case (int) DataModelEnums.ServiceType.HousingSubsidy:
+                case (int) ServiceTypes.HousingSubsidy:
                     result = orgMandatoryRepo.Get().Where(o =>
                             o.OrganizationID == ProgramOrgID && o.MandatoryYN == "Y" &&
                             o.HIFIS_Mandatories.ViewModel == "HousingSubsidyViewModel" &&
                             o.HIFIS_Mandatories.Field == "ProgramID")
                         .Any();
                     break;
-                case (int) DataModelEnums.ServiceType.SPDAT:
+                case (int) ServiceTypes.SPDAT:
                     result = orgMandatoryRepo.Get().Where(o =>
                             o.OrganizationID == ProgramOrgID && o.MandatoryYN == "Y" &&
                             o.HIFIS_Mandatories.ViewModel == "SPDATIntakeViewModel" &&
                             o.HIFIS_Mandatories.Field == "AssociatedProgramIDs")
                         .Any();
                     break;
-                case (int) DataModelEnums.ServiceType.Stay:
+                case (int) ServiceTypes.Stay:
                     result = orgMandatoryRepo.Get().Where(o =>
                             o.OrganizationID == ProgramOrgID && o.MandatoryYN == "Y" &&
                             o.HIFIS_Mandatories.ViewModel == "StayViewModel" &&
                             o.HIFIS_Mandatories.Field == "AssociatedProgramIDs")
                         .Any();
                     break;
-                case (int) DataModelEnums.ServiceType.VAT:
+                case (int) ServiceTypes.VAT:
                     result = orgMandatoryRepo.Get().Where(o =>
                             o.OrganizationID == ProgramOrgID && o.MandatoryYN == "Y" &&
                             o.HIFIS_Mandatories.ViewModel == "VATIntakeViewModel" &&

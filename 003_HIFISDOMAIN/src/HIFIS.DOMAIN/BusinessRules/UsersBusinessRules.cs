@@ -12,6 +12,7 @@ using System.Web.UI.WebControls;
 using HIFIS.DOMAIN.Mappers;
 using AutoMapper;
 using HIFIS.ENUMS;
+using Enums = HIFIS.ENUMS.CommonClasses;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {
@@ -156,8 +157,8 @@ namespace HIFIS.DOMAIN.BusinessRules
 
         private IQueryable<HIFIS_AuditLog> applyFilters(IQueryable<HIFIS_AuditLog> query, AuditFilter filters)
         {
-            query = query.Where(s => s.AuditMessageID != (short)Enums.AuditMessageTypes.LoggedOut &&
-                                s.AuditMessageID != (short)Enums.AuditMessageTypes.LoggedIn);
+            query = query.Where(s => s.AuditMessageID != (short)Enums.AuditMessageTypes.LoggedOff &&
+                                s.AuditMessageID != (short)Enums.AuditMessageTypes.LoggedOn);
             if (filters == null) return query;
             if (filters.OrganizationID != null)
             {

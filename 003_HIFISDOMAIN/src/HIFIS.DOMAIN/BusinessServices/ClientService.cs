@@ -1060,7 +1060,7 @@ namespace HIFIS.DOMAIN.BusinessServices
                 try
                 {
                     result = rules.InsertVitals(pWCF, authentication);
-                    InsertConfirmedAttestation(result.ObjectID, authentication, ref result);//insert confrimed attestation
+                    InsertConfirmedAttestation((int)result.ObjectID, authentication, ref result);//insert confrimed attestation
                 }
                 catch (Exception ex)
                 {

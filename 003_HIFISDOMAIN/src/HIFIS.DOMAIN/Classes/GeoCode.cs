@@ -17,6 +17,6 @@ namespace HIFIS.DOMAIN.Classes
     /// </summary>
     public class GeoCodeGeometry
     {
-        public List<double> coordinates { get; set; }
+        public List<decimal> coordinates { get; set; }
     }
 }

@@ -61,17 +61,17 @@ namespace HIFIS.DOMAIN.Classes
             switch (category.Sequence)
             {
                 case 1:
-                    return (int)HousingStatus.HOMELESS;
+                    return (int)ClientHousingStatusTypes.Homeless;
 
                 case 2:
-                    return (int)HousingStatus.TEMPORARY;
+                    return (int)ClientHousingStatusTypes.Transitional;
 
                 case 3:
-                    return (int)HousingStatus.PERMANENT;
+                    return (int)ClientHousingStatusTypes.Housed;
 
                 default:
                 case 4://Institution Is the default
-                    return (int)HousingStatus.INSTITUTIONAL;
+                    return (int)ClientHousingStatusTypes.PublicInstitution;
             }
 
             #endregion Convert To Continuum Category
@@ -127,7 +127,7 @@ namespace HIFIS.DOMAIN.Classes
             return rValue;
         }
 
-        internal static List<int> HasRightsTo(List<int> OrgIDs, int? RightID, Authentication authentication)
+        internal static List<int> HasRightsTo(this List<int> OrgIDs, int? RightID, Authentication authentication)
         {
             if (!RightID.HasValue)
                 return new List<int>();
@@ -272,7 +272,7 @@ namespace HIFIS.DOMAIN.Classes
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(authentication.CurrentCulture);
         }
 
-        public static TDestination MergeMapper<TDestination>(Object source, MergeClients clients)
+        public static TDestination MergeMapper<TDestination>(TDestination source, MergeClients clients)
         {
             Mapper.CreateMap<TDestination, TDestination>();
             TDestination destination = Mapper.Map<TDestination>(source);

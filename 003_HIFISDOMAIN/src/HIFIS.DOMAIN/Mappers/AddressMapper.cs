@@ -7,9 +7,9 @@ using System.Linq;
 namespace HIFIS.DOMAIN.Mappers
 {
 
-    internal class AddressMapper
+    internal static class AddressMapper
     {
-        public static Address ToWCF(HIFIS_Addresses ef, Authentication authentication)
+        public static Address ToWCF(this HIFIS_Addresses ef, Authentication authentication)
         {
             Address wcf = new Address()
             {
@@ -106,7 +106,7 @@ namespace HIFIS.DOMAIN.Mappers
         }
 
         //Note: EF Organization 1-to-1 Address as subtype
-        public static HIFIS_Addresses ToEF(Address wcf, ref HIFIS_Addresses ef, Authentication authentication)
+        public static HIFIS_Addresses ToEF(this Address wcf, ref HIFIS_Addresses ef, Authentication authentication)
         {
             //Don't set the PK, just child table Location PKs.
             ef.AddressLn1                = wcf.AddressLn1;
@@ -140,7 +140,7 @@ namespace HIFIS.DOMAIN.Mappers
             return ef;
         }
 
-        public static HIFIS_Addresses ToEF(Address wcf, Authentication authentication)
+        public static HIFIS_Addresses ToEF(this Address wcf, Authentication authentication)
         {
 
             HIFIS_Addresses ef = new HIFIS_Addresses();

@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace HIFIS.DOMAIN.Mappers
 {
-    public class AdmissionsMapper
+    public static class AdmissionsMapper
     {
         // Room mapper
         public static OrganizationRooms ToWCF_Room(HIFIS_Rooms room, Authentication authentication)
@@ -37,7 +37,7 @@ namespace HIFIS.DOMAIN.Mappers
         }
         // WCF Stay
 
-        public static Stay ToWCF_Stay(HIFIS_Stays stayEntity, Authentication authentication)
+        public static Stay ToWCF_Stay(this HIFIS_Stays stayEntity, Authentication authentication)
         {
             Stay stayWCF = (Stay)ServicesMapper.ToWCF_Service(new Stay(), stayEntity.HIFIS_Services, authentication, false);
             stayWCF.StayID = stayEntity.StayID;

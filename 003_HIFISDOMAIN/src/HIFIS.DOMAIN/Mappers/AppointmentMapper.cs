@@ -6,14 +6,14 @@ using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;
 
 namespace HIFIS.DOMAIN.Mappers
 {
-    public class AppointmentMapper
+    public static class AppointmentMapper
     {
         public static List<Appointment> ToWCF(List<HIFIS_Appointments> pEF, Authentication authentication)
         {
             return pEF.Select(ef => ToWCF(ef, authentication)).ToList();
         }
 
-        public static Appointment ToWCF(HIFIS_Appointments pEF, Authentication authentication)
+        public static Appointment ToWCF(this HIFIS_Appointments pEF, Authentication authentication)
         {
             Appointment appointmentReturn = new Appointment()
             {
@@ -39,7 +39,7 @@ namespace HIFIS.DOMAIN.Mappers
             return appointmentReturn;
         }
 
-        public static HIFIS_Appointments ToEF(Appointment pWCF, Authentication authentication)
+        public static HIFIS_Appointments ToEF(this Appointment pWCF, Authentication authentication)
         {
             HIFIS_Appointments newEF = new HIFIS_Appointments()
             {

@@ -22,7 +22,7 @@ namespace HIFIS.DOMAIN.Mappers
 
         #region Map Methods
 
-        public static void ToEF(object entity, BaseDataContract contract, Authentication authentication)
+        public static object ToEF(this object entity, BaseDataContract contract, Authentication authentication)
         {
             UserProfile userProfile = HIFISUserCache.GetUserVitals(authentication);
             var entityType = entity.GetType();
@@ -40,6 +40,7 @@ namespace HIFIS.DOMAIN.Mappers
             SetValueIfExists(entity, UPDATED_BY, userProfile.UserID);
             SetValueIfExists(entity, DATE_UPDATED, System.DateTime.Now);
             SetValueIfExists(entity, ROWVERSION, contract.HifisRowVersion);
+            return entity;
         }
 
         public static void NewEF(object entity, Authentication authentication)
@@ -65,7 +66,7 @@ namespace HIFIS.DOMAIN.Mappers
             MapValueIfExists(contract, entity, ROWVERSION);
         }
 
-        public static BaseDataContract ToWCF(BaseDataContract contract, object entity)
+        public static BaseDataContract ToWCF(this BaseDataContract contract, object entity)
         {
             bool useUserFullName = true;
 

@@ -971,7 +971,7 @@ namespace HIFIS.DOMAIN.Mappers
         /// <param name="entity">Database View Type</param>
         /// <param name="authentication">Authentication for Localization Context</param>
         /// <returns>Information contract from the database view</returns>
-        public static ClientListByNameInfo ToWCF_ClientListByNameInfo(vw_CoordinatedAccessExport entity, Authentication authentication)
+        public static ClientListByNameInfo ToWCF_ClientListByNameInfo(this vw_CoordinatedAccessExport entity, Authentication authentication)
         {
             //Check if the current program is set to the English user configuration
             bool isEnglish = authentication.CurrentCulture == "en-CA";

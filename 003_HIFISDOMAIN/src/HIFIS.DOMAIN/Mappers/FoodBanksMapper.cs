@@ -7,7 +7,7 @@ namespace HIFIS.DOMAIN.Mappers
 {
     public static class FoodBanksMapper
     {
-        public static HIFISServiceMini ToWCFMini(HIFIS_Services ef, Authentication authentication)
+        public static HIFISServiceMini ToWCFMini(this HIFIS_Services ef, Authentication authentication)
         {
             HIFISServiceMini wcf = new HIFISServiceMini()
             {
@@ -50,7 +50,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static HIFISService ToWCF(HIFIS_Services ef, Authentication authentication)
+        public static HIFISService ToWCF(this HIFIS_Services ef, Authentication authentication)
         {
             ExternalInformation fromTo = new ExternalInformation(ef, authentication);
 
@@ -176,7 +176,7 @@ namespace HIFIS.DOMAIN.Mappers
             BaseTableMapper.ToEF(entity, contract, authentication);
         }
 
-        public static FoodBankItem ToWCF(HIFIS_FoodBank ef, Authentication authentication)
+        public static FoodBankItem ToWCF(this HIFIS_FoodBank ef, Authentication authentication)
         {
             FoodBankItem wcf = new FoodBankItem()
             {
@@ -193,7 +193,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static HIFIS_FoodBank ToEF(FoodBankItem wcf, Authentication authentication)
+        public static HIFIS_FoodBank ToEF(this FoodBankItem wcf, Authentication authentication)
         {
             HIFIS_FoodBank ef = new HIFIS_FoodBank()
             {
@@ -218,7 +218,7 @@ namespace HIFIS.DOMAIN.Mappers
             return ef;
         }
 
-        public static ListItem ToWCFSelectList(HIFIS_FoodBankItems ef, Authentication authentication)
+        public static ListItem ToWCFSelectList(this HIFIS_FoodBankItems ef, Authentication authentication)
         {
 
             ListItem wcf = new ListItem();
@@ -245,7 +245,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static FoodBankItemDetails ToWCF(HIFIS_FoodBankItems ef, Authentication authentication)
+        public static FoodBankItemDetails ToWCF(this HIFIS_FoodBankItems ef, Authentication authentication)
         {
             FoodBankItemDetails wcf = new FoodBankItemDetails()
             {
@@ -266,7 +266,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static HIFIS_FoodBankItems ToEF(FoodBankItemDetails wcf, Authentication authentication)
+        public static HIFIS_FoodBankItems ToEF(this FoodBankItemDetails wcf, Authentication authentication)
         {
             HIFIS_FoodBankItems ef = new HIFIS_FoodBankItems();
 

@@ -100,7 +100,7 @@ namespace HIFIS.DOMAIN.Mappers
             return ef;
         }
 
-        public static HIFIS_Dispensing ToEF(Dispensing wcf, Authentication authentication)
+        public static HIFIS_Dispensing ToEF(this Dispensing wcf, Authentication authentication)
         {
             HIFIS_Dispensing ef = new HIFIS_Dispensing
             {
@@ -124,7 +124,7 @@ namespace HIFIS.DOMAIN.Mappers
             return ef;
         }
 
-        public static Dispensing ToWCF(HIFIS_Dispensing ef, Authentication authentication)
+        public static Dispensing ToWCF(this HIFIS_Dispensing ef, Authentication authentication)
         {
             var wcf = new Dispensing();
 
@@ -197,7 +197,7 @@ namespace HIFIS.DOMAIN.Mappers
         /// Convert ClientServices,Stays,Medications and its MedicationsRecurrenceTypes
         /// To MedicationDispensingClientInfo
         /// </summary>
-        public static MedicationDispensingClientInfo ToWCF(HIFIS_Client_Services ef, Authentication authentication)
+        public static MedicationDispensingClientInfo ToWCF(this HIFIS_Client_Services ef, Authentication authentication)
         {
             var stay = ef.HIFIS_Services.HIFIS_Stays.FirstOrDefault(s => s.ServiceID == ef.ServiceID && s.DateEnd == null);
             var history = stay.HIFIS_StaysRoomBedsHistory.OrderByDescending(h => h.StaysRoomBedsHistoryID).FirstOrDefault();
@@ -216,7 +216,7 @@ namespace HIFIS.DOMAIN.Mappers
         /// </summary>
         /// <param name="ef">Entity Framework Medication</param>
         /// <returns>WCF Medication Contract</returns>
-        public static Medication ToWCF(HIFIS_Medications ef, Authentication authentication)
+        public static Medication ToWCF(this HIFIS_Medications ef, Authentication authentication)
         {
             var wcf = new Medication
             {

@@ -150,7 +150,7 @@ namespace HIFIS.DOMAIN.Mappers
             var ef = new HIFIS_User_Messages()
             {
                 UserID = userRepo.Get(m => m.PersonID == wcf.PersonID.Value).FirstOrDefault().UserID,
-                NotifiedYN = YorN.N
+                NotifiedYN = BaseTableMapper.YNBoolean(false)
             };
             // For auto-export to work, need to hardcode the current user (1) as the creator and updater before inserting
             ef.CreatedBy = 1;
@@ -183,7 +183,7 @@ namespace HIFIS.DOMAIN.Mappers
             var ef = new HIFIS_User_Messages()
             {
                 UserID = userRepo.Get(m => m.PersonID == wcf.PersonID.Value).FirstOrDefault().UserID,
-                NotifiedYN = YorN.N
+                NotifiedYN = BaseTableMapper.YNBoolean(false)
             };
             BaseTableMapper.ToEF(ef, wcf, authentication);
             return ef;

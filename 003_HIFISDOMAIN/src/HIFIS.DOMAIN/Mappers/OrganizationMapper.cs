@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using static HIFIS.DOMAIN.Mappers.BaseTableMapper;
+using DigitalContactTypeEnum = HIFIS.ENUMS.CommonClasses.DigitalContactTypes;
 
 namespace HIFIS.DOMAIN.Mappers
 {

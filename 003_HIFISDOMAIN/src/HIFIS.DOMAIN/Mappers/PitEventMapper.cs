@@ -167,7 +167,7 @@ namespace HIFIS.DOMAIN.Mappers
          return ef;
       }
 
-      public static PitSurvey ToWCFMini(HIFIS_PiTSurvey ef, Authentication authentication)
+      public static PitSurvey ToWCFMini(this HIFIS_PiTSurvey ef, Authentication authentication)
       {
          PitSurvey wcf = new PitSurvey();
          wcf.PitSurveyID = ef.PitSurveyID;
@@ -191,7 +191,7 @@ namespace HIFIS.DOMAIN.Mappers
          return wcf;
       }
 
-      public static PitSurvey ToWCF(HIFIS_PiTSurvey ef, Authentication authentication)
+      public static PitSurvey ToWCF(this HIFIS_PiTSurvey ef, Authentication authentication)
       {
          PitSurvey wcf = new PitSurvey();
          wcf.PitSurveyID = ef.PitSurveyID;
@@ -216,7 +216,7 @@ namespace HIFIS.DOMAIN.Mappers
          return wcf;
       }
 
-      public static HIFIS_PiTSurvey ToEF(PitSurvey wcf, Authentication authentication)
+      public static HIFIS_PiTSurvey ToEF(this PitSurvey wcf, Authentication authentication)
       {
          HIFIS_PiTSurvey ef = new HIFIS_PiTSurvey();
          ef.PitSurveyID = wcf.PitSurveyID ?? default(int);

@@ -15,7 +15,7 @@ namespace HIFIS.DOMAIN.Mappers
     {
 
         // WCF.Stay --> HIFIS_Reservations
-        public static HIFIS_Reservations ToEF(HIFIS_Reservations resEntity, WCF.Stay stay, WCF.Authentication authentication)
+        public static HIFIS_Reservations ToEF(this HIFIS_Reservations resEntity, WCF.Stay stay, WCF.Authentication authentication)
         {
             resEntity.ServiceID = stay.ServiceID;
             resEntity.DateStart = stay.DateStart;
@@ -33,7 +33,7 @@ namespace HIFIS.DOMAIN.Mappers
         }
 
         // WCF.Stay --> HIFIS_StaysRoomBedsHistory
-        public static HIFIS_StaysRoomBedsHistory ToEF_Room_Bed(HIFIS_StaysRoomBedsHistory roomBedEntity, WCF.Stay stay, WCF.Authentication authentication)
+        public static HIFIS_StaysRoomBedsHistory ToEF_Room_Bed(this HIFIS_StaysRoomBedsHistory roomBedEntity, WCF.Stay stay, WCF.Authentication authentication)
         {
             roomBedEntity.ReservationID = stay.StayID;
             roomBedEntity.RoomID = stay.RoomID;
@@ -47,7 +47,7 @@ namespace HIFIS.DOMAIN.Mappers
         }
 
         // HIFIS_Reservations --> WCF.Stay
-        public static WCF.Stay ToWCF(HIFIS_Reservations resEntity, WCF.Authentication authentication)
+        public static WCF.Stay ToWCF(this HIFIS_Reservations resEntity, WCF.Authentication authentication)
         {
             WCF.Stay stayWCF = (WCF.Stay)ServicesMapper.ToWCF_Service(new WCF.Stay() { }, resEntity.HIFIS_Services, authentication, true);
             stayWCF.StayID = resEntity.ReservationID;

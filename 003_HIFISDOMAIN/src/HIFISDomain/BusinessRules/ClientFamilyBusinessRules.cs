@@ -7,6 +7,9 @@ using System.Collections.Generic;
 using System.Data.Entity.Core;
 using System.Linq;
 using ValidationResultCode = HIFIS.ENUMS.CommonClasses.ValidationResultCode;
+using GroupTypeEnum = HIFIS.ENUMS.CommonClasses.GroupTypes;
+using RelationshipEnum = HIFIS.ENUMS.CommonClasses.ClientRelationshipTypes;
+using GroupRoleEnum = HIFIS.ENUMS.CommonClasses.ClientGroupRoleTypes;
 using HIFIS.ENUMS.Labels;
 using System;
 
@@ -177,7 +180,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         }
 
         // SP METHOD: CheckFamilyEligibility - method to check to see if a person is able to be added to a family based on age, family memberships etc.
-        internal bool CheckFamilyEligibility(int cID, Authentication authentication, int? groupID)
+        internal bool CheckFamilyEligibility(int cID, Authentication authentication, int? groupID = null)
         {
             HIFIS_People person = drPeople.Get().Where(p => p.HIFIS_Clients.Any(c => c.ClientID == cID)).FirstOrDefault();
             List<HIFIS_People_Groups> a_pg;

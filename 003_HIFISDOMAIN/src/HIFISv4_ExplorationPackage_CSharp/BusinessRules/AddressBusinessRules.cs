@@ -123,7 +123,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             var query = drAddresses.Get(f =>  (f.Building != null && f.Building.ToLower().Contains(pSearchString)) || (f.AddressLn1 != null && f.AddressLn1.ToLower().Contains(pSearchString)), null, null);
 
             List<HIFIS_Addresses> selectedAddresses = new List<HIFIS_Addresses>();
-            selectedAddresses = query.GroupBy(a => new Address { AddressLn1 = a.AddressLn1, CityID = a.CityID }, (n) => n.FirstOrDefault())
+            selectedAddresses = query.GroupBy(a => new Address { AddressLn1 = a.AddressLn1, CityID = a.CityID }, (k, n) => n.FirstOrDefault())
                 .Select(a => a).OrderBy(a => a.AddressID).Skip(pBeginRowIndex * pMaximumRows).Take(pMaximumRows).ToList();
 
 

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using HIFIS.ENUMS.Labels;
+using HIFIS.ENUMS.CommonClasses;
 using HIFIS.DATA.EntityDataModel;
 
 namespace HIFIS.DOMAIN.BusinessRules
@@ -66,8 +67,8 @@ namespace HIFIS.DOMAIN.BusinessRules
             if(authentication.AppSettings.EnforceConsent())
             {
                 List<HIFIS_Consent> consent = drClients.GetByID(clientID).HIFIS_Consent.Where(c => c.HIFIS_Consent_ServiceProviders.FirstOrDefault().OrgID != authentication.CurrentOrgID).ToList();
-                if (consent.Count(ec => ec.ConsentTypeID == (int)Consent.Removed) > 0 &&
-                    consent.Count(ec => ec.ConsentTypeID != (int)Consent.Removed) == 0) return true;
+                if (consent.Count(ec => ec.ConsentTypeID == (int)ConsentTypes.Removed) > 0 &&
+                    consent.Count(ec => ec.ConsentTypeID != (int)ConsentTypes.Removed) == 0) return true;
                 else return false;
             }
 

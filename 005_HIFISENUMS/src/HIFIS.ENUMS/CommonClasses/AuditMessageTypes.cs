@@ -64,6 +64,10 @@ namespace HIFIS.ENUMS.CommonClasses
         ForceLogoff = 60,
         ModifiedRights = 61,
         CreatedFamilyMember = 62,
-        ModifiedFamilyMember = 63
+        ModifiedFamilyMember = 63,
+        ActivityAdd = 64,
+        ActivityDelete = 65,
+        StartingPersonReport = 66,
+        EndingPersonReport = 67
     }
 }

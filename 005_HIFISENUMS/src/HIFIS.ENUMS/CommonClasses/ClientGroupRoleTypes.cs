@@ -11,6 +11,8 @@ namespace HIFIS.ENUMS.CommonClasses
         EmergencySubjectClient = 7,
         EmergencyContactPerson = 9,
         Aggressor = 50,
-        Victim = 51
+        Victim = 51,
+        Head = FamilyHead,
+        Member = DependantExtendedFamily
     }
 }

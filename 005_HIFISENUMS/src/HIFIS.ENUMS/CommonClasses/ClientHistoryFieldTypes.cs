@@ -19,6 +19,22 @@ namespace HIFIS.ENUMS.CommonClasses
         ClientIs = 15,
         InfoValidated = 16,
         ClientHousingStatus = 17,
-        ChronicallyHomeless = 18
+        ChronicallyHomeless = 18,
+        ClientVitalsLastName = LastName,
+        ClientVitalsFirstName = FirstName,
+        ClientVitalsDOB = DateOfBirth,
+        ClientVitalsGender = Gender,
+        ClientVitalsVeteranStatus = VeteranStatus,
+        ClientVitalsCitizenship = CitizenStatus,
+        ClientVitalsAboriginal = AboriginalStatus,
+        ClientVitalsFileNumber = FileNumber,
+        ClientVitalsStatus = ClientState,
+        ClientVitalsDisability = Disability,
+        ClientVitalsMedicAlert = MedicAlert,
+        ClientClientMiddleName = MiddleName,
+        ClientClientAka1 = Alias1,
+        ClientClientAka2 = Alias2,
+        ClientIsStealth = ClientIs,
+        ClientInfoVerified = InfoValidated
     }
 }

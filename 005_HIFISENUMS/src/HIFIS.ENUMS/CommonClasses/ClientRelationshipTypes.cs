@@ -36,6 +36,7 @@ namespace HIFIS.ENUMS.CommonClasses
         Spouse = 36,
         Uncle = 37,
         Grandfather = 38,
-        Grandchild = 39
+        Grandchild = 39,
+        Self = NA
     }
 }

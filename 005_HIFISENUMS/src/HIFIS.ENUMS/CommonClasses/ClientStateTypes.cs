@@ -5,6 +5,9 @@ namespace HIFIS.ENUMS.CommonClasses
         Active = 1,
         Deceased = 2,
         InActive = 3,
-        Archived = 4
+        Archived = 4,
+        Inactive = InActive,
+        Dead = Deceased,
+        Historical = InActive
     }
 }

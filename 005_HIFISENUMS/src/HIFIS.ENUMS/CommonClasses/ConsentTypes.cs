@@ -7,6 +7,10 @@ namespace HIFIS.ENUMS.CommonClasses
         Inherited = 3,
         CoordinatedAccess = 4,
         CoordinatedAccessExplicit = 5,
-        SharedWithOrg = Explicit
+        SharedWithOrg = Explicit,
+        Personal = Explicit,
+        Client = Explicit,
+        Statement = Implied,
+        Removed = 6
     }
 }

@@ -11,6 +11,8 @@ namespace HIFIS.ENUMS.CommonClasses
         PersonalEmail = 9,
         Web = 10,
         Telephone1 = 11,
-        Telephone2 = 12
+        Telephone2 = 12,
+        Phone = Telephone1,
+        Email = WorkEmail
     }
 }

@@ -5,6 +5,7 @@ namespace HIFIS.ENUMS.CommonClasses
         Family = 1,
         EmergencyContact = 5,
         Adversary = 10,
-        CaseFile = 4
+        CaseFile = 4,
+        FAMILY = Family
     }
 }

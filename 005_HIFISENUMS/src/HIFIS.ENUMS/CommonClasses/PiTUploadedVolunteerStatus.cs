@@ -6,5 +6,9 @@ namespace HIFIS.ENUMS.CommonClasses
         OldUserRightAdded = 2,
         OldUserRightNotAdded = 3,
         NoUser = 4,
+        Created = NewUser,
+        Updated = OldUserRightAdded,
+        Unchanged = OldUserRightNotAdded,
+        Failed = NoUser,
     }
 }

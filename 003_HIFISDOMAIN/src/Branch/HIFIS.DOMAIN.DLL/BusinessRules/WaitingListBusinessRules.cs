@@ -82,7 +82,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             waitingListWCF.ClientWaitingLists =
                 (query.Where(c =>
                     c.HIFIS_Clients.HIFIS_Consent.Count() == 0 ||
-                    !c.HIFIS_Clients.HIFIS_Consent.All(con => con.ConsentTypeID == ((int)ConsentTypes.Contact) &&
+                    !c.HIFIS_Clients.HIFIS_Consent.All(con => con.ConsentTypeID == ((int)HIFIS.ENUMS.CommonClasses.ConsentTypes.SharedWithOrg) &&
                         con.HIFIS_Consent_ServiceProviders.Any(csp => csp.OrgID != authentication.CurrentOrgID)))
                 .Where(cwl => ShowActive ? cwl.DateEnd.Equals(null) || cwl.DateEnd > DateTime.Now : cwl.DateEnd < DateTime.Now)
                 .Select(obj => new ClientWaitingList

@@ -450,7 +450,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         /// <returns>the query with filters applied</returns>
         private IQueryable<HIFIS_AuditLog> applyFilters(IQueryable<HIFIS_AuditLog> query, AuditFilter filters)
         {
-            query = query.Where(s => !(s.AuditMessageID == (short)AuditMessageType.StartingPersonReport || s.AuditMessageID == (short)AuditMessageType.EndingPersonReport));
+            query = query.Where(s => !(s.AuditMessageID == (short)AuditMessageTypes.StartingPersonReport || s.AuditMessageID == (short)AuditMessageTypes.EndingPersonReport));
             if (filters == null)
                 return query;
 

@@ -377,7 +377,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         Int32 cloneRefCustomTableFieldId = (Int32)wvrField.ObjectID;
 
                         //if has value lists then clone the tables
-                        if (wcfCustomTableField.FieldTypeID == Convert.ToInt16(HIFIS.ENUMS.CustomTableFieldType.DropDown) || wcfCustomTableField.FieldTypeID == Convert.ToInt16(HIFIS.ENUMS.CustomTableFieldType.LookUp))
+                        if (wcfCustomTableField.FieldTypeID == Convert.ToInt16(HIFIS.ENUMS.CommonClasses.CustomTableFieldTypes.DropDownList) || wcfCustomTableField.FieldTypeID == Convert.ToInt16(HIFIS.ENUMS.CommonClasses.CustomTableFieldTypes.LookupTablesDropDown))
                         {
                             //Get all the values to duplicate for the sent in list
                             List<CustomTableFieldDropdown> wcfDropDownsFields = GetCustomTableFieldDropdownList(wcfCustomTableField.CustomTableFieldID, authentication, true);

@@ -149,7 +149,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
             try
             {
-                if (pWCF.GroupRoleTypeID == (int)GroupRoleTypes.HeadOfFamily)
+                if (pWCF.GroupRoleTypeID == (int)ClientGroupRoleTypes.FamilyHead)
                 {
                     //if they are already a head of family, we don't allow them to be an spouse or child.
                     if (IsHeadOfOtherFamily(ClientMapper.ToEF(new HIFIS_People_Groups(), pWCF, authentication)))
@@ -170,14 +170,14 @@ namespace HIFIS.DOMAIN.BusinessRules
                     otherGroupMember.DateEnd = DateTime.Today;
                     drPeopleGroups.Update(otherGroupMember);
                     var newGroupMember = ClientMapper.ToWCF(otherGroupMember, authentication);
-                    newGroupMember.GroupRoleTypeID = (short)GroupRoleTypes.Dependant;
+                    newGroupMember.GroupRoleTypeID = (short)ClientGroupRoleTypes.DependantExtendedFamily;
                     newGroupMember.DateStart = pWCF.DateStart;
                     newGroupMember.DateEnd = null;
                     drPeopleGroups.Add(ClientMapper.ToEF(newGroupMember, authentication));
                 }
                 else
                 {
-                    var pgs = drPeopleGroups.Get(f => f.PersonID == personID && (f.DateEnd == null || f.DateEnd > DateTime.Today) && (f.GroupRoleTypeID != (int)GroupRoleTypes.HeadOfFamily)).ToList();
+                    var pgs = drPeopleGroups.Get(f => f.PersonID == personID && (f.DateEnd == null || f.DateEnd > DateTime.Today) && (f.GroupRoleTypeID != (int)ClientGroupRoleTypes.FamilyHead)).ToList();
                     foreach (var pg in pgs)
                     {
                         pg.DateEnd = DateTime.Today;

@@ -7,6 +7,7 @@ using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;
 using HIFIS.DATA.Repositories;
 using HIFIS.DOMAIN.Classes;
 using HIFIS.ENUMS;
+using Labels = HIFIS.ENUMS.Labels;
 using System.IO;
 using HIFIS.DOMAIN.Mappers;
 using File = HIFIS.CONTRACTS.WCFContracts.DataContracts.File;

@@ -4,6 +4,8 @@ using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.Repositories;
 using HIFIS.DOMAIN.Classes;
+using ClientStateType = HIFIS.ENUMS.CommonClasses.ClientStateTypes;
+using ConsentType = HIFIS.ENUMS.CommonClasses.ConsentTypes;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {

@@ -81,11 +81,11 @@ namespace HIFIS.DOMAIN.BusinessRules
                         replacementContract.DateEnd = null;
                         if (pWCF.GroupRoleTypeID == 2)
                         {
-                            replacementContract.GroupRoleTypeID = (short)Enums.GroupRoleTypeEnum.OtherFamilyMember;                       
+                            replacementContract.GroupRoleTypeID = (short)Enums.ClientGroupRoleTypes.DependantExtendedFamily;                       
                         }
                         else
                         {                            
-                            replacementContract.GroupRoleTypeID = (short)Enums.GroupRoleTypeEnum.HeadOfHousehold;
+                            replacementContract.GroupRoleTypeID = (short)Enums.ClientGroupRoleTypes.FamilyHead;
                         }
                         Data.HIFIS_People_Groups newReplacement = ClientMapper.ToEF(new Data.HIFIS_People_Groups(), replacementContract, authentication);
 
@@ -116,7 +116,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
         internal List<Contracts.ClientListItem> GetFamilyHeadsWithActiveConsentList(string searchString, Contracts.Authentication authentication ) {
             var returnValue = new List<Contracts.ClientListItem>();
-            var familyHead = (int)Enums.GroupRoleTypeEnum.HeadOfHousehold;
+            var familyHead = (int)Enums.ClientGroupRoleTypes.FamilyHead;
 
             var clients = drClients.Get(c =>
                                 c.HIFIS_People.HIFIS_People_Groups.Any( pg => 
@@ -124,7 +124,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                                    (pg.DateEnd == null || pg.DateEnd > DateTime.Now)
                                    ) && c.HIFIS_Consent.Any(consent => (
                                          (consent.ExpiryDate > DateTime.Now || consent.ExpiryDate == null)  &&
-                                         consent.ConsentTypeID == (int) ENUMS.CommonClasses.ConsentTypeEnum.DataSharing
+                                         consent.ConsentTypeID == (int) ENUMS.CommonClasses.ConsentTypes.SharedWithOrg
                             ))).ToList();
         
                foreach( var client in clients){
@@ -153,7 +153,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                                    join g in bln.Get() on cg.GroupID equals g.GroupID                                  
                                    where (cg.DateEnd == null || cg.DateEnd > DateTime.Today) &&
                                    (g.DateEnd == null || g.DateEnd > DateTime.Today) &&
-                                   g.GroupTypeID == (int)Enums.GroupTypeEnum.Family &&
+                                   g.GroupTypeID == (int)Enums.GroupTypes.Family &&
                                    cg.PersonID != pExcludePersonID &&
                                    g.GroupID == pGroupID
                                    select cg;
@@ -192,8 +192,8 @@ namespace HIFIS.DOMAIN.BusinessRules
                                       join g in bln.Get() on cg.GroupID equals g.GroupID
                                       where (cg.DateEnd == null || cg.DateEnd > DateTime.Today) &&
                                       (g.DateEnd == null || g.DateEnd > DateTime.Today) &&
-                                      g.GroupTypeID == (int)Enums.GroupTypeEnum.Family &&
-                                      cg.GroupRoleTypeID != (int)Enums.GroupRoleTypeEnum.HeadOfHousehold &&
+                                      g.GroupTypeID == (int)Enums.GroupTypes.Family &&
+                                      cg.GroupRoleTypeID != (int)Enums.ClientGroupRoleTypes.FamilyHead &&
                                       cg.PersonID == currentGroupMembership.PersonID
                                       select cg;
 

@@ -1,6 +1,7 @@
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.Repositories;
+using HIFIS.DOMAIN.Mappers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -79,31 +80,30 @@ namespace HIFIS.DOMAIN.BusinessRules
                                })
                            }).AsEnumerable().Select(p => new CustomTableRecord
                            {
-                               customLinkID = p.customLinkID,
-                               customTable = p.customTable,
-                               customTableID = p.customTableID,
-                               recordId = p.recordID,
-                               customTableFields = p.customTableFields.Select(cf => new TableFieldIdDTO() { fieldID = cf.fieldID }),
-                               recordData = p.recordData.Select(cd => new CustomTableFieldMasterDTO()
+                               CustomTableLinkID = p.customLinkID,
+                               CustomTable = CustomTablesMapper.ToWCF(p.customTable, authentication, includeInactiveFields, true),
+                               CustomTableID = p.customTableID,
+                               RecordID = p.recordID,
+                               CustomTableFields = p.customTableFields.Select(cf => new CustomTableFieldDisplay() { CustomTableFieldID = cf.fieldID }).ToList(),
+                               RecordData = p.recordData.Select(cd => new CustomTableFieldData()
                                {
-                                   customTableFieldID = cd.customTableFieldID,
-                                   position = cd.position,
-                                   customTableFieldDataID = cd.customTableFieldDataID,
-                                   customTableLinkID = cd.customTableLinkID,
-                                   fieldTypeID = cd.fieldTypeID,
-                                   booleanValue = cd.booleanValue,
-                                   customTableFieldDropdownID = cd.customTableFieldDropdownID,
-                                   dateValue = cd.dateValue,
-                                   timeValue = cd.timeValue,
-                                   decimalValue = cd.decimalValue,
-                                   documentID = cd.documentID,
-                                   numericValue = cd.numericValue,
-                                   textValue = cd.textValue,
-                                   multiSelectValue = cd.multiSelectValue,
-                                   attachmentDisplay = cd.attachmentDisplay,
-                                   lookupTableName = cd.lookupTableName,
-                                   fieldNameE = cd.fieldNameE,
-                                   fieldNameF = cd.fieldNameF,
+                                   CustomTableFieldID = cd.customTableFieldID,
+                                   Position = cd.position,
+                                   CustomTableFieldDataID = cd.customTableFieldDataID,
+                                   CustomTableLinkID = cd.customTableLinkID,
+                                   FieldTypeID = cd.fieldTypeID,
+                                   BooleanValue = cd.booleanValue,
+                                   CustomTableFieldDropdownID = cd.customTableFieldDropdownID,
+                                   DateValue = cd.dateValue,
+                                   TimeValue = cd.timeValue,
+                                   DecimalValue = cd.decimalValue,
+                                   DocumentID = cd.documentID,
+                                   NumericValue = cd.numericValue,
+                                   TextValue = cd.textValue,
+                                   MultiSelectValue = cd.multiSelectValue.Select(m => m.CustomLookUpID).ToList(),
+                                   AttachmentDisplay = cd.attachmentDisplay,
+                                   LookupTableName = cd.lookupTableName,
+                                   FieldName = BaseTableMapper.isEnglish(authentication) ? cd.fieldNameE : cd.fieldNameF,
                                }).ToList()
                            }).ToList();
 

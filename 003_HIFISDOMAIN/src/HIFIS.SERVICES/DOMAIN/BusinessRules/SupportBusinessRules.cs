@@ -76,9 +76,9 @@ namespace HIFIS.DOMAIN.BusinessRules {
                 }
 
                 List<HIFIS_Comments> comments = drComments.Get().Where(l => l.ClientID == clients.FromClientID).ToList();
-                foreach (HIFIS_Comments comment in comments) {
-                    HIFIS_Comments commentsNew = Helper.MergeMapper(comment, clients);
-                    drComments.Update(comment, commentsNew);
+                foreach (HIFIS_Comments hComment in comments) {
+                    HIFIS_Comments commentsNew = Helper.MergeMapper(hComment, clients);
+                    drComments.Update(hComment, commentsNew);
                 }
 
                 List<HIFIS_Client_ContributingFactor> cfs = drClientContributingFactors.Get().Where(l => l.ClientID == clients.FromClientID).ToList();

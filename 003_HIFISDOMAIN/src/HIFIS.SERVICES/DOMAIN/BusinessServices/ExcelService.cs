@@ -3,6 +3,7 @@ using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;
 using System;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.ENUMS;
+using HIFIS.ENUMS.CommonClasses;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
@@ -60,7 +61,7 @@ namespace HIFIS.DOMAIN.BusinessServices
 				stat.OccupancyRate = occupied / capacity * 100;
 				stat.AvailableBeds = capacity - occupied;
 				stat.TotalBedsCount = capacity;
-				stat.ReservedBeds = db.HIFIS_Reservations.Count(r => r.HIFIS_Services.OrganizationID == id && DbFunctions.TruncateTime(r.DateStart) == DateTime.Today && r.DateEnd == null && r.ReservationStatusID != (short) ReservationStatus.Cancelled && r.ReservationStatusID != (short) ReservationStatus.Served);
+				stat.ReservedBeds = db.HIFIS_Reservations.Count(r => r.HIFIS_Services.OrganizationID == id && DbFunctions.TruncateTime(r.DateStart) == DateTime.Today && r.DateEnd == null && r.ReservationStatusID != (short) ReservationStatusTypes.Canceled && r.ReservationStatusID != (short) ReservationStatusTypes.Arrived);
 				statsList.Add(stat);
 			}
 			
@@ -74,7 +75,7 @@ namespace HIFIS.DOMAIN.BusinessServices
 					 join serv in db.HIFIS_Services on res.ServiceID equals serv.ServiceID
 					 where serv.OrganizationID == authentication.CurrentOrgID &&
 					 ((res.DateEnd == null || filter.DateStart <= serv.DateEnd) && filter.DateEnd >= res.DateStart) &&
-					 res.ReservationStatusID != (int) ReservationStatus.Cancelled && res.ReservationStatusID != (int) ReservationStatus.Served
+					 res.ReservationStatusID != (int) ReservationStatusTypes.Canceled && res.ReservationStatusID != (int) ReservationStatusTypes.Arrived
 					 orderby res.DateStart descending
 					 select new Stay
 					 {

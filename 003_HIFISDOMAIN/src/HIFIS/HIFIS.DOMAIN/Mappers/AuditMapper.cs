@@ -13,7 +13,7 @@ namespace HIFIS.DOMAIN.Mappers
         /// <param name="ef">Audit EF Object</param>
         /// <param name="authentication"></param>
         /// <returns>Audit WCF Object</returns>
-        public static WCFContracts.Audit ToWCF(DATA.EntityDataModel.HIFIS_AuditLog ef, WCFContracts.Authentication authentication)
+        public static WCFContracts.Audit ToWCF(this DATA.EntityDataModel.HIFIS_AuditLog ef, WCFContracts.Authentication authentication)
         {
             WCFContracts.Audit wcf = new WCFContracts.Audit();
             wcf.AuditLogID = ef.AuditLogID;
@@ -50,7 +50,7 @@ namespace HIFIS.DOMAIN.Mappers
         /// </summary>
         /// <param name="wcf">Audit WCF Object</param>
         /// <returns>Audit EF Object</returns>
-        public static DATA.EntityDataModel.HIFIS_AuditLog ToEF(WCFContracts.Audit wcf)
+        public static DATA.EntityDataModel.HIFIS_AuditLog ToEF(this WCFContracts.Audit wcf)
         {
             DATA.EntityDataModel.HIFIS_AuditLog ef = new DATA.EntityDataModel.HIFIS_AuditLog();
             ef.UserID = wcf.UserID;

@@ -14,7 +14,7 @@ namespace HIFIS.DOMAIN.Mappers
         /// <param name="ef">consent ef object</param>
         /// <param name="authentication"></param>
         /// <returns>consent wcf object</returns>
-        public static WCFContracts.Consent ToWCF(DATA.EntityDataModel.HIFIS_Consent ef, WCFContracts.Authentication authentication)
+        public static WCFContracts.Consent ToWCF(this DATA.EntityDataModel.HIFIS_Consent ef, WCFContracts.Authentication authentication)
         {
             WCFContracts.Consent wcf = new WCFContracts.Consent();
             wcf.ConsentID = ef.ConsentID;

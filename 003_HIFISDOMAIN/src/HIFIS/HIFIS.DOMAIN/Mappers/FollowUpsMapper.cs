@@ -5,7 +5,7 @@ namespace HIFIS.DOMAIN.Mappers
 {
     public static class FollowUpsMapper
     {
-        public static FollowUp ToWCF(HIFIS_FollowUps ef, Authentication authentication)
+        public static FollowUp ToWCF(this HIFIS_FollowUps ef, Authentication authentication)
         {
             FollowUp wcf = new FollowUp();
             wcf.FollowUpID = ef.FollowUpID;
@@ -22,7 +22,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static HIFIS_FollowUps ToEF(FollowUp wcf, Authentication authentication)
+        public static HIFIS_FollowUps ToEF(this FollowUp wcf, Authentication authentication)
         {
             HIFIS_FollowUps ef = new HIFIS_FollowUps();
             ef.FollowUpID = wcf.FollowUpID;
@@ -44,7 +44,7 @@ namespace HIFIS.DOMAIN.Mappers
             return ef;
         }
 
-        public static FollowUpPlacementDetails ToWCF(HIFIS_Followup_Housing ef)
+        public static FollowUpPlacementDetails ToWCF(this HIFIS_Followup_Housing ef)
         {
             FollowUpPlacementDetails wcf = new FollowUpPlacementDetails();
             wcf.FollowUpHousingID = ef.FollowupHousingID;

@@ -23,7 +23,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 HIFIS_People_Groups editedMember = drPeopleGroups.GetByID(wcf.PeopleGroupID);
                 if (editedMember.GroupRoleTypeID != wcf.GroupRoleTypeID)
                 {
-                    if (editedMember.GroupRoleTypeID == (short)CommonLookupsClass.GroupRoleTypes.Head)
+                    if (editedMember.GroupRoleTypeID == (short)ClientGroupRoleTypes.FamilyHead)
                     {
                         //Check if replacement head exists
                         var activeMembers = drPeopleGroups.Get(null, null, "HIFIS_People.HIFIS_Creator,HIFIS_People.HIFIS_Nationalities,HIFIS_People.HIFIS_People_Groups,HIFIS_People.HIFIS_Clients,HIFIS_People.HIFIS_Staff,HIFIS_People.HIFIS_Staff_Alerts,HIFIS_Groups").Where(pg => pg.GroupID == editedMember.GroupID && pg.PersonID != editedMember.PersonID && (pg.DateEnd == null || pg.DateEnd > DateTime.Now)).ToList();
@@ -52,8 +52,8 @@ namespace HIFIS.DOMAIN.BusinessRules
                             GroupHeadYN = "Y",
                             EmergencyContactYN = "N",
                             ServiceFee = 0.00M,
-                            GroupRoleTypeID = (short)CommonLookupsClass.GroupRoleTypes.Head,
-                            PeopleRelationshipTypeID = (short)CommonLookupsClass.PeopleRelationshipTypes.HeadOfHousehold
+                            GroupRoleTypeID = (short)ClientGroupRoleTypes.FamilyHead,
+                            PeopleRelationshipTypeID = (short)ClientRelationshipTypes.NA
                         };
                         BaseTableMapper.ToEF(newHeadOfHousehold, wcf, authentication);
                         drPeopleGroups.Add(newHeadOfHousehold);
@@ -75,7 +75,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
                         bln.Update(groupEF, updatedGroup);
                     }
-                    else if (wcf.GroupRoleTypeID == (short)CommonLookupsClass.GroupRoleTypes.Head)
+                    else if (wcf.GroupRoleTypeID == (short)ClientGroupRoleTypes.FamilyHead)
                     {
                         //Check if ages is appropriate
                         if (personDB.CurrentAge < authentication.FamilyHeadAge)
@@ -98,8 +98,8 @@ namespace HIFIS.DOMAIN.BusinessRules
                             EmergencyContactYN = "N",
                             ServiceFee = 0.00M,
                             GroupID = oldHead.GroupID,
-                            GroupRoleTypeID = (short)CommonLookupsClass.GroupRoleTypes.FamilyMember,
-                            PeopleRelationshipTypeID = (short)CommonLookupsClass.PeopleRelationshipTypes.HeadOfHousehold
+                            GroupRoleTypeID = (short)ClientGroupRoleTypes.DependantExtendedFamily,
+                            PeopleRelationshipTypeID = (short)ClientRelationshipTypes.NA
                         };
                         BaseTableMapper.ToEF(updatedHead, wcf, authentication);
                         drPeopleGroups.Add(updatedHead);
@@ -129,7 +129,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 }
                 else
                 {
-                    if (editedMember.GroupRoleTypeID == (short)CommonLookupsClass.GroupRoleTypes.Head && wcf.DateEnd != null && (DateTime)wcf.DateEnd < DateTime.Now)
+                    if (editedMember.GroupRoleTypeID == (short)ClientGroupRoleTypes.FamilyHead && wcf.DateEnd != null && (DateTime)wcf.DateEnd < DateTime.Now)
                     {
                         var lostFamilyHead = drPeopleGroups.Get(null, null, "HIFIS_People.HIFIS_Creator,HIFIS_People.HIFIS_Nationalities,HIFIS_People.HIFIS_People_Groups,HIFIS_People.HIFIS_Clients,HIFIS_People.HIFIS_Staff,HIFIS_People.HIFIS_Staff_Alerts,HIFIS_Groups").Where(pg => pg.GroupID == editedMember.GroupID && pg.PersonID != editedMember.PersonID && (pg.DateEnd == null || pg.DateEnd > DateTime.Now)).ToList().OrderByDescending(m => m.HIFIS_People.CurrentAge).FirstOrDefault();
                         editedMember = ClientMapper.ToEF(editedMember, wcf, authentication);
@@ -158,8 +158,8 @@ namespace HIFIS.DOMAIN.BusinessRules
                                 GroupHeadYN = "Y",
                                 EmergencyContactYN = "N",
                                 ServiceFee = 0.00M,
-                                GroupRoleTypeID = (short)CommonLookupsClass.GroupRoleTypes.Head,
-                                PeopleRelationshipTypeID = (short)CommonLookupsClass.PeopleRelationshipTypes.HeadOfHousehold
+                                GroupRoleTypeID = (short)ClientGroupRoleTypes.FamilyHead,
+                                PeopleRelationshipTypeID = (short)ClientRelationshipTypes.NA
                             };
                             BaseTableMapper.ToEF(lostHouseholdHead, wcf, authentication);
                             drPeopleGroups.Add(lostHouseholdHead);

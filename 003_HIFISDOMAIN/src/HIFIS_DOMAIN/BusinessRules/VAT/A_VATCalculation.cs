@@ -2,6 +2,7 @@ using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Enums = HIFIS.ENUMS.CommonClasses;
 
 namespace HIFIS.DOMAIN.BusinessRules.VAT
 {

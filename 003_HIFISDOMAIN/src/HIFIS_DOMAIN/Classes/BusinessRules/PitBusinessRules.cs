@@ -42,7 +42,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 			HIFISEntities context = new HIFISEntities();
 			
 			// Validate Generic
-			if (DataObjectValidator.TryValidate(wcf, out response))
+			if (DataObjectValidator.TryValidate(wcf, ref response))
 			{
 				// Generate new Questionnaire
 				ef = PitEventMapper.ToEF(wcf, authentication);
@@ -60,7 +60,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 					foreach (var question in template.Questions.OrderBy(q => q.QuestionNo).ThenBy(q => q.SequenceNo))
 					{
 						WCFValidationResult qResponse = new WCFValidationResult(false);
-						if (DataObjectValidator.TryValidate(question, out qResponse))
+						if (DataObjectValidator.TryValidate(question, ref qResponse))
 						{
 							question.PitQuestionnaireID = ef.PiTQuestionnaireID;
 							question.PitTemplateID = null;
@@ -162,7 +162,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 		internal WCFValidationResult UpdatePitQuestionnaire(PitQuestionnaire wcf, Authentication authentication)
 		{
 			WCFValidationResult response = new WCFValidationResult(false);
-			if (DataObjectValidator.TryValidate(wcf, out response))
+			if (DataObjectValidator.TryValidate(wcf, ref response))
 			{
 				var efBusinessRule = PitEventMapper.ToEF(wcf, authentication);
 				try
@@ -242,7 +242,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 			WCFValidationResult response = new WCFValidationResult(false);
 
 			// Validate Generic
-			if (DataObjectValidator.TryValidate(wcf, out response))
+			if (DataObjectValidator.TryValidate(wcf, ref response))
 			{
 				// Generate new Template
 				HIFIS_PiTTemplates ef = PitEventMapper.ToEF(wcf, authentication);

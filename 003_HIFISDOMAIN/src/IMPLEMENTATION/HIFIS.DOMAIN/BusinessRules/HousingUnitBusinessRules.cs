@@ -245,7 +245,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         ef.HIFIS_Addresses = address;
                     }
 
-                    ef.OccupancyStatusTypeID = (short)OccupancyStatus.Occupied;
+                    ef.OccupancyStatusTypeID = (short)OccupancyStatusTypes.OccupiedByClient;
                     new DataRepository<HIFIS_Addresses>(this.UnitOfWork).Add(ef.HIFIS_Addresses);
 
                     if (wcf.Landlord != null)
@@ -485,7 +485,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     drHouseMaintenance.Add(efHouseMaintenance);
                     if (wcf.PersonID.HasValue)
                     {
-                        pvRules.CheckRoleExists(wcf.PersonID.Value, (short)PeopleRoleCode.Contractor);
+                        pvRules.CheckRoleExists(wcf.PersonID.Value, (short)PeopleRoleTypes.ContractorWorker);
                     }
                     UnitOfWork.SaveChanges();
                     results.ObjectID = efHouseMaintenance.HouseMaintenanceID;
@@ -510,7 +510,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 {
                     if (wcf.PersonID.HasValue)
                     {
-                        pvRules.CheckRoleExists(wcf.PersonID.Value, (short)PeopleRoleCode.Contractor);
+                        pvRules.CheckRoleExists(wcf.PersonID.Value, (short)PeopleRoleTypes.ContractorWorker);
                     }
                     drHouseMaintenance.Update(efHouseMaintenance);
                     UnitOfWork.SaveChanges();
@@ -553,7 +553,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             List<Landlord> wcfs = new List<Landlord>();
             List<HIFIS_People> efs = new List<HIFIS_People>();
 
-            efs = drPeople.Get(p => p.ClusterID == authentication.CurrentClusterID && p.HIFIS_People_PeopleRoles.Any(m => m.PeopleRoleTypeID ==(short)PeopleRoleCode.Landlord)).ToList();
+            efs = drPeople.Get(p => p.ClusterID == authentication.CurrentClusterID && p.HIFIS_People_PeopleRoles.Any(m => m.PeopleRoleTypeID ==(short)PeopleRoleTypes.Landlord)).ToList();
 
             efs.ForEach(l => wcfs.Add(HousingUnitMapper.ToWCF(l, authentication)));
 
@@ -571,7 +571,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
         internal PagedList<Landlord> GetLandlordPagedList(Authentication authentication, HousingUnitFilter filters, Pagination pagination)
         {
-            IQueryable<HIFIS_People> result = drPeople.Get(p => p.ClusterID == authentication.CurrentClusterID && p.HIFIS_People_PeopleRoles.Any(m => m.PeopleRoleTypeID == (short)PeopleRoleCode.Landlord));
+            IQueryable<HIFIS_People> result = drPeople.Get(p => p.ClusterID == authentication.CurrentClusterID && p.HIFIS_People_PeopleRoles.Any(m => m.PeopleRoleTypeID == (short)PeopleRoleTypes.Landlord));
             PagedList<Landlord> wcfs = new PagedList<Landlord>()
             {
                 FullCount = result.Count(),
@@ -623,7 +623,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
                     HIFIS_Services efService = new HIFIS_Services
                     {
-                        ServiceTypeID = (short)ServiceType.HousingSubsidy,
+                        ServiceTypeID = (short)ServiceTypes.HousingSubsidy,
                         DateStart = wcf.DateStart,
                         DateEnd = wcf.DateEnd,
                         OrganizationID = wcf.ServiceProviderID,

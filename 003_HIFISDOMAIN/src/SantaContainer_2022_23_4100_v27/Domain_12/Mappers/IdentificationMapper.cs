@@ -111,7 +111,7 @@ namespace HIFIS.DOMAIN.Mappers
                 Body = new byte[pWCF.Body.Length],
                 MIMEType = pWCF.MIMEType,
                 Name = pWCF.Name,
-                DocumentTypeID = (short)LookupConstants.DocumentType.Image,
+                DocumentTypeID = (short)HIFIS.ENUMS.CommonClasses.DocumentTypes.Identification,
                 PersonID = pWCF.PersonID,
                 DateUploaded = DateTime.Now
             };

@@ -62,7 +62,7 @@ namespace HIFIS.DOMAIN.Mappers
             return ef;
         }
 
-        public static Incident ToWCF(HIFIS_Incidents ef, Authentication authentication)
+        public static Incident ToWCF(this HIFIS_Incidents ef, Authentication authentication)
         {
             Incident wcf = new Incident()
             {
@@ -89,7 +89,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static Incident ToWCF_Mini(HIFIS_Incidents ef, Authentication authentication)
+        public static Incident ToWCF_Mini(this HIFIS_Incidents ef, Authentication authentication)
         {
             Incident wcf = new Incident()
             {
@@ -133,7 +133,7 @@ namespace HIFIS.DOMAIN.Mappers
             BaseTableMapper.ToWCF(wcf, pEF);
         }
 
-        public static HIFIS_Incidents ToEF(Incident wcf, Authentication authentication)
+        public static HIFIS_Incidents ToEF(this Incident wcf, Authentication authentication)
         {
             HIFIS_Incidents ef = new HIFIS_Incidents()
             {

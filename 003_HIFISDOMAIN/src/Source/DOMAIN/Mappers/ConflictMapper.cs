@@ -7,7 +7,7 @@ namespace HIFIS.DOMAIN.Mappers
 {
     public static class ConflictMapper
     {
-        public static Conflict ToWCF(HIFIS_Conflicts ef, Authentication authentication)
+        public static Conflict ToWCF(this HIFIS_Conflicts ef, Authentication authentication)
         {
 
             var wcf = new Conflict();
@@ -54,7 +54,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static Conflict ToWCF_Mini(HIFIS_Conflicts ef, Authentication authentication)
+        public static Conflict ToWCF_Mini(this HIFIS_Conflicts ef, Authentication authentication)
         {
 
             var wcf = new Conflict();
@@ -83,7 +83,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static HIFIS_Conflicts ToEF(Conflict wcf, Authentication authentication)
+        public static HIFIS_Conflicts ToEF(this Conflict wcf, Authentication authentication)
         {
             var ef = new HIFIS_Conflicts();
 

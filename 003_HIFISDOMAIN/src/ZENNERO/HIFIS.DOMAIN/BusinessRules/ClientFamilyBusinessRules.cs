@@ -19,7 +19,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         where (cg.DateEnd == null || cg.DateEnd > DateTime.Today)
                            && (g.DateEnd == null || g.DateEnd > DateTime.Today)
                            && g.GroupTypeID == (short)GroupTypes.CaseFile
-                           && cg.GroupRoleTypeID == GROUP_HEAD_ID
+                           && cg.GroupRoleTypeID == (short)ClientGroupRoleTypes.FamilyHead
                            && cg.PersonID == currentGroupMembership.PersonID
                         select cg;
             var groupMemberships = query.ToList();
@@ -60,7 +60,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                           join cg in peopleGroups on g.GroupID equals cg.GroupID
                          where cg.PersonID == pID && (g.DateEnd == null || g.DateEnd > DateTime.Today) &&
                            (cg.DateEnd == null || cg.DateEnd > DateTime.Today) && g.GroupTypeID == (short)GroupTypes.CaseFile
-                         && cg.GroupRoleTypeID != GROUP_HEAD_ID
+                         && cg.GroupRoleTypeID != (short)ClientGroupRoleTypes.FamilyHead
                           select g).ToList();
             return result;
         }
@@ -73,7 +73,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                           join cg in peopleGroups on g.GroupID equals cg.GroupID
                           where cg.PersonID == pID && (g.DateEnd == null || g.DateEnd > DateTime.Today) &&
                             (cg.DateEnd == null || cg.DateEnd > DateTime.Today) && g.GroupTypeID == (short)GroupTypes.CaseFile
-                          && cg.GroupRoleTypeID == GROUP_HEAD_ID
+                          && cg.GroupRoleTypeID == (short)ClientGroupRoleTypes.FamilyHead
                           select g).ToList();
 
             return result;

@@ -43,7 +43,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             Authentication authentication)
         {
             return (applyFilters(
-                drServices.Get(query: si => si.HIFIS_Client_Services.Any(c_s => c_s.ClientID == clientID)
+                drServices.Get(filter: si => si.HIFIS_Client_Services.Any(c_s => c_s.ClientID == clientID)
                 && si.ServiceTypeID == 36).ToList(), filters)).Select(ef => ef.ToWCFMini(authentication)).ToList();
         }
 
@@ -51,13 +51,13 @@ namespace HIFIS.DOMAIN.BusinessRules
         {
 
             return (applyFilters(
-                drServices.Get(query: si => si.ServiceTypeID == 36).ToList(), filters))
+                drServices.Get(filter: si => si.ServiceTypeID == 36).ToList(), filters))
             .Select(ef => ef.ToWCF(authentication)).ToList();
         }
         internal List<HIFISServiceMini> GetListTransactionsMini(Authentication authentication, FoodBankFilter filters)
         {
             return (applyFilters(
-                drServices.Get(query: si => si.ServiceTypeID == 36).Where(p => p.OrganizationID == authentication.CurrentOrgID).ToList(), filters))
+                drServices.Get(filter: si => si.ServiceTypeID == 36).Where(p => p.OrganizationID == authentication.CurrentOrgID).ToList(), filters))
                     .Select(s => s.ToWCFMini(authentication)).ToList();
 
         }
@@ -202,7 +202,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
         public List<FoodBankItem> GetListFoodBankItemsForTransaction(long serviceID, Authentication authentication)
         {
-            return drFoodBanks.Get(query: fb => fb.ServiceID.Equals(serviceID)).ToList().Select(bt => bt.ToWCF(authentication)).ToList();
+            return drFoodBanks.Get(filter: fb => fb.ServiceID.Equals(serviceID)).ToList().Select(bt => bt.ToWCF(authentication)).ToList();
         }
 
         public FoodBankItem SelectFoodBankItem(int FoodBankID, Authentication authentication)
@@ -354,7 +354,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
         internal FoodBankItemDetails SelectFoodBankItemDetailsByProductCode(string productCode, Authentication authentication)
         {
-            var ef = drFoodBankItem.Get(query: fi => fi.ProductCode == productCode).FirstOrDefault();
+            var ef = drFoodBankItem.Get(filter: fi => fi.ProductCode == productCode).FirstOrDefault();
             if (ef == null)
                 return null;
             else
@@ -430,7 +430,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         /// query of HIFIS_Services
         /// </summary>
         /// <returns>New Query which the original query has the filters applied</returns>
-        IQueryable<HIFIS_Services> applyFilters(IQueryable<HIFIS_Services> query, FoodBankFilter filters)
+        IEnumerable<HIFIS_Services> applyFilters(IEnumerable<HIFIS_Services> query, FoodBankFilter filters)
         {
             if (filters == null)
                 return query;

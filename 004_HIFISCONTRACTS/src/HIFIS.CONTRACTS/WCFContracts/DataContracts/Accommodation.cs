@@ -9,7 +9,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
         public long StayID { get; set; }
 
         [DataMember]
-        public int? RoomID { get; set; }
+        public int RoomID { get; set; }
 
         [DataMember]
         public ClientReadOnlyVitals Client { get; set; }

@@ -13,7 +13,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
         public short CountryID { get; set; }
 
         [DataMember]
-        public List<int> GeoRegionIDs { get; set; }
+        public List<short> GeoRegionIDs { get; set; }
 
         [DataMember]
         public decimal? Latitude { get; set; }
@@ -28,7 +28,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
         public string Country { get; set; }
 
         [DataMember]
-        public int? GeoRegionID { get; set; }
+        public short? GeoRegionID { get; set; }
 
         [DataMember]
         public string MetaDataSearch { get; set; }

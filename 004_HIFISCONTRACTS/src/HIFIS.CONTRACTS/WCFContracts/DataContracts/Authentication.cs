@@ -19,7 +19,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
         public string userCache { get; set; }
 
         [DataMember]
-        public string AuthenticationToken { get; set; }
+        public byte[] AuthenticationToken { get; set; }
 
         [DataMember]
         public int CurrentOrgID { get; set; }

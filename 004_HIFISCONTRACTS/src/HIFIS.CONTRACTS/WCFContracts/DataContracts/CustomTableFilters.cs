@@ -16,10 +16,10 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
         public string BoolSearch { get; set; }
 
         [DataMember]
-        public List<int> FieldTypesArray { get; set; }
+        public int[] FieldTypesArray { get; set; }
 
         [DataMember]
-        public List<int> FieldPositionArray { get; set; }
+        public int[] FieldPositionArray { get; set; }
 
         [DataMember]
         public int OrderFieldPosition { get; set; }

@@ -38,7 +38,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
         public string Comments { get; set; }
 
         [DataMember]
-        public int PrimaryClientID { get; set; }
+        public int? PrimaryClientID { get; set; }
 
         [DataMember]
         public string PrimaryClientFirstName { get; set; }

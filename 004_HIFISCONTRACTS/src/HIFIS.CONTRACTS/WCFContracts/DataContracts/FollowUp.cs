@@ -25,7 +25,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
         public int? CaseWorkerUserID { get; set; }
 
         [DataMember]
-        public long ServiceID { get; set; }
+        public long? ServiceID { get; set; }
 
         [DataMember]
         public string Comments { get; set; }

@@ -7,7 +7,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
     public class GeoRegion : BaseDataContract
     {
         [DataMember]
-        public int GeoRegionID { get; set; }
+        public short GeoRegionID { get; set; }
 
         [DataMember]
         public string NameE { get; set; }

@@ -55,7 +55,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
         public int? CopyMandatoriesFromSP { get; set; }
 
         [DataMember]
-        public bool Active { get; set; }
+        public string Active { get; set; }
 
         [DataMember]
         public int? CopyLookupsFromSP { get; set; }

@@ -28,7 +28,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
         public string CategoryTypeName { get; set; }
 
         [DataMember]
-        public short QuestionTypeID { get; set; }
+        public short? QuestionTypeID { get; set; }
 
         [DataMember]
         public string QuestionTypeName { get; set; }

@@ -23,6 +23,22 @@ namespace HIFIS.ENUMS.CommonClasses
         VAT = 41,
         GroupActivities = 42,
         HousingLossPrevention = 43,  
-        Diversion = 44
+        Diversion = 44,
+        ADMISSIONS = Stay,
+        ServiceLogStays = Stay,
+        ServiceLogGoodsServices = Goods,
+        ServiceLogStorage = Storage,
+        ServiceLogLodgingBooking = Reservation,
+        ServiceLogTurnAway = Turnaways,
+        ServiceLogHousingAdoption = Housing,
+        ServiceLogCaseManagement = CaseManagement,
+        ServiceLogSPDATAssessment = SPDAT,
+        ServiceLogHousingSubsidy = HousingSubsidy,
+        ServiceLogVATAssessment = VAT,
+        ServiceLogGroupActivity = GroupActivities,
+        ServiceLogDiversion = Diversion,
+        ServiceLogContactAttempt = 45,
+        ServiceLogHousingCoOp = 46,
+        DeleteServiceLog = 47
     }
 }

@@ -7,6 +7,10 @@ namespace HIFIS.ENUMS.CommonClasses
         public const int MIN_DOB_YEAR = 150;
         public const int ANONYMOUS_CLIENT_ID = 1;
         public const int ADMIN_PEOPLE_ID = 2;
+        public const int ADMIN_USER_ID = 1;
+        public const int WalkInID = ANONYMOUS_CLIENT_ID;
+        public const int MaleID = (int)GenderTypes.Male;
+        public const int FemaleID = (int)GenderTypes.Female;
         public const int USERNAME_INVALID = -1;
         public const string PASSWORD_KEYWORD = "password";
         public const string PASSWORD_KEYWORD_WITHCAPITAL = "Password";

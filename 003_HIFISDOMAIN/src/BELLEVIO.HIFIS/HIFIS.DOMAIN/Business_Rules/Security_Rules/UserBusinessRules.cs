@@ -162,7 +162,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         UserName = dbuser.UserName,
                         UserFirstName = dbuser.UserFirstName,
                         UserLastName = dbuser.UserLastName,
-                        CultureTypeID = dbuser.UserCultureTypeID == null ? (short)CultureTypes.enCA : (short)dbuser.UserCultureTypeID
+                        CultureTypeID = dbuser.UserCultureTypeID == null ? (short)UserCultureTypes.en_CA : (short)dbuser.UserCultureTypeID
                     };
                 }
                 else if (dbusers.Count > 1)
@@ -244,7 +244,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 // This unique ID will be used to link HIFIS_UserProfiles with the ASP.Net Membership (which also stores the HIFIS_UserProfiles.UserName).
                 dbUser.UserGuid = aspNetUser.ProviderUserKey.ToString();
 
-                if (dbUser.AccountTypeID != (short)UserTypes.Client)
+                if (dbUser.AccountTypeID != (short)UserRoleTypes.Client)
                 {
                     dbUser.HIFIS_People = CreatePerson(wcf, authentication);
                 }
@@ -325,11 +325,11 @@ namespace HIFIS.DOMAIN.BusinessRules
                 switch (culture)
                 {
                     case "fr-CA":
-                        dbUser.UserCultureTypeID = (short)CultureTypes.frCA;
+                        dbUser.UserCultureTypeID = (short)UserCultureTypes.fr_CA;
                         break;
                     // enCA
                     default:
-                        dbUser.UserCultureTypeID = (short)CultureTypes.enCA;
+                        dbUser.UserCultureTypeID = (short)UserCultureTypes.en_CA;
                         break;
                 }
 

@@ -49,7 +49,7 @@ namespace HIFIS.DOMAIN.Mappers
         /// <param name="ef">The Persistence model.</param>
         /// <param name="authentication">The authentication DataContract.</param>
         /// <returns>A WCF DataContract.</returns>
-        static public CONTRACTS.WCFContracts.DataContracts.UserProfile ToWCF_User_Meta(DATA.EntityDataModel.HIFIS_UserProfiles ef, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
+        static public CONTRACTS.WCFContracts.DataContracts.UserProfile ToWCF_User_Meta(this DATA.EntityDataModel.HIFIS_UserProfiles ef, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
         {
             CONTRACTS.WCFContracts.DataContracts.UserProfile wcf = new CONTRACTS.WCFContracts.DataContracts.UserProfile();
             wcf.UserFirstName = ef.UserFirstName;
@@ -76,7 +76,7 @@ namespace HIFIS.DOMAIN.Mappers
         /// <param name="authentication">The authentication DataContract.</param>
         /// <param name="currentOrgID">current OrgID</param>
         /// <returns>A WCF DataContract.</returns>
-        static public CONTRACTS.WCFContracts.DataContracts.UserProfile ToWCF(DATA.EntityDataModel.HIFIS_UserProfiles ef, CONTRACTS.WCFContracts.DataContracts.Authentication authentication = null, int? currentOrgID = null)
+        static public CONTRACTS.WCFContracts.DataContracts.UserProfile ToWCF(this DATA.EntityDataModel.HIFIS_UserProfiles ef, CONTRACTS.WCFContracts.DataContracts.Authentication authentication = null, int? currentOrgID = null)
         {
             CONTRACTS.WCFContracts.DataContracts.UserProfile wcf = new CONTRACTS.WCFContracts.DataContracts.UserProfile();
             wcf.Comments = ef.Comments;
@@ -137,7 +137,7 @@ namespace HIFIS.DOMAIN.Mappers
         /// <param name="ef">The Persistence model.</param>
         /// <param name="authentication">The authentication DataContract.</param>
         /// <returns>A WCF DataContract.</returns>
-        static public CONTRACTS.WCFContracts.DataContracts.ListItem ToWCF(DATA.EntityDataModel.HIFIS_User_Organization ef, CONTRACTS.WCFContracts.DataContracts.Authentication authentication = null)
+        static public CONTRACTS.WCFContracts.DataContracts.ListItem ToWCF(this DATA.EntityDataModel.HIFIS_User_Organization ef, CONTRACTS.WCFContracts.DataContracts.Authentication authentication = null)
         {
             CONTRACTS.WCFContracts.DataContracts.ListItem wcf = new CONTRACTS.WCFContracts.DataContracts.ListItem()
             {
@@ -174,7 +174,7 @@ namespace HIFIS.DOMAIN.Mappers
         /// <param name="wcf">The WCF DataContract.</param>
         /// <param name="authentication">The authentication DataContract.</param>
         /// <returns>A Persistence model.</returns>
-        static public DATA.EntityDataModel.HIFIS_UserProfiles ToEF(DATA.EntityDataModel.HIFIS_UserProfiles ef, CONTRACTS.WCFContracts.DataContracts.UserProfile wcf, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
+        static public DATA.EntityDataModel.HIFIS_UserProfiles ToEF(this DATA.EntityDataModel.HIFIS_UserProfiles ef, CONTRACTS.WCFContracts.DataContracts.UserProfile wcf, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
         {
             ef.Comments = wcf.Comments;
             ef.UserFirstName = wcf.UserFirstName;
@@ -218,7 +218,7 @@ namespace HIFIS.DOMAIN.Mappers
         /// <param name="ef">The Persistence model.</param>
         /// <param name="authentication">The authentication DataContract.</param>
         /// <returns>A WCF DataContract.</returns>
-        static public CONTRACTS.WCFContracts.DataContracts.TemplateRights ToWCFTemplate(DATA.EntityDataModel.HIFIS_Template_Rights ef, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
+        static public CONTRACTS.WCFContracts.DataContracts.TemplateRights ToWCFTemplate(this DATA.EntityDataModel.HIFIS_Template_Rights ef, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
         {
             CONTRACTS.WCFContracts.DataContracts.TemplateRights wcf = new CONTRACTS.WCFContracts.DataContracts.TemplateRights();
             wcf.Description = ef.Description;
@@ -239,7 +239,7 @@ namespace HIFIS.DOMAIN.Mappers
         /// <param name="ef">The Persistence model.</param>
         /// <param name="authentication">The authentication DataContract.</param>
         /// <returns>A WCF DataContract.</returns>
-        static public CONTRACTS.WCFContracts.DataContracts.Right ToWCF(DATA.EntityDataModel.HIFIS_Rights ef, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
+        static public CONTRACTS.WCFContracts.DataContracts.Right ToWCF(this DATA.EntityDataModel.HIFIS_Rights ef, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
         {
             CONTRACTS.WCFContracts.DataContracts.Right wcf = new CONTRACTS.WCFContracts.DataContracts.Right();
             wcf.RightID = ef.RightID;

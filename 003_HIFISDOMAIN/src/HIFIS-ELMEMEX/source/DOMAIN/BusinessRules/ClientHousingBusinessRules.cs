@@ -53,7 +53,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             var lastHousingRecord = drClientHouses.Get(null, null, null).Where(clientHouses => (clientHouses.ClientID == clientID)).OrderByDescending(o => o.DateStart).AsNoTracking().FirstOrDefault();
             var client = drClients.Get(null, null, null).Where(c => c.ClientID == clientID).AsNoTracking().FirstOrDefault();
 
-            var isEnrolled = (client.ClientStateTypeID == (int)ClientState.Enrolled || client.ClientStateTypeID == (int)ClientState.Registered);
+            var isEnrolled = (client.ClientStateTypeID == (int)ClientStateTypes.Active || client.ClientStateTypeID == (int)ClientStateTypes.InActive);
             if (isEnrolled)
             {
                 var enrolledDate = client?.CreatedDate != null ? client.CreatedDate.Value : DateTime.Now;
@@ -710,7 +710,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         {
             WCFValidationResult ValidationResult = new WCFValidationResult(false);
             wcf.HouseDetails.HouseID = (int)wcf.HouseID;
-            if (DataObjectValidator.TryValidate(wcf, out ValidationResult))
+            if (DataObjectValidator.TryValidate(wcf, ref ValidationResult))
             {
                 try
                 {

@@ -20,7 +20,7 @@ namespace HIFIS.DOMAIN.Classes
         /// <param name="pDataObject">WCF DataContract to validate</param>
         /// <param name="errors">Any validation errors that are found</param>
         /// <returns>Boolean - True of False depending on whether supplied pDataObject survived validation</returns>
-        public static bool TryValidate(object pDataObject, ref WCFValidationResult errors)
+        public static bool TryValidate<T>(T pDataObject, ref WCFValidationResult errors)
         {
             var attributes = pDataObject.GetType().GetCustomAttributes(typeof(MetadataTypeAttribute), true);
             var associatedType = attributes.OfType<MetadataTypeAttribute>().ToArray();

@@ -63,7 +63,7 @@ namespace HIFIS.DOMAIN.Mappers
             return ret;
         }
 
-        public static WaitingList ToWCFClient(HIFIS_WaitingLists ef, bool ShowActive, Authentication authentication)
+        public static WaitingList ToWCFClient(this HIFIS_WaitingLists ef, bool ShowActive, Authentication authentication)
         {
             string TypeE = ef.HIFIS_WaitingListTypes.NameE;
             string TypeF = ef.HIFIS_WaitingListTypes.NameF;
@@ -94,7 +94,7 @@ namespace HIFIS.DOMAIN.Mappers
             return ret;
         }
 
-        public static WaitingList ToWCFMini(HIFIS_WaitingLists ef, bool ShowActive, Authentication authentication)
+        public static WaitingList ToWCFMini(this HIFIS_WaitingLists ef, bool ShowActive, Authentication authentication)
         {
             string TypeE = ef.HIFIS_WaitingListTypes.NameE;
             string TypeF = ef.HIFIS_WaitingListTypes.NameF;
@@ -117,7 +117,7 @@ namespace HIFIS.DOMAIN.Mappers
             return ret;
         }
 
-        public static HIFIS_WaitingLists ToEF(WaitingList wcf, Authentication authentication)
+        public static HIFIS_WaitingLists ToEF(this WaitingList wcf, Authentication authentication)
         {
             var ret = new HIFIS_WaitingLists
             {
@@ -165,7 +165,7 @@ namespace HIFIS.DOMAIN.Mappers
             return ret;
         }
 
-        public static HIFIS_ClientWaitingLists ToEF(ClientWaitingList wcf, Authentication authentication)
+        public static HIFIS_ClientWaitingLists ToEF(this ClientWaitingList wcf, Authentication authentication)
         {
             var ret = new HIFIS_ClientWaitingLists();
 

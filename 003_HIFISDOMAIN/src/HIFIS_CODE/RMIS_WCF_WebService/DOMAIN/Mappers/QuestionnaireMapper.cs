@@ -18,7 +18,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcfs;
         }
 
-        public static Questionnaire ToWCF(HIFIS_Questionnaires ef, Authentication authentication, bool InclueInactiveQuestions = false)
+        public static Questionnaire ToWCF(this HIFIS_Questionnaires ef, Authentication authentication, bool InclueInactiveQuestions = false)
         {
             var wcf = new Questionnaire
             {
@@ -50,7 +50,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static Questionnaire ToWCFMini(HIFIS_Questionnaires ef, Authentication authentication, bool InclueInactiveQuestions = false)
+        public static Questionnaire ToWCFMini(this HIFIS_Questionnaires ef, Authentication authentication, bool InclueInactiveQuestions = false)
         {
             var wcf = new Questionnaire
             {
@@ -66,7 +66,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static ListItem ToListItem(HIFIS_Questionnaires ef, Authentication authentication)
+        public static ListItem ToListItem(this HIFIS_Questionnaires ef, Authentication authentication)
         {
             var wcf = new ListItem
             {
@@ -75,7 +75,7 @@ namespace HIFIS.DOMAIN.Mappers
             };
             return wcf;
         }
-        public static ListItem ToAnswerListItem(HIFIS_QuestionDropDown ef, Authentication authentication)
+        public static ListItem ToAnswerListItem(this HIFIS_QuestionDropDown ef, Authentication authentication)
         {
             var wcf = new ListItem
             {
@@ -85,7 +85,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static HIFIS_Questionnaires ToEF(Questionnaire wcf, Authentication authentication)
+        public static HIFIS_Questionnaires ToEF(this Questionnaire wcf, Authentication authentication)
         {
             var ef = new HIFIS_Questionnaires
             {
@@ -111,7 +111,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcfs;
         }
 
-        public static QuestionnaireQuestion ToWCF(HIFIS_Questions ef, Authentication authentication, bool includeInactiveDropdowns = false)
+        public static QuestionnaireQuestion ToWCF(this HIFIS_Questions ef, Authentication authentication, bool includeInactiveDropdowns = false)
         {
             var wcf = new QuestionnaireQuestion
             {
@@ -134,7 +134,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static HIFIS_Questions ToEF(QuestionnaireQuestion wcf, Authentication authentication)
+        public static HIFIS_Questions ToEF(this QuestionnaireQuestion wcf, Authentication authentication)
         {
             var ef = new HIFIS_Questions
             {
@@ -161,7 +161,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcfs;
         }
 
-        public static QuestionnaireAnswer ToWCF(HIFIS_QuestionAnswered ef, Authentication authentication)
+        public static QuestionnaireAnswer ToWCF(this HIFIS_QuestionAnswered ef, Authentication authentication)
         {
             var wcf = new QuestionnaireAnswer
             {
@@ -179,7 +179,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static HIFIS_QuestionAnswered ToEF(QuestionnaireAnswer wcf, Authentication authentication)
+        public static HIFIS_QuestionAnswered ToEF(this QuestionnaireAnswer wcf, Authentication authentication)
         {
             var ef = new HIFIS_QuestionAnswered
             {
@@ -208,7 +208,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcfs;
         }
 
-        public static QuestionnaireQuestionDropdown ToWCF(HIFIS_QuestionDropDown ef, Authentication authentication)
+        public static QuestionnaireQuestionDropdown ToWCF(this HIFIS_QuestionDropDown ef, Authentication authentication)
         {
             var wcf = new QuestionnaireQuestionDropdown
             {
@@ -226,7 +226,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static HIFIS_QuestionDropDown ToEF(QuestionnaireQuestionDropdown wcf, Authentication authentication)
+        public static HIFIS_QuestionDropDown ToEF(this QuestionnaireQuestionDropdown wcf, Authentication authentication)
         {
             var ef = new HIFIS_QuestionDropDown
             {
@@ -251,7 +251,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static ClientQuestionnaire ToWCF(HIFIS_ClientQuestionnaires ef, Authentication authentication)
+        public static ClientQuestionnaire ToWCF(this HIFIS_ClientQuestionnaires ef, Authentication authentication)
         {
             var wcf = new ClientQuestionnaire
             {
@@ -266,7 +266,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static ClientQuestionnaire ToWCFMiniList(HIFIS_ClientQuestionnaires ef, Authentication authentication)
+        public static ClientQuestionnaire ToWCFMiniList(this HIFIS_ClientQuestionnaires ef, Authentication authentication)
         {
             var wcf = new ClientQuestionnaire
             {
@@ -282,7 +282,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static ClientQuestionnaire ToWCFMiniOrgList(HIFIS_ClientQuestionnaires ef, Authentication authentication)
+        public static ClientQuestionnaire ToWCFMiniOrgList(this HIFIS_ClientQuestionnaires ef, Authentication authentication)
         {
             var wcf = new ClientQuestionnaire
             {
@@ -299,7 +299,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static ClientQuestionnaire ToWCFExcel(HIFIS_ClientQuestionnaires ef, Authentication authentication)
+        public static ClientQuestionnaire ToWCFExcel(this HIFIS_ClientQuestionnaires ef, Authentication authentication)
         {
             var wcf = new ClientQuestionnaire
             {
@@ -318,7 +318,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static HIFIS_ClientQuestionnaires ToEF(ClientQuestionnaire wcf, Authentication authentication)
+        public static HIFIS_ClientQuestionnaires ToEF(this ClientQuestionnaire wcf, Authentication authentication)
         {
             var ef = new HIFIS_ClientQuestionnaires
             {

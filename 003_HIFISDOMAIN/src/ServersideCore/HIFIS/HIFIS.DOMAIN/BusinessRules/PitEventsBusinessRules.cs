@@ -87,8 +87,8 @@ namespace HIFIS.DOMAIN.BusinessRules
             eFPitSurvey.ShiftTime = DateTime.Now;
             eFPitSurvey.ToEF(new BaseDataContract(), authentication);
 
-            var Qs = ActiveEvent.HIFIS_PiTQuestions.Where(q => q.ActiveYN == BaseTableMapper.YNBoolean(true)).Where(q => q.QuestionCategoryTypeID != (int)PiTQuestionType.HIDDENHOMELESSNESS ||
-                                                                   (q.QuestionCategoryTypeID == (int)PiTQuestionType.HIDDENHOMELESSNESS && ActiveEvent.HiddenHomelessnessYN == q.HiddenHomelessnessYN)).Select(q => new { q.QuestionID }).ToList();
+            var Qs = ActiveEvent.HIFIS_PiTQuestions.Where(q => q.ActiveYN == BaseTableMapper.YNBoolean(true)).Where(q => q.QuestionCategoryTypeID != (int)PitQuestionCategories.Screening ||
+                                                                   (q.QuestionCategoryTypeID == (int)PitQuestionCategories.Screening && ActiveEvent.HiddenHomelessnessYN == q.HiddenHomelessnessYN)).Select(q => new { q.QuestionID }).ToList();
 
             foreach (var q in Qs)
             {
@@ -169,13 +169,13 @@ namespace HIFIS.DOMAIN.BusinessRules
                         }
                         else
                         {
-                            if (drPitQuestions.GetByID(qa.QuestionID).QuestionTypeID == (int)HIFIS.ENUMS.CommonClasses.PiTQuestionCategoryType.SELECT || drPitQuestions.GetByID(qa.QuestionID).QuestionTypeID == (int)HIFIS.ENUMS.CommonClasses.PiTQuestionCategoryType.MUTLISELECT)
+                            if (drPitQuestions.GetByID(qa.QuestionID).QuestionTypeID == (int)HIFIS.ENUMS.CommonClasses.PitQuestionTypes.DropdownMultiple || drPitQuestions.GetByID(qa.QuestionID).QuestionTypeID == (int)HIFIS.ENUMS.CommonClasses.PitQuestionTypes.DropdownMultipleAddition)
                             {
                                 drMultiSelectAnswer.RemoveAll(ms => ms.PitQuestionAnswerID == qa.PitQuestionAnswerID);
                                 if (qa.HIFIS_PiTMuliSelectAnswers != null)
                                     drMultiSelectAnswer.Add(qa.HIFIS_PiTMuliSelectAnswers);
                             }
-                            else if (drPitQuestions.GetByID(qa.QuestionID).QuestionTypeID == (int)HIFIS.ENUMS.CommonClasses.PiTQuestionCategoryType.FAMILYMEMBERCOUNT)
+                            else if (drPitQuestions.GetByID(qa.QuestionID).QuestionTypeID == (int)HIFIS.ENUMS.CommonClasses.PitQuestionTypes.FamilyMember)
                             {
                                 UpdateFamilyMemberAnswer(qa, eFPitSurvey.SurveyNo);
                             }

@@ -5,6 +5,9 @@ using HIFIS.DOMAIN.Mappers;
 using HIFIS.DATA.UnitsOfWork;
 using HIFIS.DATA.Repositories;
 using HIFIS.ENUMS.CommonClasses;
+using ClientConstants = HIFIS.ENUMS.CommonClasses.Constants;
+using ClientHistoryConstants = HIFIS.ENUMS.CommonClasses.ClientHistoryFieldTypes;
+using ClientStateType = HIFIS.ENUMS.CommonClasses.ClientStateTypes;
 using System.Collections.Generic;
 using System.Linq;
 using System;
@@ -505,7 +508,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     result.LastSelectedOrderBy = null;
                     result.LastOrderByDirection = null;
 
-                    result.SelectedClients = searchedClientQuery.Select(vital => ClientListMapper.ToWCF(vital, authentication, drID.Get(id => id.PersonID == vital.PersonID).Any(d => d.IdentificationTypeID == (int)PersonIdentificationTypes.Health))).ToList();
+                    result.SelectedClients = searchedClientQuery.Select(vital => ClientListMapper.ToWCF(vital, authentication, drID.Get(id => id.PersonID == vital.PersonID).Any(d => d.IdentificationTypeID == (int)IdentificationCategoryTypes.HealthCard))).ToList();
                 }
                 else //This is the normal Data Repository mapped query...
                 {
@@ -1040,7 +1043,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             if (currentclient.ClientStateTypeID == (int)ClientStateType.Active ||
                 currentclient.ClientStateTypeID == (int)ClientStateType.Inactive)
             {
-                if (client.ClientRacialIdentityTypeID == (int)RacialIdentityType.InProgress)
+                if (client.ClientRacialIdentityTypeID == (int)ClientRacialIdentityTypes.InformationMissing)
                 {
                     isInProgress = true;
                 }

@@ -26,7 +26,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
         public RegistrationStatusTypes Status { get; set; }
 
         [DataMember]
-        public List<int> ClusterIDs { get; set; }
+        public List<short> ClusterIDs { get; set; }
 
         [DataMember]
         public DateTime? LastSynchedDate { get; set; }

@@ -32,7 +32,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 if (userOrganizationRights != null)
                 {
                     int? templateRightsID = userOrganizationRights.TemplateRightsID;
-                    var copyTo = new HIFIS_User_Organization_Rights { UserOrganizationID = userOrg.UserOrganizationID, CreatedDate = DateTime.Now, LastUpdatedDate = DateTime.Now, LastUpdatedBy = WCF.Session.SystemAdminID, CreatedBy = WCF.Session.SystemAdminID };
+                    var copyTo = new HIFIS_User_Organization_Rights { UserOrganizationID = userOrg.UserOrganizationID, CreatedDate = DateTime.Now, LastUpdatedDate = DateTime.Now, LastUpdatedBy = HIFIS.ENUMS.CommonClasses.Constants.ADMIN_USER_ID, CreatedBy = HIFIS.ENUMS.CommonClasses.Constants.ADMIN_USER_ID };
 
                     if (templateRightsID != null)
                         copyTo.TemplateRightsID = (int)templateRightsID;

@@ -1,6 +1,0 @@
-namespace HIFIS.DATA.EntityDataModel
-{
-    public partial class HIFIS_DocumentVersions1
-    {
-    }
-}
