@@ -5,4 +5,4 @@ cd "$(dirname "$0")"
 source scripts/setup.sh
 dotnet build HIFIS.sln -nologo -v q
 mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-  artifacts/bin/HIFIS.Tests/debug/HIFIS.Tests.dll
+  artifacts/bin/HIFIS.Tests/debug/HIFIS.Tests.dll -noshadow

@@ -16,6 +16,8 @@ namespace HIFIS.HOST
     {
         public static int Main(string[] args)
         {
+            // Each open service keeps a thread waiting for requests: leave room for the ones that serve them.
+            ThreadPool.SetMinThreads(200, 200);
             var stopped = new ManualResetEvent(false);
             Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stopped.Set(); };
 

@@ -136,6 +136,7 @@ namespace HIFIS.DATA.EntityDataModel
         public virtual DbSet<HIFIS_CustomTables> HIFIS_CustomTables { get; set; }
         public virtual DbSet<HIFIS_DataExports> HIFIS_DataExports { get; set; }
         public virtual DbSet<HIFIS_DesiredOutcomeTypes> HIFIS_DesiredOutcomeTypes { get; set; }
+        public virtual DbSet<HIFIS_DevComments> HIFIS_DevComments { get; set; }
         public virtual DbSet<HIFIS_DietCategoryTypes> HIFIS_DietCategoryTypes { get; set; }
         public virtual DbSet<HIFIS_DietFoodItemTypes> HIFIS_DietFoodItemTypes { get; set; }
         public virtual DbSet<HIFIS_DigitalContactTypes> HIFIS_DigitalContactTypes { get; set; }

@@ -11,10 +11,13 @@ namespace HIFIS.DATA.UnitsOfWork
         {
         }
 
-        public UnitOfWork(bool lazyLoad)
+        /// <summary>
+        /// A unit of work over a new context; lazy loading is on until SetLazyLoad(false).
+        /// </summary>
+        public UnitOfWork(bool validateOnSave)
         {
             _context = new HIFISEntities();
-            SetLazyLoad(lazyLoad);
+            _context.Configuration.ValidateOnSaveEnabled = validateOnSave;
         }
 
         public HIFISEntities GetDataContext()

@@ -99,6 +99,16 @@ namespace HIFIS.DOMAIN.BusinessRules
         }
 
 
+        //DESCRIPTION:      Returns the ID of the lookup table with the given table name
+
+        internal int GetLookupTablesID(string tableName)
+        {
+            HIFISEntities context = new HIFISEntities();
+
+            return context.HIFIS_LookupTables.Where(lt => lt.TableName.Equals(tableName)).First().LookupTablesID;
+        }
+
+
         //DESCRIPTION:      Gets a list of strings that contain table names for all strat specific tables
 
 
@@ -372,6 +382,30 @@ namespace HIFIS.DOMAIN.BusinessRules
             {
 
 
+                Helper.FormatErrorMessageValidationResults(ref returnValue, ex);
+            }
+
+
+            return returnValue;
+        }
+
+
+        //DESCRIPTION:      Activates or deactivates a lookup table value (lookup values are deactivated, not deleted)
+
+        internal WCFValidationResult SetLookupTableValueActive(int lookupTablesID, Int16 lookupID, Boolean active, Authentication authentication)
+        {
+            WCFValidationResult returnValue = new WCFValidationResult(false);
+
+            try
+            {
+                HIFISEntities context = new HIFISEntities();
+
+                string tableName = GetLookupTableName(context, lookupTablesID);
+
+                context.Database.ExecuteSqlCommand("UPDATE " + tableName + " SET ActiveYN=@p0 WHERE ID=@p1 AND (OwnerOrgID is NULL OR OwnerOrgID=@p2);", active ? "Y" : "N", lookupID, authentication.CurrentOrgID);
+            }
+            catch (Exception ex)
+            {
                 Helper.FormatErrorMessageValidationResults(ref returnValue, ex);
             }
 

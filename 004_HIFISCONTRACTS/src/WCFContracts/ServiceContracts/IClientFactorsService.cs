@@ -60,6 +60,9 @@ namespace HIFIS.CONTRACTS.WCFContracts.ServiceContracts
         PeopleLifeEvents SelectLifeEvent(int clientLifeEventID, Authentication authentication);
 
         [OperationContract]
+        WCFValidationResult InsertLifeEvent(PeopleLifeEvents lifeEvent, Authentication authentication);
+
+        [OperationContract]
         WCFValidationResult UpdateLifeEvent(PeopleLifeEvents lifeEvent, Authentication authentication);
 
         [OperationContract]

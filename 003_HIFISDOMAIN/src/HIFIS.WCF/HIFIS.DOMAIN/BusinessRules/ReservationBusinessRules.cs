@@ -30,6 +30,12 @@ namespace HIFIS.DOMAIN.BusinessRules
         private IQueryable<HIFIS_Reservations> applyFilters(
             IQueryable<HIFIS_Reservations> query, ReservationFilter filters)
         {
+            if (filters.ClientID.HasValue)
+                query = query.Where(r => r.HIFIS_Services.HIFIS_Client_Services.Any(c => c.ClientID == filters.ClientID.Value));
+            if (filters.OrganizationID.HasValue)
+                query = query.Where(r => r.HIFIS_Services.OrganizationID == filters.OrganizationID.Value);
+            if (filters.FilterByStatusTypeID.HasValue)
+                query = query.Where(r => r.ReservationStatusID == filters.FilterByStatusTypeID.Value);
             return query;
         }
 

@@ -7,7 +7,7 @@ using DataContracts = HIFIS.CONTRACTS.WCFContracts.DataContracts;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {
-    internal class BarredBusinessRules : ClientBusinessRules
+    internal partial class BarredBusinessRules : ClientBusinessRules
     {
         #region Construct
 

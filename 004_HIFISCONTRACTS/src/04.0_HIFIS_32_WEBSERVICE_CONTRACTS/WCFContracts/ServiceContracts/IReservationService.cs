@@ -17,7 +17,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.ServiceContracts
         /// <param name="authentication">Authentication object used partially to check if user is in APP_ADMIN group.</param>
         /// <returns>a completed reservation object</returns>
         [OperationContract]
-        Reservation Get(int reservationID, Authentication authentication);
+        Stay Get(int reservationID, Authentication authentication);
 
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.ServiceContracts
         /// <param name="filters">the filters describing the limitations on the search.</param>
         /// <returns>a list of reservations.</returns>
         [OperationContract]
-        List<Reservation> GetList(Authentication authentication, ReservationFilter filters);
+        List<Stay> GetList(Authentication authentication, ReservationFilter filters);
 
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.ServiceContracts
         /// <param name="authentication">Authentication object used partially to check if user is in APP_ADMIN group.</param>
         /// <returns>a valid or invalid WCF validation result indicating the insert success status.</returns>
         [OperationContract]
-        WCFValidationResult Insert(Reservation wcf, Authentication authentication);
+        WCFValidationResult Insert(Stay wcf, Authentication authentication);
 
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.ServiceContracts
         /// <param name="authentication">Authentication object used partially to check if user is in APP_ADMIN group.</param>
         /// <returns>a valid or invalid WCF validation result indicating the update success status.</returns>
         [OperationContract]
-        WCFValidationResult Update(Reservation wcf, Authentication authentication);
+        WCFValidationResult Update(Stay wcf, Authentication authentication);
 
 
         /// <summary>

@@ -11,6 +11,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
             Admissions = new List<AdmissionExportTableData>();
             Clients = new List<ClientExportTableData>();
             Turnaways = new List<TurnawayExportTableData>();
+            Indicators = new List<IndicatorExportTableData>();
         }
 
         [DataMember]
@@ -33,5 +34,8 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
 
         [DataMember]
         public List<TurnawayExportTableData> Turnaways { get; set; }
+
+        [DataMember]
+        public List<IndicatorExportTableData> Indicators { get; set; }
     }
 }
