@@ -6,7 +6,7 @@ using HIFIS.DOMAIN.Classes;
 using HIFIS.DOMAIN.Mappers;
 using System.Configuration;
 using System.Data;
-using System.Data.SqlClient;
+using SqlParameter = Npgsql.NpgsqlParameter;
 using System.Linq;
 
 namespace HIFIS.DOMAIN.BusinessRules
@@ -46,7 +46,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             SqlParameter clientIdParam = new SqlParameter()
             {
                 ParameterName = "@ClientId",
-                SqlDbType = SqlDbType.Int,
+                DbType = DbType.Int32,
                 Direction = ParameterDirection.Input,
                 Value = clientId
             };

@@ -5,7 +5,7 @@ using HIFIS.DOMAIN.Classes;
 using HIFIS.DOMAIN.Mappers;
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
+using SqlParameter = Npgsql.NpgsqlParameter;
 using System.Linq;
 using Support_Services = HIFIS.ENUMS.CommonClasses.ServiceTypes;
 namespace HIFIS.DOMAIN.BusinessRules

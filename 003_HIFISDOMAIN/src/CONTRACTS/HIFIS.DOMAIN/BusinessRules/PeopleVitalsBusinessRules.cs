@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Data.Entity.Infrastructure;
 using System.Linq;
 using HIFIS.DATA.UnitsOfWork;
-using System.Data.SqlClient;
+using SqlParameter = Npgsql.NpgsqlParameter;
 using System.Data.Entity;
 using HIFIS.DOMAIN.Mappers;
 namespace HIFIS.DOMAIN.BusinessRules

@@ -7,7 +7,7 @@ using HIFIS.DOMAIN.Classes;
 using HIFIS.DOMAIN.Mappers;
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
+using SqlParameter = Npgsql.NpgsqlParameter;
 using System.Linq;
 using System.Text.RegularExpressions;
 

@@ -13,7 +13,7 @@ using System.Linq;
 using System;
 using System.Data.Entity.Infrastructure;
 using System.Text.RegularExpressions;
-using System.Data.SqlClient;
+using SqlParameter = Npgsql.NpgsqlParameter;
 using System.Data.Entity.Validation;
 using System.Data.Common;
 using System.Data.Entity;
