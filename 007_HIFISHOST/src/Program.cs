@@ -39,6 +39,9 @@ namespace HIFIS.HOST
             foreach (ServiceElement service in services.Services)
             {
                 var host = new ServiceHost(Type.GetType(service.Name + ", HIFIS.DOMAIN", true));
+                host.Description.Behaviors.Add(new ParameterInspection());
+                // A new service object (and so a new unit of work) for every call, as IIS gave them.
+                host.Description.Behaviors.Find<ServiceBehaviorAttribute>().InstanceContextMode = InstanceContextMode.PerCall;
                 host.Open();
                 hosts.Add(host);
                 foreach (ServiceEndpoint endpoint in host.Description.Endpoints)
