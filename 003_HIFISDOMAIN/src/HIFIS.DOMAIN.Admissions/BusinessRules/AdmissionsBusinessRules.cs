@@ -226,6 +226,9 @@ namespace HIFIS.DOMAIN.BusinessRules
                         Helper.UpdateClientState(stay.PrimaryClientID, UnitOfWork);
 
                         Helper.UpdateClientHousingStatus(stay.PrimaryClientID, UnitOfWork, authentication);
+
+                        // a booking in changes the beds the shelter has left: publish them, as BookOut does
+                        PublishBedAvailability(orgRepo.GetByID(stay.OrganizationID));
                     }
                 }
                 catch (Exception ex)
@@ -234,6 +237,22 @@ namespace HIFIS.DOMAIN.BusinessRules
                 }
 
             return validationResult;
+        }
+
+        /// <summary>
+        /// Sends the organization's available beds (vw_bedAvailability) to the central bed-availability service; a
+        /// failure to reach it does not fail the booking.
+        /// </summary>
+        private void PublishBedAvailability(HIFIS_Organizations org)
+        {
+            try
+            {
+                var beds = System.Data.Entity.QueryableExtensions.AsNoTracking(new DataRepository<vw_bedAvailability>(UnitOfWork).Get(b => b.OrganizationID == org.OrganizationID)).FirstOrDefault();
+                new BedAvailability().SetBedAvailability("YOUR_ACCOUNT_ID", org.Name, beds.AvailableBedsCount.Value, "YOUR_SERVICE_KEY");
+            }
+            catch (Exception)
+            {
+            }
         }
 
 

@@ -90,7 +90,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             try
             {
                 var connString = ConfigurationManager.ConnectionStrings["ApplicationServices"].ConnectionString.ToString();
-                using (System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(connString))
+                using (Npgsql.NpgsqlConnection conn = new Npgsql.NpgsqlConnection(connString))
                 {
                     conn.Open();
                 }

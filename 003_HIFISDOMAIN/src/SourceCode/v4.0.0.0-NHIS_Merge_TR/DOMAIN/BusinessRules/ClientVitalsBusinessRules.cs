@@ -1014,6 +1014,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             try
             {
                 drClients.Remove(pEF);
+                UnitOfWork.SaveChanges();
 
                 resultCode.ValidationResultCode = ValidationResultCode.Warning; resultCode.ObjectID = "";
             }
