@@ -1,0 +1,48 @@
+using HIFIS.CONTRACTS.WCFContracts.DataContracts;
+using HIFIS.DATA.EntityDataModel;
+using HIFIS.DOMAIN.BusinessServices;
+
+namespace HIFIS.Tests
+{
+    /// <summary>
+    /// Signs the seeded administrator in (006_HIFISDATA/sql/zz_seed.sql) the way a caller does: AuthenticationService.ValidateUser,
+    /// then the context that the web front end keeps beside the token (user, cluster, culture, ages and visibility of the
+    /// current organization), which the rules read from the Authentication.
+    /// </summary>
+    public static class TestSession
+    {
+        public const string AdminUserName = "admin";
+        public const string AdminPassword = "Hifis4-Admin";
+
+        public static Authentication SignIn()
+        {
+            return SignIn(AdminUserName, AdminPassword);
+        }
+
+        public static Authentication SignIn(string userName, string password)
+        {
+            TestDatabase.EnsureCreated();
+            Authentication auth = new AuthenticationService().ValidateUser(userName, password, null, null, null);
+            if (auth.AuthenticationToken == null)
+                throw new System.InvalidOperationException("Sign-in refused: " + string.Join(", ", auth.ErrorCodes));
+
+            UserProfile user = new UsersService().GetByUserName(userName, auth);
+            auth.userID = user.UserID;
+            auth.CurrentCulture = user.CurrentCulture;
+            using (var context = new HIFISEntities())
+            {
+                HIFIS_Organizations org = context.HIFIS_Organizations.Find(auth.CurrentOrgID);
+                auth.CurrentClusterID = org.ClusterID;
+                auth.ChildrenAge = org.ChildhoodAge;
+                auth.YouthAge = org.YouthAge;
+                auth.SeniorAge = org.SeniorAge;
+                auth.FamilyHeadAge = org.FamilyHeadAgeMin;
+                auth.SeeMales = org.CanSeeMaleYN == "Y";
+                auth.SeeFemales = org.CanSeeFemaleYN == "Y";
+                auth.SeeYouth = org.CanSeeYouthYN == "Y";
+                auth.SeeChildren = org.CanSeeChildrenYN == "Y";
+            }
+            return auth;
+        }
+    }
+}
