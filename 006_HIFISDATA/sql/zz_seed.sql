@@ -1690,7 +1690,8 @@ ON CONFLICT DO NOTHING;
 INSERT INTO hifis_messageprioritytypes (id, namee, namef) VALUES
   (1, 'High', 'Haute'),
   (2, 'Normal', 'Normale'),
-  (3, 'Low', 'Basse');
+  (3, 'Low', 'Basse')
+ON CONFLICT (id) DO NOTHING;
 
 -- Bed types (no enum names them; a bed needs one).
 INSERT INTO hifis_bedtypes (id, namee, namef) VALUES
@@ -1700,25 +1701,45 @@ INSERT INTO hifis_bedtypes (id, namee, namef) VALUES
 ON CONFLICT (id) DO NOTHING;
 
 -- The fields a service provider can make mandatory or read-only (OrganizationBusinessRules: module types 1 client
--- information and 2 client management, their sections, the fields of each section) and organization 1's settings of them.
+-- information and 2 client management, their sections, the fields of each section; ProgramBusinessRules names the
+-- program fields of the services) and organization 1's settings of them.
 INSERT INTO hifis_mandatorymoduletypes (id, namee, namef, stratum, activeyn) VALUES
   (1, 'Client Information', 'Renseignements sur le client', 1, 'Y'),
   (2, 'Client Management', 'Gestion du client', 1, 'Y')
 ON CONFLICT (id) DO NOTHING;
 INSERT INTO hifis_mandatorysectiontypes (id, namee, namef) VALUES
-  (1, 'Vitals', 'Renseignements vitaux'),
+  (1, 'Services', 'Services'),
   (2, 'Case Management', 'Gestion de cas')
 ON CONFLICT (id) DO NOTHING;
 INSERT INTO hifis_mandatorymodulesection (moduletypeid, sectiontypeid) VALUES (1, 1), (2, 2) ON CONFLICT DO NOTHING;
-INSERT INTO hifis_mandatorysubsectiontypes (id, namee, namef) VALUES (1, 'Aliases', 'Alias') ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_mandatorysubsectiontypes (id, namee, namef) VALUES (1, 'Goods', 'Biens') ON CONFLICT (id) DO NOTHING;
 INSERT INTO hifis_mandatories (mandatoriesid, sectiontypeid, subsectiontypeid, viewmodel, field, fieldnamee, fieldnamef) VALUES
-  (1, 1, NULL, 'ClientVitals', 'DOB', 'Date of Birth', 'Date de naissance'),
-  (2, 1, 1, 'ClientVitals', 'Aka1', 'Also Known As', 'Aussi connu sous le nom de'),
-  (3, 2, NULL, 'CaseManagement', 'CaseWorker', 'Case Worker', 'Intervenant')
+  (1, 1, NULL, 'ClientHIFISServiceViewModel', 'ProgramIDs', 'Programs', 'Programmes'),
+  (2, 1, 1, 'GoodsAndServices_ServiceViewModel', 'ProgramIDs', 'Programs', 'Programmes'),
+  (3, 2, NULL, 'CaseViewModel', 'AssociatedProgramIDs', 'Programs', 'Programmes')
 ON CONFLICT (mandatoriesid) DO NOTHING;
 INSERT INTO hifis_organizations_mandatories (organizationid, mandatoriesid, mandatoryyn, disabledyn, forcedmandatoryyn,
     forceddisabledyn, isforcedmandatoryyn, isforceddisabledyn)
 SELECT 1, mandatoriesid, 'N', 'N', 'N', 'N', 'N', 'N' FROM hifis_mandatories ORDER BY mandatoriesid;
+
+-- Funding programs: program types (a program needs one), time units of their rates and payment methods (no enum names them).
+INSERT INTO hifis_programtypes (id, namee, namef) VALUES
+  (1, 'Federal', 'Fédéral'),
+  (2, 'Provincial', 'Provincial'),
+  (3, 'Municipal', 'Municipal'),
+  (4, 'Other', 'Autre')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_timeunittypes (id, namee, namef) VALUES
+  (1, 'Day', 'Jour'),
+  (2, 'Week', 'Semaine'),
+  (3, 'Month', 'Mois'),
+  (4, 'Year', 'Année')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_paymentmethodtypes (id, namee, namef) VALUES
+  (1, 'Cash', 'Comptant'),
+  (2, 'Cheque', 'Chèque'),
+  (3, 'Direct Deposit', 'Dépôt direct')
+ON CONFLICT (id) DO NOTHING;
 
 -- Move every identity sequence past the IDs given above.
 DO $$

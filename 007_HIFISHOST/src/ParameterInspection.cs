@@ -21,10 +21,12 @@ namespace HIFIS.HOST
 
         public void ApplyDispatchBehavior(ServiceDescription serviceDescription, ServiceHostBase serviceHostBase)
         {
+            // the service's own endpoints; the metadata (WSDL) endpoint answers without authentication
             foreach (ChannelDispatcher channelDispatcher in serviceHostBase.ChannelDispatchers)
                 foreach (EndpointDispatcher endpointDispatcher in channelDispatcher.Endpoints)
-                    foreach (DispatchOperation operation in endpointDispatcher.DispatchRuntime.Operations)
-                        operation.Invoker = new InspectedInvoker(operation, operation.Invoker);
+                    if (serviceDescription.Endpoints.Any(endpoint => endpoint.Contract.Name == endpointDispatcher.ContractName))
+                        foreach (DispatchOperation operation in endpointDispatcher.DispatchRuntime.Operations)
+                            operation.Invoker = new InspectedInvoker(operation, operation.Invoker);
         }
 
         public void Validate(ServiceDescription serviceDescription, ServiceHostBase serviceHostBase)

@@ -56,7 +56,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             var temps = repo.Get().Where(t => t.ActiveYN.Equals("Y"))
                 .Where(t => t.HIFIS_Template_Rights_SP.Any(sp => sp.OrgID == authentication.CurrentOrgID)).OrderBy(t => t.Name);
             var list = new List<ListItem>();
-            list.AddRange(temps.Select(ef => UsersMapper.ToWCFList(ef, authentication)));
+            list.AddRange(temps.ToList().Select(ef => UsersMapper.ToWCFList(ef, authentication)));
             return list;
         }
     }

@@ -20,11 +20,11 @@ namespace HIFIS.DOMAIN.Mappers
             wcf.UserID = ef.UserID;
             wcf.UserName = ef.HIFIS_UserProfiles.UserLastName + ", " + ef.HIFIS_UserProfiles.UserFirstName;
             wcf.ClientID = ef.ClientID;
-            wcf.ClientName = ef.HIFIS_Clients.HIFIS_People.LastName + ", " + ef.HIFIS_Clients.HIFIS_People.FirstName;
+            wcf.ClientName = ef.HIFIS_Clients == null ? null : ef.HIFIS_Clients.HIFIS_People.LastName + ", " + ef.HIFIS_Clients.HIFIS_People.FirstName;
             wcf.OrgID = ef.OrgID;
             wcf.OrgName = BaseTableMapper.OrgName(ef.HIFIS_Organizations, authentication);
             wcf.PersonID = ef.PersonID;
-            wcf.PersonName = ef.HIFIS_People.LastName + ", " + ef.HIFIS_People.FirstName;
+            wcf.PersonName = ef.HIFIS_People == null ? null : ef.HIFIS_People.LastName + ", " + ef.HIFIS_People.FirstName;
             wcf.IPAddress = ef.IPAddress;
             wcf.URL = ef.URL;
             wcf.Controller = ef.Controller;

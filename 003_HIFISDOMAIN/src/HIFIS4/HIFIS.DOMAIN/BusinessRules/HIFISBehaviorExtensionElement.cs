@@ -65,7 +65,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         private class HifisMessageInspector : IParameterInspector, IDispatchMessageInspector
         {
             //Any server calls not in this list will require Authentication
-            private List<string> exemptCalls = new List<string>() { "ValidateUser", "GetSettingsUnauthenticated" };
+            private List<string> exemptCalls = new List<string>() { "ValidateUser", "GetSettingsUnauthenticated", "LogError" };
 
             public object BeforeCall(string operationName, object[] inputs)
             {
