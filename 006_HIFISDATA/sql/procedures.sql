@@ -46,13 +46,15 @@ BEGIN
     WHERE EXISTS (SELECT 1 FROM hifis_clienthistory_fieldtypes f WHERE f.id = 9);
 END $$;
 
--- sp_UpdateClientHousingStatus(clientID or NULL for all, historical): recomputes ClientHousingStatusTypeID
+-- sp_UpdateClientHousingStatus(clientID or NULL for all, active): recomputes ClientHousingStatusTypeID
 -- (ClientHousingStatusTypes) from the client's housing history, as Helper.GetHousingStatusType maps a house type
 -- through the Reaching Home continuum: the current housing history row (started, not ended) gives homeless (2),
 -- transitional (5), housed (1) or public institution (8); without one, an open shelter stay gives homeless; without
--- either, with historical the latest ended row gives its status (suspected homeless, 6, when it was homeless), else
--- unknown (4). Homeless and suspected homeless become their chronic forms (3, 7) for chronically homeless clients.
-CREATE OR REPLACE FUNCTION sp_updateclienthousingstatus(p_clientid integer, p_historical boolean)
+-- either, unless active (ClientBusinessRules.UpdateClientHousingActive passes true, UpdateClientHousingHistorical and
+-- Helper.UpdateClientHousingStatus false) the latest ended row gives its status (suspected homeless, 6, when it was
+-- homeless), else unknown (4). Homeless and suspected homeless become their chronic forms (3, 7) for chronically
+-- homeless clients.
+CREATE OR REPLACE FUNCTION sp_updateclienthousingstatus(p_clientid integer, p_active boolean)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
     WITH computed AS (
@@ -71,7 +73,7 @@ BEGIN
                                      JOIN hifis_stays st ON st.serviceid = cs.serviceid
                                      WHERE cs.clientid = c.clientid AND st.dateend IS NULL AND st.datestart <= localtimestamp)
                         THEN 2 END,
-                   CASE WHEN p_historical THEN
+                   CASE WHEN NOT p_active THEN
                        (SELECT CASE hc.sequence WHEN 1 THEN 6 WHEN 2 THEN 5 WHEN 3 THEN 1 WHEN 4 THEN 8 END
                         FROM hifis_clients_houses ch
                         JOIN hifis_houses h ON h.houseid = ch.houseid

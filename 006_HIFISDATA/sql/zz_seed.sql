@@ -1741,6 +1741,80 @@ INSERT INTO hifis_paymentmethodtypes (id, namee, namef) VALUES
   (3, 'Direct Deposit', 'Dépôt direct')
 ON CONFLICT (id) DO NOTHING;
 
+-- HIFIS_SPDAT_IntakeTypes (enum SPDATTypes), HIFIS_VAT_IntakeTypes (enum VATTypes) and
+-- HIFIS_VAT_AssessmentCategoryTypes (enum EnumVATQuestionCategoryQuestionType): an assessment's type and its questions' sections.
+INSERT INTO hifis_spdat_intaketypes (id, namee, namef) VALUES
+  (1, 'SPDAT', 'SPDAT'),
+  (2, 'SPDAT Family', 'SPDAT Family'),
+  (3, 'VI-SPDAT', 'VI-SPDAT'),
+  (4, 'VI-SPDAT Family', 'VI-SPDAT Family'),
+  (5, 'VI-SPDAT v2', 'VI-SPDAT v2'),
+  (6, 'VI-SPDAT Family v2', 'VI-SPDAT Family v2'),
+  (7, 'SPDAT v4', 'SPDAT v4'),
+  (8, 'SPDAT Family v2', 'SPDAT Family v2'),
+  (9, 'SPDAT Youth', 'SPDAT Youth'),
+  (10, 'VI-SPDAT TAY', 'VI-SPDAT TAY'),
+  (11, 'VI-SPDAT Justice', 'VI-SPDAT Justice'),
+  (12, 'VI-SPDAT Hospital', 'VI-SPDAT Hospital'),
+  (13, 'VI-SPDAT Prevention', 'VI-SPDAT Prevention'),
+  (14, 'VI-SPDAT Youth v2', 'VI-SPDAT Youth v2'),
+  (15, 'VI-SPDAT Family v3', 'VI-SPDAT Family v3'),
+  (16, 'VI-SPDAT Single Adult v3', 'VI-SPDAT Single Adult v3')
+ON CONFLICT (id) DO NOTHING;
+-- The SPDAT sections the scoring and SPDATBusinessRules.GetCategoryTypesList name by ID (5: family unit, families only).
+INSERT INTO hifis_spdat_assessmentcategorytypes (id, namee, namef, stratum, activeyn, sequence) VALUES
+  (1, 'History of Housing and Homelessness', 'Historique de logement et d''itinérance', 1, 'Y', 1),
+  (2, 'Risks', 'Risques', 1, 'Y', 2),
+  (3, 'Socialization and Daily Functioning', 'Socialisation et fonctionnement quotidien', 1, 'Y', 3),
+  (4, 'Wellness', 'Bien-être', 1, 'Y', 4),
+  (5, 'Family Unit', 'Unité familiale', 1, 'Y', 5)
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_vat_intaketypes (id, namee, namef) VALUES
+  (1, 'VAT', 'VAT')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_vat_assessmentcategorytypes (id, namee, namef, stratum, activeyn) VALUES
+  (1, 'History Of Housing', 'History Of Housing', 1, 'Y'),
+  (2, 'Risk', 'Risk', 1, 'Y'),
+  (3, 'Socialization', 'Socialization', 1, 'Y'),
+  (4, 'Wellness', 'Wellness', 1, 'Y'),
+  (5, 'Family', 'Family', 1, 'Y'),
+  (6, 'MH Family', 'MH Family', 1, 'Y'),
+  (7, 'SU Family', 'SU Family', 1, 'Y'),
+  (8, 'C Family', 'C Family', 1, 'Y'),
+  (9, 'SB Family', 'SB Family', 1, 'Y'),
+  (10, 'H Family', 'H Family', 1, 'Y')
+ON CONFLICT (id) DO NOTHING;
+
+-- The Reaching Home continuum (ContinuumTypes.ReachingHome = 2, ContinuumService.GetReachingHomeContinuum): its categories
+-- in the order Helper.GetHousingStatusType reads them (1 homeless, 2 transitional, 3 housed, 4 public institution).
+INSERT INTO hifis_continuums (continuumid, name, ownerorganizationid, continuumtypeid) VALUES
+  (1, 'Reaching Home', 1, 2)
+ON CONFLICT (continuumid) DO NOTHING;
+INSERT INTO hifis_continuumcategories (continuumcategoryid, continuumid, name, sequence) VALUES
+  (1, 1, 'Homeless', 1),
+  (2, 1, 'Transitional', 2),
+  (3, 1, 'Housed', 3),
+  (4, 1, 'Public Institution', 4)
+ON CONFLICT (continuumcategoryid) DO NOTHING;
+
+-- Reasons for barring, contact event types and reasons for turnaway (no enum names them; a barred period, a calls and
+-- visits log entry and a turnaway each need one).
+INSERT INTO hifis_reasonbarredtypes (id, namee, namef) VALUES
+  (1, 'Violence', 'Violence'),
+  (2, 'Theft', 'Vol'),
+  (3, 'Other', 'Autre')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_contacteventtypes (id, namee, namef) VALUES
+  (1, 'Phone Call', 'Appel téléphonique'),
+  (2, 'Visit', 'Visite'),
+  (3, 'Email', 'Courriel')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_reasonsforturnawaytypes (id, namee, namef) VALUES
+  (1, 'No Bed Available', 'Aucun lit disponible'),
+  (2, 'Service Restricted', 'Service restreint'),
+  (3, 'Other', 'Autre')
+ON CONFLICT (id) DO NOTHING;
+
 -- Move every identity sequence past the IDs given above.
 DO $$
 DECLARE r record;

@@ -22,6 +22,7 @@ namespace Npgsql.EF6
         private NpgsqlServices()
         {
             DbInterception.Add(new TSqlInterceptor());
+            AddDependencyResolver(new System.Data.Entity.Infrastructure.DependencyResolution.ExecutionStrategyResolver<BufferingExecutionStrategy>("Npgsql", null, () => new BufferingExecutionStrategy()));
         }
 
         public static NpgsqlServices Instance

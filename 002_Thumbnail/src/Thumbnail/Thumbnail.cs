@@ -38,6 +38,7 @@ namespace HIFIS.IMAGE
         public System.Drawing.Bitmap ResizeImage(System.Drawing.Image pImage, int pWidth, int pHeight)
         {
              System.Drawing.Bitmap result = new System.Drawing.Bitmap(pWidth, pHeight);
+             if (pImage.HorizontalResolution > 0 && pImage.VerticalResolution > 0) // libgdiplus reads 0 from a JPEG without DPI (GDI+ reads 96, a new Bitmap's own)
              result.SetResolution(pImage.HorizontalResolution, pImage.VerticalResolution);
            
              using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(result))

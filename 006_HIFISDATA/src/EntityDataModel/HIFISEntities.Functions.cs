@@ -12,9 +12,9 @@ namespace HIFIS.DATA.EntityDataModel
             return Execute("EXEC [dbo].[sp_CheckClientState] {0}", clientID);
         }
 
-        public virtual int sp_UpdateClientHousingStatus(Nullable<int> clientID, Nullable<bool> historical)
+        public virtual int sp_UpdateClientHousingStatus(Nullable<int> clientID, Nullable<bool> active)
         {
-            return Execute("EXEC [dbo].[sp_UpdateClientHousingStatus] {0}, {1}", clientID, historical);
+            return Execute("EXEC [dbo].[sp_UpdateClientHousingStatus] {0}, {1}", clientID, active);
         }
 
         public virtual int sp_UpdateClientChronicityStatus(Nullable<int> clientID, Nullable<bool> isDaily)

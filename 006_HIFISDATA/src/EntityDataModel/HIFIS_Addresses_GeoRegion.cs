@@ -11,5 +11,8 @@ namespace HIFIS.DATA.EntityDataModel
         public int AddressID { get; set; }
         [Key, Column(Order = 1)]
         public short GeoRegionID { get; set; }
+
+        [ForeignKey("AddressID")]
+        public virtual HIFIS_Addresses HIFIS_Addresses { get; set; }
     }
 }

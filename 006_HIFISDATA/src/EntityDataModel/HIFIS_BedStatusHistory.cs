@@ -17,5 +17,7 @@ namespace HIFIS.DATA.EntityDataModel
 
         [ForeignKey("BedStatusTypeID")]
         public virtual HIFIS_BedStatusTypes HIFIS_BedStatusTypes { get; set; }
+        [ForeignKey("BedID")]
+        public virtual HIFIS_Beds HIFIS_Beds { get; set; }
     }
 }

@@ -32,8 +32,26 @@ namespace HIFIS.DATA.Repositories
             if (filter != null)
                 query = query.Where(filter);
             foreach (var includeProperty in (includeProperties ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
-                query = query.Include(includeProperty.Trim());
+                if (IsPropertyPath(typeof(T), includeProperty.Trim()))
+                    query = query.Include(includeProperty.Trim());
             return orderBy != null ? orderBy(query) : query;
+        }
+
+        /// <summary>
+        /// Whether each name of the dotted path is a property of the type before it (of the element type for a collection).
+        /// Some rules name navigation properties of the original model that this model lacks; an Include only loads ahead
+        /// what lazy loading loads anyway, so such a path is skipped.
+        /// </summary>
+        private static bool IsPropertyPath(Type type, string path)
+        {
+            foreach (string name in path.Split('.'))
+            {
+                PropertyInfo property = type.GetProperty(name);
+                if (property == null)
+                    return false;
+                type = property.PropertyType.IsGenericType ? property.PropertyType.GetGenericArguments()[0] : property.PropertyType;
+            }
+            return true;
         }
 
         public DbSet<T> DbContext()

@@ -121,7 +121,6 @@ namespace HIFIS.DOMAIN.BusinessRules
                 try
                 {
                     var programEntity = ProgramMapper.ToEF_Program(drPrograms.GetByID(program.ProgramID), program, authentication);
-                    programEntity.HIFIS_Programs_ServiceTypes.Clear();
                     drPrograms.Update(ProgramMapper.ToEF_Program(drPrograms.GetByID(program.ProgramID), program, authentication));
                     var ftypes = drServiceType.Get(s => s.ProgramID == programEntity.ProgramID).ToList();
                     var stypes = drServiceType.Get(s => s.ProgramID == programEntity.ProgramID).ToList();

@@ -85,7 +85,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
         internal List<ListItem> GetClientsInHousingList(int houseRetentionID, Authentication authentication)
         {
-            return drPlacements.GetByID(houseRetentionID).HIFIS_Clients_Houses
+            return drPlacements.GetByID(houseRetentionID).HIFIS_Clients_Houses1
                                .Where(c => !c.DateEnd.HasValue)
                                .Select(c => new ListItem()
                                {

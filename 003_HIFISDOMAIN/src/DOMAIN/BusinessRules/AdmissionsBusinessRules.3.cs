@@ -149,7 +149,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     {
                         var org = _Orgs.GetByID(orgServiceID);
                         var bedAvailabilityService = new ca.hifis.services.BedAvailability();
-                        bedAvailabilityService.SetBedAvailability("ORGANIZATION_CODE_PLACEHOLDER", org.Name, (int)new HIFISEntities().vw_bedAvailability.Where(b => b.OrganizationID == org.OrganizationID).FirstOrDefault().AvailableBedsCount.Value, "SERVICE_KEY_PLACEHOLDER");
+                        bedAvailabilityService.SetBedAvailability("YOUR_ACCOUNT_ID", org.Name, (int)new HIFISEntities().vw_bedAvailability.Where(b => b.OrganizationID == org.OrganizationID).FirstOrDefault().AvailableBedsCount.Value, "SERVICE_KEY_PLACEHOLDER");
                     }
                     catch (Exception)
                     {

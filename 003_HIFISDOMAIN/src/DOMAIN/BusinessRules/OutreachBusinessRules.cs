@@ -521,7 +521,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             }
             if (filters.MinPopulation > 0)
             {
-                query = query.Where(e => e.HIFIS_Encampments_Clients.Count + e.AnonymousCount.GetValueOrDefault() >= filters.MinPopulation);
+                query = query.Where(e => e.HIFIS_Encampments_Clients.Count + (e.AnonymousCount ?? 0) >= filters.MinPopulation);
             }
             if (!filters.GetInactive)
             {

@@ -193,8 +193,8 @@ namespace HIFIS.DOMAIN.Mappers
         }
         private static string GetUpdatedBy(int? userID)
         {
-            aspnet_Users aspnetUser = null;
-            var userRepo = new HIFIS.DATA.Repositories.DataRepository<aspnet_Users>(new HIFIS.DATA.UnitsOfWork.UnitOfWork(false));
+            HIFIS_UserProfiles aspnetUser = null;
+            var userRepo = new HIFIS.DATA.Repositories.DataRepository<HIFIS_UserProfiles>(new HIFIS.DATA.UnitsOfWork.UnitOfWork(false));
             aspnetUser = userRepo.GetByID(userID);
 
             if (aspnetUser != null)

@@ -9,7 +9,7 @@ namespace HIFIS.DOMAIN.Classes
     {
         public string qualifier { get; set; }
 
-        public GeoCodeGeometry geometry { get; set; }
+        public GeoCodeGeometry geometry { get; set; } = new GeoCodeGeometry(); // none found: no coordinates
     }
 
     /// <summary>
@@ -17,6 +17,6 @@ namespace HIFIS.DOMAIN.Classes
     /// </summary>
     public class GeoCodeGeometry
     {
-        public List<decimal> coordinates { get; set; }
+        public List<decimal?> coordinates { get; set; } = new List<decimal?>();
     }
 }

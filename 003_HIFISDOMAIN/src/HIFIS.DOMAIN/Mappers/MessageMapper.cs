@@ -103,6 +103,7 @@ namespace HIFIS.DOMAIN.Mappers
             var ef = new HIFIS_Messages()
             {
                 MessageID = wcf.MessageID,
+                UserID = wcf.Sender?.UserID ?? 0,
                 PersonID = wcf.ClientRegarding?.PersonID,
                 DateTimeSent = wcf.DateTimeSent,
                 DeliverOn = wcf.DeliverOn,
@@ -113,6 +114,7 @@ namespace HIFIS.DOMAIN.Mappers
             };
             wcf.Recipients = wcf.Recipients.Distinct().ToList();
             wcf.Recipients.ForEach(r => ef.HIFIS_User_Messages.Add(ToEF(r, authentication)));
+            ef.HIFIS_User_Messages.ToList().ForEach(um => um.MessageID = ef.MessageID);
             BaseTableMapper.ToEF(ef, wcf, authentication);
             return ef;
         }

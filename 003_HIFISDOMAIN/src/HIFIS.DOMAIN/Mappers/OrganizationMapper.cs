@@ -20,7 +20,7 @@ namespace HIFIS.DOMAIN.Mappers
 
       wcf.OrganizationID = pEF.OrganizationID;
       wcf.Name = pEF.Name;
-      wcf.ParentOrganizationID = Convert.ToInt16(pEF.ParentOrganizationID);
+      wcf.ParentOrganizationID = pEF.ParentOrganizationID;
       if (pEF.HIFIS_Organizations2 != null)
       {
         wcf.ParentOrganizationName = pEF.HIFIS_Organizations2.Name;

@@ -59,6 +59,8 @@ namespace HIFIS.DOMAIN.BusinessServices
                 info.ExportDateTimeStart = DateTime.Now;
                 info.Success = true;
                 attempt.GUID = new ApplicationSettingsService().GetGUID();
+                attempt.Date = info.ExportDateTimeStart;
+                attempt.Success = true;
                 attempt.ExportType = (int)info.ExportType;
                 if (nhisModelsVersion.Major != 4 || nhisModelsVersion.Minor != 58) throw new Exception(string.Format("The assembly NHIS.Models, Version={0} does not match the expected assembly NHIS.Models, Version=4.58.0.0", nhisModelsVersion.ToString()));
                 //check validation rules to see if this is a real export
@@ -184,7 +186,6 @@ namespace HIFIS.DOMAIN.BusinessServices
             finally
             {
                 dataExportBR.DeleteExportInProgress();
-                UnitOfWork.Dispose();
 
                 info.ExportDateTimeEnd = DateTime.Now;
                 dataExportBR.InsertExportHistory(info, authentication);
@@ -251,7 +252,7 @@ namespace HIFIS.DOMAIN.BusinessServices
                 messageBR.SendMessage(messageHeader, authentication);
             else
                 messageBR.AutoExportSendMessage(messageHeader);
-
+            UnitOfWork.Dispose();
         }
         public void GenerateExportData(Authentication authentication)
         {

@@ -5,7 +5,7 @@ namespace HIFIS.ENUMS.CommonClasses
         Family = 1,
         EmergencyContact = 5,
         Adversary = 10,
-        CaseFile = 4,
+        CaseFile = Family,
         FAMILY = Family
     }
 }

@@ -578,6 +578,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             try
             {
                 drPeople.Remove(pEF);
+                UnitOfWork.SaveChanges();
                 _return.ValidationResultCode = ValidationResultCode.Success;
                 _return.ObjectID = "";
             }

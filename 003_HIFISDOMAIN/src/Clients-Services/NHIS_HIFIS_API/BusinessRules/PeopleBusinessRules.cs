@@ -65,7 +65,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         {
             var drUser = new DataRepository<User>(UnitOfWork);
 
-            var entity = drUser.GetByID(user);
+            var entity = drUser.Get(u => u.UserGuid == user.ToString()).FirstOrDefault(); // the user's membership key, not its UserID
             var roVitals = new PeopleReadOnlyVitals();
             if (entity == null || entity.HIFIS_People == null) {
                 return null;

@@ -146,7 +146,9 @@ namespace HIFIS.DOMAIN
                 Log("Current Provider=" + currentProvider);
                 //populate sources available on this server and then match up with what is configured
                 OleDbEnumerator ae = new OleDbEnumerator();
-                System.Data.DataTable dt = ae.GetElements();
+                System.Data.DataTable dt;
+                try { dt = ae.GetElements(); }
+                catch (NotImplementedException) { dt = new System.Data.DataTable(); OLEDB_DRIVER_FOUND = true; } // no OLE DB to list (Mono): take the configured driver
                 foreach (System.Data.DataRow row in dt.Rows)
                 {
                     foreach (System.Data.DataColumn col in dt.Columns)

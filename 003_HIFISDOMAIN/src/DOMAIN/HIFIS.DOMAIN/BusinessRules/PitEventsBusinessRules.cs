@@ -305,7 +305,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         {
             if (Directory.Exists(EXPORT_FOLDER))
                 return Directory.GetFiles(EXPORT_FOLDER)
-                    .Select(s => s.Split('\\').LastOrDefault())
+                    .Select(s => s.Split('\\', '/').LastOrDefault())
                     .Where(s => !s.Contains("HPS") && s.Contains(".zip")).ToList();
             else
                 return new List<string>();

@@ -24,7 +24,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
             if(pWCF.ClientID != 0)
             {
-                pWCF.PersonID = pWCF.ClientID;
+                pWCF.PersonID = GetClient(pWCF.ClientID).PersonID;
             }
 
             Data.HIFIS_People_Groups currentFamilyHead = drPeopleGroups.Get(f => f.PeopleGroupID == peopleGroupID).FirstOrDefault();

@@ -31,7 +31,7 @@ namespace HIFIS.DOMAIN.BusinessServices
 				includeStays = hideStays
 			};
 			ClientService cs = new ClientService();
-			clientHousingHistory = cs.GetPagedList(clientFilter, new Pagination { Take = -1, Page = 0 }, authentication).List;
+			clientHousingHistory = cs.GetPagedList(clientFilter, new Pagination { Take = int.MaxValue, Page = 0 }, authentication).List;
 			return clientHousingHistory;
 			
 		}

@@ -25,7 +25,7 @@ namespace HIFIS.DOMAIN.Mappers {
                 PrimaryClientID = (int) ef.PrimaryClientID,
                 PrimaryClientFirstName = ef.HIFIS_Clients.HIFIS_People.FirstName,
                 PrimaryClientLastName = ef.HIFIS_Clients.HIFIS_People.LastName,
-                PrimaryClientDOB = ef.HIFIS_Clients.HIFIS_People.DOB.Value,
+                PrimaryClientDOB = ef.HIFIS_Clients.HIFIS_People.DOB,
                 ClientsFamily = ef.HIFIS_Clients_Turnaways
                     .Select(cs => ClientMapper.ToWCFMini(cs.HIFIS_Clients, authentication)).ToList(),
                 ReasonForTA = BaseTableMapper.LanguagePicker(ef.HIFIS_ReasonsForTurnawayTypes.NameE,

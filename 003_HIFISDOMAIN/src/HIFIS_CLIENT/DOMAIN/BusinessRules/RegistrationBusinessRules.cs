@@ -189,7 +189,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
         internal RegistrationInfo GetCurrentClusterRegistration(Authentication authentication)
         {
-            HIFIS_Registration entity = drCluster.Get(c => c.ClusterID == authentication.CurrentClusterID)
+            HIFIS_Registration entity = drCluster.Get(c => c.ClusterID == authentication.CurrentClusterID && c.RegistrationID != null)
                                 .Select(c => c.HIFIS_Registration).FirstOrDefault();
             if (entity == null)
                 return null;
@@ -539,9 +539,9 @@ namespace HIFIS.DOMAIN.BusinessRules
          //--avoids guid tampering or move to another computer
             var connSet = ConfigurationManager.ConnectionStrings["HIFISEntities"].ToString();
             string[] connParts = connSet.Split(';');
-            var source = connParts.FirstOrDefault(s => s.Contains("data source"));
-            var cat = connParts.FirstOrDefault(s => s.Contains("initial catalog"));
-            var user = connParts.FirstOrDefault(s => s.Contains("user id"));
+            var source = connParts.FirstOrDefault(s => s.Contains("data source") || s.StartsWith("Host="));
+            var cat = connParts.FirstOrDefault(s => s.Contains("initial catalog") || s.StartsWith("Database="));
+            var user = connParts.FirstOrDefault(s => s.Contains("user id") || s.StartsWith("Username="));
 
             if (user == null)
                 user = "defualtuser";

@@ -63,7 +63,8 @@ namespace HIFIS.DOMAIN.BusinessRules
             var repo = new DataRepository<vw_ClientCases>(this.UnitOfWork);
 
             //Get IQueryable of cases
-            IQueryable<vw_ClientCases> query = filter.OrganizationID != null ? repo.Get(c => c.OrganizationID == authentication.CurrentOrgID) : repo.Get(c => c.PrimaryClientID == filter.ClientID);
+            int? clientID = filter.ClientID;
+            IQueryable<vw_ClientCases> query = filter.OrganizationID != null ? repo.Get(c => c.OrganizationID == authentication.CurrentOrgID) : repo.Get(c => c.PrimaryClientID == clientID);
 
             //Apply filters and get paged list
             PagedList<Case> pagedList = new PagedList<Case>

@@ -165,6 +165,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             {
                 PitTemplate template = GetPitTemplate(PitTemplateID,authentication, false, true);
                 var xmlserializer = new XmlSerializer(typeof(PitTemplate));
+                Directory.CreateDirectory(folder);
                 using (FileStream writer = File.Create(path))
                 {
                     xmlserializer.Serialize(writer, template);
@@ -194,7 +195,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             PitTemplate template = null;
             var xmlserializer = new XmlSerializer(typeof(PitTemplate));
             string filename = "PIT Template.xml";
-            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"reports\temp\Pit Exports\PIT Template.xml");
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"reports\temp\Pit Exports", filename);
 
             // First attempt to download the file. If successful, replace the template file
             // in HIFIS.

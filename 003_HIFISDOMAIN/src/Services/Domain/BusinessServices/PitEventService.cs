@@ -339,7 +339,7 @@ namespace HIFIS.DOMAIN.BusinessServices
 
             NHISClient nhisClient = new NHISClient();
 
-            export.SiteID = nhisClient.GetPITEventRegistration(pitq.GUID).ExportID;
+            export.SiteID = nhisClient.GetPITEventRegistration(pitq.GUID)?.ExportID;
 
             export.SiteID = !string.IsNullOrEmpty(export.SiteID) ? export.SiteID : "NoSiteID";
 

@@ -102,7 +102,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     this.drServices.Update(service);
                     this.drActivity.Add(ef);
                     base.UnitOfWork.SaveChanges();
-                    validationResult.ObjectID = activity.ActivitiesID;
+                    validationResult.ObjectID = ef.ActivitiesID;
                 }
                 catch (Exception ex)
                 {

@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using HIFIS.CONTRACTS.WCFContracts.DataContracts;
+using HIFIS.DOMAIN.BusinessServices;
+using Xunit;
+
+namespace HIFIS.Tests
+{
+    /// <summary>J9: bulletins: insert, read, list, update, acknowledge, close, remove (BulletinsService).</summary>
+    public class J09_BulletinsTests
+    {
+        // a new service object per call, as the host makes one per call
+        private static BulletinsService service => new BulletinsService();
+        private readonly Authentication auth = TestSession.SignIn();
+
+        private static Bulletin NewBulletin(string subject, List<int> clientIDs = null) => new Bulletin
+        {
+            BulletinPriorityTypeID = 1, Subject = subject, Description = "Read me", DateStart = DateTime.Today, DateEnd = DateTime.Today.AddDays(10),
+            OwnerOrgID = 1, ServiceProviders = new List<int> { 1 }, ClientIDs = clientIDs
+        };
+
+        [Fact]
+        public void BulletinIsInsertedListedUpdatedClosedAndRemoved()
+        {
+            int clientID = TestClients.Create(auth, "Bea", "J09Bulletin");
+            WCFValidationResult inserted = service.Insert(NewBulletin("J09 first", new List<int> { clientID }), auth);
+            Assert.True(inserted.ObjectID != null, string.Join("; ", inserted.ValidationMessages));
+            int bulletinID = Convert.ToInt32(inserted.ObjectID);
+            service.Insert(NewBulletin("J09 second"), auth);
+
+            Bulletin bulletin = service.Get(bulletinID, auth);
+            Assert.Equal("High", bulletin.BulletinPriorityTypeName);
+            Assert.Equal(new List<int> { 1 }, bulletin.ServiceProviders);
+            Assert.Equal(clientID, bulletin.BulletinsClient.Single().ClientID);
+            Assert.Equal(new[] { "J09 first", "J09 second" }, service.GetList(auth, new BulletinFilter { OrganizationID = 1, ShowAll = false })
+                .Select(b => b.Subject).Where(s => s.StartsWith("J09")).OrderBy(s => s).ToArray());
+            Assert.Equal(bulletinID, service.GetList(auth, new BulletinFilter { ClientID = clientID }).Single().BulletinID);
+
+            bulletin.Subject = "J09 first, changed";
+            bulletin.ClientIDs = new List<int> { clientID };
+            Assert.True(service.Update(bulletin, auth).Success);
+            Assert.Equal("J09 first, changed", service.Get(bulletinID, auth).Subject);
+
+            Assert.Contains(service.GetList(auth, new BulletinFilter { GetOpenOnly = true }), b => b.BulletinID == bulletinID);
+            Assert.True(service.Acknowledge(bulletinID, auth).Success);
+            Assert.DoesNotContain(service.GetList(auth, new BulletinFilter { GetOpenOnly = true }), b => b.BulletinID == bulletinID);
+            Assert.True(service.Close(bulletinID, auth).Success);
+            Assert.Equal(DateTime.Today.AddDays(-1), service.Get(bulletinID, auth).DateEnd);
+
+            Assert.True(service.Remove(bulletinID, auth).Success);
+            Assert.DoesNotContain(service.GetList(auth, new BulletinFilter()), b => b.BulletinID == bulletinID);
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using HIFIS.CONTRACTS.WCFContracts.DataContracts;
+using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;
+using HIFIS.DATA.EntityDataModel;
+using HIFIS.DOMAIN.BusinessServices;
+using Xunit;
+using File = HIFIS.CONTRACTS.WCFContracts.DataContracts.File;
+
+namespace HIFIS.Tests
+{
+    /// <summary>J16: reports: upload, list, read, download, parameters, build through the Crystal Reports stand-in, favourites, update, removal (HifisReportService).</summary>
+    public class J16_ReportsTests
+    {
+        /// <summary>A new service object for every call, as the host makes them (the class is internal: made the way WCF makes it).</summary>
+        private static IHifisReportService Service => (IHifisReportService)Activator.CreateInstance(
+            typeof(ClientService).Assembly.GetType("HIFIS.DOMAIN.BusinessServices.HifisReportService", true));
+
+        private static void Ok(WCFValidationResult result) => Assert.True(result.Success, string.Join("; ", result.ValidationMessages));
+
+        [Fact]
+        public void UploadedReportIsListedBuiltAndRemoved()
+        {
+            Authentication auth = TestSession.SignIn();
+            int[] categories = new[] { "Stays", "Clients", "Services" }
+                .Select(name => TestLookups.Add(new HIFIS_ReportCategoriesTypes { NameE = name, NameF = name }).ID).ToArray();
+            byte[] body = Encoding.ASCII.GetBytes("J16 report body");
+            WCFValidationResult uploaded = Service.Upload(new Report
+            {
+                Name = "J16 Stays", Type = 'U', Description = "Stays by month", OrganizationID = auth.CurrentOrgID,
+                File = new File { Name = "J16 Stays.rpt", MimeType = "application/octet-stream", ByteArray = body },
+                ReportCategories = new List<int> { categories[0] }, ServiceProviders = new List<int> { auth.CurrentOrgID }
+            }, auth);
+            Ok(uploaded);
+            int id = (int)uploaded.ObjectID;
+
+            Report listed = Assert.Single(Service.ReportLists(auth).CustomReportList, r => r.ID == id);
+            Assert.Equal("J16 Stays.rpt", listed.Name);
+            Report read = Service.Get(id, auth);
+            Assert.Equal("Stays by month", read.Description);
+            Assert.Equal(new[] { auth.CurrentOrgID }, read.ServiceProviders);
+            Assert.Equal(new[] { categories[0] }, read.ReportCategories);
+            Assert.Equal(body, Service.Download(id, auth).ByteArray);
+
+            // parameters and build go through the report engine (the Crystal Reports stand-in renders a PDF of them)
+            WCFValidationResult parameters = Service.GetParameters(id, auth);
+            Ok(parameters);
+            Parameters model = Assert.IsType<Parameters>(parameters.Result);
+            Assert.Equal("J16 Stays.rpt", model.ReportName);
+            model.ReportParameters = new[] { new Parameter { Name = "Year", ParameterData = new ParameterData { Data = "2024" } } };
+            WCFValidationResult built = Service.Build(model, auth);
+            Ok(built);
+            string pdf = Encoding.ASCII.GetString(Assert.IsType<Report>(built.Result).Document);
+            Assert.StartsWith("%PDF", pdf);
+            Assert.Contains("Year = 2024", pdf);
+
+            read.Description = "Stays by week";
+            read.ReportCategories = new List<int> { categories[1], categories[2] };
+            Ok(Service.Update(read, auth));
+            read = Service.Get(id, auth);
+            Assert.Equal("Stays by week", read.Description);
+            Assert.Equal(new[] { categories[1], categories[2] }, read.ReportCategories.OrderBy(c => c));
+            Ok(Service.UpdateFavorite(id, true, auth));
+            Assert.NotNull(Service.GetReportsList(auth));
+
+            Ok(Service.Remove(id, auth));
+            Assert.DoesNotContain(Service.ReportLists(auth).CustomReportList, r => r.ID == id);
+        }
+    }
+}

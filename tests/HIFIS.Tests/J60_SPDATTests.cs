@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using HIFIS.CONTRACTS.WCFContracts.DataContracts;
+using HIFIS.DATA.EntityDataModel;
+using HIFIS.DOMAIN.BusinessServices;
+using HIFIS.ENUMS.CommonClasses;
+using Xunit;
+
+namespace HIFIS.Tests
+{
+    /// <summary>J60: SPDAT assessments, their answered questions and their scores (SPDATService).</summary>
+    public class J60_SPDATTests
+    {
+        /// <summary>A new service object for every call, as the host makes them.</summary>
+        private static SPDATService Service => new SPDATService();
+        private readonly Authentication auth = TestSession.SignIn();
+
+        private static void Ok(WCFValidationResult result) => Assert.True(result.Success, string.Join("; ", result.ValidationMessages));
+
+        /// <summary>A question of the SPDAT question bank (reference data no service creates).</summary>
+        private static int Question(short intakeType, short category, string component, params string[] scoreMeanings)
+        {
+            int id = TestLookups.Add(new HIFIS_SPDAT_AssessmentQuestions { IntakeTypeID = intakeType, CategoryTypeID = category, Component = component,
+                QuestionE = component + "?", QuestionF = component + " ?", ObserveYN = "N" }).AssessmentQuestionID;
+            for (short score = 0; score < scoreMeanings.Length; score++)
+                TestLookups.Add(new HIFIS_SPDAT_AssessmentQuestions_Scores { AssessmentQuestionID = id, ScoreValue = score, DescriptionE = scoreMeanings[score], DescriptionF = scoreMeanings[score] });
+            return id;
+        }
+
+        [Fact]
+        public void AssessmentIsAnsweredScoredListedAndRemoved()
+        {
+            int risks = Question(1, 2, "J60 Risks", "None", "Some", "Many", "Severe");
+            int wellness = Question(1, 4, "J60 Wellness", "Good", "Fair", "Poor");
+            int isolated = Question(1, 3, "J60 Isolated");
+            int clientID = TestClients.Create(auth, "Sid", "Jspdat");
+
+            WCFValidationResult inserted = Service.Insert(new SPDATIntake { OrganizationID = 1, DateStart = DateTime.Today, PrimaryClientID = clientID,
+                IntakeTypeID = 1, CaseworkerID = 2, AssessmentPeriodTypeID = 1, ConsentYN = true, Description = "First assessment" }, auth);
+            Ok(inserted);
+            long intakeID = (long)inserted.ObjectID;
+
+            SPDATIntake intake = Service.GetIntakeByID((int)intakeID, auth);
+            Assert.Equal("SPDAT", intake.IntakeTypeName);
+            Assert.Equal("Administrator, HIFIS", intake.CaseworkerName);
+            Assert.Equal(0, intake.ScoreSummary.TotalScore);
+
+            List<SPDATAssessmentQuestion> questions = Service.GetQuestionsByType(1, auth);
+            Assert.Equal(new[] { "None", "Some", "Many", "Severe" }, questions.Single(q => q.AssessmentQuestionID == risks).QuestionScoreMeanings);
+
+            // Answering the questions scores the assessment, by section
+            SPDATQuestionAnswered Answer(int id, short? score, bool? yes) => new SPDATQuestionAnswered { IntakeID = intakeID, AssessmentQuestionID = id,
+                ScoreValue = score, ScoreYN = yes, QuestionTypeDetails = questions.Single(q => q.AssessmentQuestionID == id) };
+            intake.QuestionsAnswered = new List<SPDATQuestionAnswered> { Answer(risks, 3, null), Answer(wellness, 2, null), Answer(isolated, null, true) };
+            intake.Description = "First assessment, answered";
+            Ok(Service.Update(intake, auth));
+            intake = Service.GetIntakeByID((int)intakeID, auth);
+            Assert.Equal("First assessment, answered", intake.Description);
+            Assert.Equal(3, intake.QuestionsAnswered.Count);
+            Assert.Equal((3, 2, 1, 6), (intake.ScoreSummary.RiskScore, intake.ScoreSummary.WellnessScore, intake.ScoreSummary.SDFScore, intake.ScoreSummary.TotalScore));
+
+            // A changed answer is scored again
+            intake.QuestionsAnswered.Single(q => q.AssessmentQuestionID == wellness).ScoreValue = 0;
+            Ok(Service.Update(intake, auth));
+            Assert.Equal(4, Service.GetIntakeByID((int)intakeID, auth).ScoreSummary.TotalScore);
+
+            SPDATIntake listed = Service.GetClientList(clientID, SPDATTypes.SPDATv1, null, auth).Single();
+            Assert.Equal(intakeID, listed.IntakeID);
+            Assert.Equal(4, listed.ScoreSummary.TotalScore);
+            Assert.Equal(intakeID, Service.GetList(auth, SPDATTypes.SPDATv1, new SPDATFilter { ClientID = clientID }, true).Single().IntakeID);
+
+            Assert.Contains(Service.GetAssessmentPeriodTypesList(auth), i => i.Label == "Move In");
+            Assert.DoesNotContain(Service.GetCategoryTypesList(false, auth), i => Convert.ToInt32(i.Value) == 5);
+            Assert.Equal(5, Service.GetCategoryTypesList(true, auth).Count);
+
+            Ok(Service.Remove(intakeID, auth));
+            Assert.Empty(Service.GetClientList(clientID, SPDATTypes.SPDATv1, null, auth));
+        }
+
+        [Fact]
+        public void SingleAdultVISPDATv3IsScoredByItsSections()
+        {
+            // The VI-SPDAT v3 for single adults scores its questions (AssessmentQuestionIDs 502-558) section by section.
+            var answers = Enumerable.Range(502, 57).Select(id => new SPDATQuestionAnswered { AssessmentQuestionID = id }).ToDictionary(a => a.AssessmentQuestionID);
+            answers[503].ScoreYN = false;                              // 1b answered No: presenting needs
+            answers[509].ScoreValue = 6;                               // 2a: history of housing
+            answers[513].ScoreYN = true;                               // 2e evicted in the last 90 days: history of housing
+            answers[517].ScoreValue = 2; answers[519].ScoreValue = 2;  // substance use adds up to 4
+            answers[540].ScoreYN = true;                               // socially isolated
+            answers[551].YesNoNATypesID = 1;
+            int clientID = TestClients.Create(auth, "Val", "Jspdat");
+
+            WCFValidationResult result = Service.CalculateSPDAT(answers.Values.ToList(), (short)SPDATTypes.spdat_vi_singleAdult_v3, clientID, auth);
+            var score = (ScoreSummary)result.Result;
+            Assert.Equal((1, 2, 3, 6), (score.PresentingNeedScore, score.HHHScore, score.VulnerabilitiesHousingSupportNeedScore, score.TotalScore));
+        }
+    }
+}

@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using HIFIS.CONTRACTS.WCFContracts.DataContracts;
+using HIFIS.DATA.EntityDataModel;
+using HIFIS.DOMAIN.BusinessServices;
+using HIFIS.ENUMS.CommonClasses;
+using HIFIS.ENUMS.Labels;
+using Xunit;
+
+namespace HIFIS.Tests
+{
+    /// <summary>J61: VAT (vulnerability assessment tool) assessments, their answers, attachment and scores (VATService).</summary>
+    public class J61_VATTests
+    {
+        /// <summary>A new service object for every call, as the host makes them.</summary>
+        private static VATService Service => new VATService();
+        private readonly Authentication auth = TestSession.SignIn();
+
+        private static void Ok(WCFValidationResult result) => Assert.True(result.Success, string.Join("; ", result.ValidationMessages));
+
+        /// <summary>A question of the VAT question bank (reference data no service creates).</summary>
+        private static int Question(short category, string component, params string[] scoreMeanings)
+        {
+            int id = TestLookups.Add(new HIFIS_VAT_AssessmentQuestions { IntakeTypeID = 1, CategoryTypeID = category, Component = component,
+                QuestionE = "J61 " + component, QuestionF = "J61 " + component, ObserveYN = "N" }).AssessmentQuestionID;
+            for (short score = 0; score < scoreMeanings.Length; score++)
+                TestLookups.Add(new HIFIS_VAT_AssessmentQuestions_Scores { AssessmentQuestionID = id, ScoreValue = score, DescriptionE = scoreMeanings[score], DescriptionF = scoreMeanings[score] });
+            return id;
+        }
+
+        [Fact]
+        public void AssessmentIsAnsweredScoredAndRemoved()
+        {
+            int survival = Question(1, "1", "None", "Low", "Moderate", "High");
+            int mentalHealth = Question(6, "6", "None", "Low", "Moderate");
+            int clientID = TestClients.Create(auth, "Vic", "Jvat");
+
+            WCFValidationResult inserted = Service.Insert(new VATIntake { OrganizationID = 1, ServiceTypeID = 41, DateStart = DateTime.Today,
+                PrimaryClientID = clientID, IntakeTypeID = (short)VATTypes.VAT, CaseworkerID = 2, ConsentYN = true, Description = "VAT" }, auth);
+            Ok(inserted);
+            long intakeID = (long)inserted.ObjectID;
+
+            VATIntake intake = Service.GetIntakeByID((int)intakeID, auth);
+            Assert.Equal("VAT", intake.IntakeTypeName);
+            Assert.Equal(clientID, intake.PrimaryClientID);
+            Assert.Equal(0, intake.ScoreSummary.TotalScore ?? 0);
+            List<VATAssessmentQuestion> questions = Service.GetQuestionsByType(1, auth);
+            Assert.Equal(new[] { "None", "Low", "Moderate", "High" }, questions.Single(q => q.AssessmentQuestionID == survival).QuestionScoreMeanings);
+            Assert.Equal(10, Service.GetCategoryTypesList(false, auth).Count);
+
+            // Each component's answer is its score; the total adds them up
+            VATQuestionAnswered Answer(int id, string component, short score) => new VATQuestionAnswered { IntakeID = intakeID, AssessmentQuestionID = id,
+                Component = component, ScoreValue = score };
+            intake.QuestionsAnswered = new List<VATQuestionAnswered> { Answer(survival, "1", 3), Answer(mentalHealth, "6", 2) };
+            Ok(Service.Update(intake, auth));
+            VATScoreSummary score = Service.GetIntakeByID((int)intakeID, auth).ScoreSummary;
+            Assert.Equal((3, 2, 5), (score.SSScore, score.MHScore, score.TotalScore));
+
+            intake = Service.GetIntakeByID((int)intakeID, auth);
+            intake.QuestionsAnswered.Single(q => q.Component == "6").ScoreValue = 1;
+            byte[] body = Encoding.UTF8.GetBytes("signed consent");
+            intake.Attachment = new Document { DocumentTypeID = 4, Description = "Consent", PersonID = null,
+                DocumentContent = new File { Name = "consent.txt", MimeType = "text/plain", Size = body.Length, ByteArray = body } };
+            Ok(Service.Update(intake, auth));
+            intake = Service.GetIntakeByID((int)intakeID, auth);
+            Assert.Equal(4, intake.ScoreSummary.TotalScore);
+            Assert.Equal("consent.txt", intake.AttachmentsDisplay.Name);
+            Assert.Equal(4, ((VATScoreSummary)Service.CalculateVAT(intake.QuestionsAnswered, (short)VATTypes.VAT, clientID, auth).Result).TotalScore);
+
+            VATIntake listed = Service.GetClientList(clientID, VATTypes.VAT, auth).Single();
+            Assert.Equal(4, listed.ScoreSummary.TotalScore);
+            Assert.Equal(intakeID, Service.GetList(auth, VATTypes.VAT, new VATFilter { ClientID = clientID }, true).Single().IntakeID);
+
+            Ok(Service.RemoveVATDocument((int)intakeID, auth));
+            Assert.Null(Service.GetIntakeByID((int)intakeID, auth).DocumentID);
+            Assert.Equal(new[] { Labels.msgRecordNotFound }, Service.RemoveVATDocument((int)intakeID, auth).ValidationMessages);
+
+            Ok(Service.Delete(intakeID, auth));
+            Assert.Empty(Service.GetClientList(clientID, VATTypes.VAT, auth));
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using HIFIS.CONTRACTS.WCFContracts.DataContracts;
+using HIFIS.DOMAIN.BusinessServices;
+using HIFIS.DOMAIN.NHISService;
+using Ionic.Zip;
+using Xunit;
+
+namespace HIFIS.Tests
+{
+    /// <summary>J64: PiT export: the data set, its progress and download, the HPS export file sent to NHIS (PitEventService).</summary>
+    public class J64_PitExportTests
+    {
+        // A new service object for every call, as the host makes them.
+        private static PitEventService Service => new PitEventService();
+
+        private static void Ok(WCFValidationResult result) => Assert.True(result.Success, string.Join("; ", result.ValidationMessages));
+
+        [Fact]
+        public void DataSetAndHpsExportAreMade()
+        {
+            Authentication auth = TestSession.SignIn();
+            int questionnaireID = TestPit.ActiveQuestionnaire(auth);
+            PitQuestion staying = TestPit.QuestionOf(auth, questionnaireID, TestPit.StayingQuestion);
+            PitQuestion age = TestPit.QuestionOf(auth, questionnaireID, TestPit.AgeQuestion);
+            Ok(Service.CreatePitSurveyDataEntry(new PitSurvey { PitQuestionnaireID = questionnaireID, SurveyNo = 501, SurveyStatus = "C", Location = "Shelter intake",
+                PitScreenedIN = true, SurveyAnswersList = new List<PitQuestionAnswer>
+                {
+                    new PitQuestionAnswer { QuestionID = age.QuestionID, NumericValue = 52 },
+                    new PitQuestionAnswer { QuestionID = staying.QuestionID, SingleDropdownValue = staying.DropdownValues[0].QuestionPickListID }
+                } }, auth));
+
+            // the registry-week data set: a zip of CSV files, listed and downloaded by name
+            Service.CreatePiTDataSet(questionnaireID, PiTDataSetType.RWD, auth);
+            Assert.Null(Service.GetExportProgress(questionnaireID, auth));
+            string exportID = new NHISClient().GetPITEventRegistration(Service.GetPitQuestionnaire(questionnaireID, auth, false).GUID).ExportID;
+            string name = Assert.Single(Service.GetExportFileList(questionnaireID, auth), f => f.StartsWith("PiTExport_" + exportID + "_RW_Ottawa_"));
+            HIFIS.CONTRACTS.WCFContracts.DataContracts.File zip = Service.DownloadExportFile(name, auth);
+            Assert.Equal("application/zip", zip.MimeType);
+            using (ZipFile read = ZipFile.Read(new MemoryStream(zip.ByteArray)))
+                Assert.Contains(read.EntryFileNames, e => e.EndsWith(".csv"));
+            Assert.Null(Service.DownloadExportFile("../" + name, auth));
+
+            // the HPS export: prepared as a zip, and sent to NHIS as an encrypted file named after the event's export ID
+            WCFValidationResult prepared = Service.PrepareHPSExport(questionnaireID, true, auth);
+            Ok(prepared);
+            Assert.EndsWith("HPS_Ottawa.zip", (string)prepared.Result);
+            Service.SendHPSExport(questionnaireID, true, auth);
+            string sent = string.Format("PiTHPSExport_{0}_Ottawa_{1:yyyy-MM-dd}.xml.gz.h4e", exportID, DateTime.Now);
+            Stream content;
+            Assert.True(new NHISClient().DownloadFile(ref sent, out content) > 0);
+        }
+    }
+}
