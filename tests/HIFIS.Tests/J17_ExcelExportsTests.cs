@@ -9,7 +9,7 @@ using Xunit;
 
 namespace HIFIS.Tests
 {
-    /// <summary>J17: the Excel exports of calls, cases, client lists, conflicts, food bank transactions, housing history, reservations and stays (ExcelService).</summary>
+    /// <summary>J17: the Excel exports of calls, cases, client lists, conflicts, food bank transactions, housing history, questionnaires, reservations and stays (ExcelService).</summary>
     public class J17_ExcelExportsTests
     {
         // A new service object for every call, as the host makes them.
@@ -53,11 +53,22 @@ namespace HIFIS.Tests
                 DateStart = DateTime.Today, ReasonForServiceTypeID = reason, NumberOfPeople = 1, Comments = "Hamper" }, auth));
             Assert.Equal("Hamper", Assert.Single(Service.GetFoodBankTransactions(filter, auth)).Comments);
 
+            // an answered questionnaire
+            int questionnaireID = (int)new QuestionnaireService().Insert(new Questionnaire { Name = "J17 Intake", NameF = "J17 Accueil", ActiveYN = true, OwnerOrgID = auth.CurrentOrgID,
+                SelectedSPs = new List<int> { auth.CurrentOrgID } }, auth).ObjectID;
+            int questionID = (int)new QuestionnaireService().InsertQuestion(new QuestionnaireQuestion { QuestionnaireID = questionnaireID, Question = "Where did you sleep?",
+                QuestionF = "Où avez-vous dormi?", QuestionTypeID = 3, ActiveYN = true }, auth).ObjectID;
+            Ok(new QuestionnaireService().AddClientQuestionnaire(new ClientQuestionnaire { ClientID = clientID, QuestionnaireID = questionnaireID, OrgID = auth.CurrentOrgID, DateAnswered = DateTime.Today,
+                ClientAnswers = new List<QuestionnaireAnswer> { new QuestionnaireAnswer { QuestionID = questionID, TextValue = "Outside" } } }, auth));
+            ClientQuestionnaire history = Assert.Single(Service.GetQuestionnaireHistory(new QuestionnaireFilter { ClientID = clientID, QuestionnaireID = questionnaireID,
+                OrganizationID = auth.CurrentOrgID }, auth));
+            Assert.Equal("Excelsheet, Exa", history.ClientName);
+            Assert.Equal("Outside", Assert.Single(history.ClientAnswers).TextValue);
+
             // a stay, in a bed of a new room, and a reservation for tomorrow
-            var organizations = new OrganizationService();
-            Ok(organizations.AddRoom(new RoomTombstone { ShelterID = auth.CurrentOrgID, Name = "J17 Room ", ActiveYN = "Y", NumberOfRoomsToAdd = 1, StartIndex = 1 }, auth));
-            int roomID = organizations.GetRoomsForOrg(auth.CurrentOrgID, auth).Single(r => r.Name == "J17 Room 1").ID;
-            Ok(organizations.AddBed(new BedTombstone { RoomID = roomID, Name = "J17 Bed ", BedTypeID = 1, BedStatusTypeID = 1, ActiveYN = "Y", OverflowYN = "N",
+            Ok(new OrganizationService().AddRoom(new RoomTombstone { ShelterID = auth.CurrentOrgID, Name = "J17 Room ", ActiveYN = "Y", NumberOfRoomsToAdd = 1, StartIndex = 1 }, auth));
+            int roomID = new OrganizationService().GetRoomsForOrg(auth.CurrentOrgID, auth).Single(r => r.Name == "J17 Room 1").ID;
+            Ok(new OrganizationService().AddBed(new BedTombstone { RoomID = roomID, Name = "J17 Bed ", BedTypeID = 1, BedStatusTypeID = 1, ActiveYN = "Y", OverflowYN = "N",
                 MobileYN = "N", NumberOfBedsToAdd = 2, StartIndex = 1 }, auth));
             int[] beds;
             using (var context = new HIFISEntities())

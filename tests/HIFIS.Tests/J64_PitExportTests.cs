@@ -36,7 +36,8 @@ namespace HIFIS.Tests
             Service.CreatePiTDataSet(questionnaireID, PiTDataSetType.RWD, auth);
             Assert.Null(Service.GetExportProgress(questionnaireID, auth));
             string exportID = new NHISClient().GetPITEventRegistration(Service.GetPitQuestionnaire(questionnaireID, auth, false).GUID).ExportID;
-            string name = Assert.Single(Service.GetExportFileList(questionnaireID, auth), f => f.StartsWith("PiTExport_" + exportID + "_RW_Ottawa_"));
+            string name = string.Format("PiTExport_{0}_RW_Ottawa_{1:dd-MM-yyyy}.zip", exportID, DateTime.Now);
+            Assert.Contains(name, Service.GetExportFileList(questionnaireID, auth));
             HIFIS.CONTRACTS.WCFContracts.DataContracts.File zip = Service.DownloadExportFile(name, auth);
             Assert.Equal("application/zip", zip.MimeType);
             using (ZipFile read = ZipFile.Read(new MemoryStream(zip.ByteArray)))

@@ -185,6 +185,7 @@ namespace HIFIS.DOMAIN.Mappers
             entity.RoomID = contract.Accommodation.RoomID;
             entity.BedID = contract.Accommodation.BedID;
             entity.DateStart = DateTime.Now;
+            entity.DateEnd = contract.StayDetails.DateBookOut;
             //row version not in contract, so we don't copy it over
             BaseTableMapper.ToEF(entity, contract, authentication);
             return entity;
