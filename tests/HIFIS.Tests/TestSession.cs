@@ -1,3 +1,4 @@
+using System.Configuration;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DOMAIN.BusinessServices;
@@ -11,6 +12,19 @@ namespace HIFIS.Tests
     /// </summary>
     public static class TestSession
     {
+        /// <summary>
+        /// Mono's settings provider reads applicationSettings from "&lt;entry assembly&gt;.config" only, and the xunit runner's test
+        /// domain has no entry assembly: HIFIS.DOMAIN's Settings would keep their default bed-availability URL. They are given
+        /// the URL of the tests' config (the stand-in), as the host's HIFIS.HOST.exe.config gives it to the host.
+        /// </summary>
+        static TestSession()
+        {
+            var section = (ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/HIFIS.DOMAIN.Properties.Settings");
+            var settings = (ApplicationSettingsBase)typeof(AdmissionsService).Assembly.GetType("HIFIS.DOMAIN.Properties.Settings").GetProperty("Default").GetValue(null);
+            foreach (SettingElement setting in section.Settings)
+                settings[setting.Name] = setting.Value.ValueXml.InnerText;
+        }
+
         public const string AdminUserName = "admin";
         public const string AdminPassword = "Hifis4-Admin";
 
