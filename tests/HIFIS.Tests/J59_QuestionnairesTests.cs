@@ -122,6 +122,11 @@ namespace HIFIS.Tests
             Assert.Empty(Service.GetAllAnswersQuestion(questionIDs[1], auth));
             Ok(Service.DeleteClientQuestionnaire(clientQuestionnaireID, auth));
             Assert.Empty(Service.GetAllClientQuestionnairesForClient(clientID, auth));
+            // Two values removed at once, then one
+            List<int> extra = new[] { "Clothing", "Laundry" }.Select(value => (int)Service.InsertQuestionDropdown(new QuestionnaireQuestionDropdown {
+                QuestionID = questionIDs[2], Name = value, NameF = value, ActiveYN = true }, auth).ObjectID).ToList();
+            Ok(Service.RemoveQuestionDropdowns(extra, auth));
+            Assert.Equal(dropdownIDs, Service.GetAllQuestionDropdowns(questionIDs[2], auth).Select(d => d.QuestionPickListID).OrderBy(id => id));
             Ok(Service.RemoveQuestionDropdown(dropdownIDs[1], auth));
             Assert.Single(Service.GetAllQuestionDropdowns(questionIDs[2], auth));
             Ok(Service.DeleteQuestion(questionIDs[0], auth));

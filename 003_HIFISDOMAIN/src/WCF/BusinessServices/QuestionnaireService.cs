@@ -115,7 +115,7 @@ namespace HIFIS.DOMAIN.BusinessServices
 
         public WCFValidationResult RemoveQuestionDropdowns(IEnumerable<int> questionnaireQuestionDropdownIDs, Authentication authentication)
         {
-            throw new NotImplementedException();
+            return QuestionnairesBusinessRules.RemoveQuestionnaireQuestionDropdowns(questionnaireQuestionDropdownIDs, authentication);
         }
 
         public IEnumerable<QuestionnaireAnswer> GetAllAnswersQuestion(int questionID, Authentication authentication)
