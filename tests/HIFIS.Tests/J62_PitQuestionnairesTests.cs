@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
+using HIFIS.DATA.EntityDataModel;
 using HIFIS.DOMAIN.BusinessServices;
 using HIFIS.DOMAIN.NHISService;
 using NHIS.Models;
@@ -38,6 +39,14 @@ namespace HIFIS.Tests
             Ok(copy);
             Assert.Equal(2, Service.GetPitTemplate((short)copy.ObjectID, auth, false).Questions.Count);
             WCFValidationResult spare = Service.CreatePitTemplate(new PitTemplate { Name = "J62 Spare", NameF = "J62 Spare", ActiveYN = true }, auth);
+            // a copy made to come from another template is made anew from that one: the old copy goes, with its questions
+            PitTemplate copied = Service.GetPitTemplate((short)copy.ObjectID, auth, false);
+            copied.FromPitTemplateID = (short)spare.ObjectID;
+            Ok(Service.UpdatePitTemplate(copied, auth));
+            PitTemplate remade = Service.GetPitTemplatesList(auth, true).Single(t => t.PitTemplateName == "J62 Copy");
+            Assert.NotEqual(copied.PitTemplateID, remade.PitTemplateID);
+            Assert.Empty(Service.GetPitTemplate(remade.PitTemplateID, auth, true).Questions);
+            Ok(Service.RemovePitTemplate(remade.PitTemplateID, auth));
             Ok(Service.RemovePitTemplate((short)spare.ObjectID, auth));
             Assert.DoesNotContain(Service.GetPitTemplatesList(auth, true), t => t.PitTemplateID == (short)spare.ObjectID);
 
@@ -108,6 +117,14 @@ namespace HIFIS.Tests
             Assert.False(Service.ImportQuestionByGUID(market.Guid, questionnaireID, auth).Success);
             Assert.True(Service.DeleteQuestionByGUID(market.Guid, auth));
             Assert.Null(Service.GetQuestionByGUID(market.Guid, auth));
+
+            // a questionnaire and a template are removed with their questions
+            Ok(Service.RemovePitQuestionnaire(questionnaireID, auth));
+            Assert.DoesNotContain(Service.GetPitQuestionnairesList(auth, true), q => q.PitQuestionnaireID == questionnaireID);
+            Ok(Service.RemovePitTemplate(templateID, auth));
+            Assert.DoesNotContain(Service.GetPitTemplatesList(auth, true), t => t.PitTemplateID == templateID);
+            using (var context = new HIFISEntities())
+                Assert.False(context.HIFIS_PiTQuestions.Any(q => q.PiTQuestionnaireID == questionnaireID || q.PitTemplateID == templateID || q.PitTemplateID == copied.PitTemplateID));
         }
     }
 }

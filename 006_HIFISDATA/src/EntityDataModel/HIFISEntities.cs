@@ -13,6 +13,9 @@ namespace HIFIS.DATA.EntityDataModel
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
             modelBuilder.Conventions.Remove<PluralizingTableNameConvention>();
+            // A PiT template's and a PiT questionnaire's questions go with them (PitEventsBusinessRules removes only the template or questionnaire).
+            modelBuilder.Entity<HIFIS_PiTTemplates>().HasMany(t => t.HIFIS_PiTQuestions).WithOptional().HasForeignKey(q => q.PitTemplateID).WillCascadeOnDelete();
+            modelBuilder.Entity<HIFIS_PiTQuestionnaires>().HasMany(q => q.HIFIS_PiTQuestions).WithOptional(q => q.HIFIS_PiTQuestionnaires).HasForeignKey(q => q.PiTQuestionnaireID).WillCascadeOnDelete();
         }
 
         public virtual DbSet<EXPORT_BedCountHistory> EXPORT_BedCountHistory { get; set; }
