@@ -1,11 +1,12 @@
 // Stand-in for Zen.Barcode (Zen.Barcode.Core): BarcodeDrawFactory.GetSymbology(BarcodeSymbology.Code128).Draw(text, height, scale), which HIFIS.DOMAIN calls to draw the file-number barcode on a client's documents (the real library is not served).
-// Draw makes a barcode-like image, not a scannable Code 128: black bars on white from the bits of the text's bytes,
-// between a quiet zone and guard bars; each module is `scale` pixels wide and the bars are `maxBarHeight` pixels high.
+// Draw hands the encoding on to ZXing.Net's Code128Writer: a real Code 128 of the text, with its quiet zones, black bars
+// on white, each module `scale` pixels wide and the bars `maxBarHeight` pixels high.
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.Text;
+using ZXing;
+using ZXing.Common;
+using ZXing.OneD;
 
 namespace Zen.Barcode
 {
@@ -26,32 +27,18 @@ namespace Zen.Barcode
 
     public class BarcodeDraw
     {
-        private const int QuietZone = 10;
-        private static readonly bool[] Guard = { true, false, true, true, false };
-
         public Image Draw(string text, int maxBarHeight, int scale)
         {
             if (maxBarHeight < 1) maxBarHeight = 1;
             if (scale < 1) scale = 1;
 
-            var modules = new List<bool>();
-            modules.AddRange(new bool[QuietZone]);
-            modules.AddRange(Guard);
-            foreach (byte b in Encoding.UTF8.GetBytes(text ?? string.Empty))
-            {
-                for (int bit = 7; bit >= 0; bit--)
-                    modules.Add(((b >> bit) & 1) == 1);
-                modules.Add(false); // a white module between characters
-            }
-            modules.AddRange(Guard);
-            modules.AddRange(new bool[QuietZone]);
-
-            var image = new Bitmap(modules.Count * scale, maxBarHeight, PixelFormat.Format24bppRgb);
+            BitMatrix modules = new Code128Writer().encode(text, BarcodeFormat.CODE_128, 0, 1);
+            var image = new Bitmap(modules.Width * scale, maxBarHeight, PixelFormat.Format24bppRgb);
             using (Graphics g = Graphics.FromImage(image))
             {
                 g.Clear(Color.White);
-                for (int i = 0; i < modules.Count; i++)
-                    if (modules[i])
+                for (int i = 0; i < modules.Width; i++)
+                    if (modules[i, 0])
                         g.FillRectangle(Brushes.Black, i * scale, 0, scale, maxBarHeight);
             }
             return image;

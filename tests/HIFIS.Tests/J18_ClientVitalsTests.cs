@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DOMAIN.BusinessServices;
 using Xunit;
+using ZXing;
 
 namespace HIFIS.Tests
 {
@@ -38,6 +41,12 @@ namespace HIFIS.Tests
             Assert.Equal("Zelda", vitals.FirstName);
             Assert.Equal("Quennell", vitals.LastName);
             Assert.Equal("J18-0001", vitals.FileNumber);
+
+            // the file number's barcode document is a Code 128 that reads back as the file number
+            var documents = new DocumentsService();
+            int barcodeID = documents.GetListOfDocumentsForTypeAndID(13, clientID, auth).Single().DocumentID;
+            using (var barcode = new Bitmap(new MemoryStream(documents.Download(barcodeID, auth).ByteArray)))
+                Assert.Equal("J18-0001", new BarcodeReader().Decode(barcode).Text);
 
             Assert.Equal(2, Service.GetList("quennell", auth).Count);
             Assert.Equal(clientID, Service.GetList("J18-0001", auth).Single().ClientID);
