@@ -5,7 +5,8 @@ set -euo pipefail
 cd "$(dirname "$0")"
 source scripts/setup.sh
 dotnet build HIFIS.sln -nologo -v q
-STANDINS_DATA=$(mktemp -d)
+# exported: the report tests put report files in the NHIS stand-in's library (<data>/reports)
+export STANDINS_DATA=$(mktemp -d)
 source scripts/standins.sh
 trap 'kill "$standins_pid" 2>/dev/null || true; rm -rf "$STANDINS_DATA"' EXIT
 mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \

@@ -1,6 +1,7 @@
 // Stands in for the national NHIS service (HIFIS.DOMAIN.NHISService.INHIS, called through NHISClient): registration
 // headers, instances, site info, instance authorization, security tokens, export and file uploads, export attempts,
-// PiT events and questions and the report list, all answered from what HIFIS sent it (see Store).
+// PiT events and questions, all answered from what HIFIS sent it (see Store), and the report library, read from the
+// report files put in the data folder's reports/.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -8,6 +9,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.ServiceModel;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using HIFIS.CONTRACTS.WCFContracts.MessageContracts;
 using HIFIS.DOMAIN.NHISService;
@@ -259,11 +261,15 @@ namespace HIFIS.StandInServers
             return new UploadFileResponse();
         }
 
-        /// <summary>A file of files/ (uploaded, or put there: the PiT template, report bodies).</summary>
+        /// <summary>
+        /// A report's body by the name ReportsBusinessRules asks for ("&lt;GUID&gt;_&lt;DB version&gt;&lt;version&gt;.rpt"), else a file
+        /// of files/ (uploaded, or put there: the PiT template).
+        /// </summary>
         public RemoteFileInfo DownloadFile(DownloadRequest request)
         {
             var name = Store.SafeName(request.FileName);
-            var path = Path.Combine(Store.FilesFolder, name);
+            var path = ReportFiles().Where(f => f.Report.GUID + "_" + f.Report.DBVersion + f.Report.VersionNumber + ".rpt" == name)
+                .Select(f => f.Path).FirstOrDefault() ?? Path.Combine(Store.FilesFolder, name);
             if (!File.Exists(path))
                 throw new FaultException("No file '" + name + "'.");
             var bytes = File.ReadAllBytes(path);
@@ -342,9 +348,48 @@ namespace HIFIS.StandInServers
             });
         }
 
+        /// <summary>
+        /// The report library: the files of reports/ named "&lt;report name&gt; &lt;DB version&gt;.&lt;version&gt;.rpt", one HIFIS report
+        /// (stratum 1) a name, whose GUID follows from the name, with each file as one of its active versions.
+        /// </summary>
         public List<ResourceContract> GetReportsList()
         {
-            return Store.Read(s => s.Resources.ToList());
+            var resources = new List<ResourceContract>();
+            foreach (var group in ReportFiles().GroupBy(f => f.Name).OrderBy(g => g.Key))
+            {
+                var resource = new ResourceContract { ID = resources.Count + 1, Number = resources.Count + 1, Name = group.Key, Description = group.Key,
+                    ForcedUpdateYN = "N", Stratum = 1, ResourceType = "R", CreatedDate = group.Min(f => f.Report.CreatedDate) };
+                foreach (var file in group)
+                {
+                    file.Report.ResourceID = resource.ID;
+                    file.Report.ReportID = resource.ID * 1000 + resource.Reports.Count + 1;
+                    resource.Reports.Add(file.Report);
+                }
+                resources.Add(resource);
+            }
+            return resources;
+        }
+
+        private static readonly Regex ReportFileName = new Regex(@"^(?<name>.+) (?<db>\d+)\.(?<version>\d+)\.rpt$", RegexOptions.IgnoreCase);
+
+        private static IEnumerable<(string Name, string Path, ReportContract Report)> ReportFiles()
+        {
+            foreach (var path in Directory.GetFiles(Store.ReportsFolder))
+            {
+                var match = ReportFileName.Match(Path.GetFileName(path));
+                if (!match.Success)
+                    continue;
+                var name = match.Groups["name"].Value;
+                yield return (name, path, new ReportContract
+                {
+                    GUID = new Guid(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(name))),
+                    DBVersion = int.Parse(match.Groups["db"].Value),
+                    VersionNumber = int.Parse(match.Groups["version"].Value),
+                    ReleaseNotes = "Version " + match.Groups["db"].Value + "." + match.Groups["version"].Value,
+                    ActiveYN = "Y",
+                    CreatedDate = File.GetLastWriteTime(path)
+                });
+            }
         }
 
         #endregion

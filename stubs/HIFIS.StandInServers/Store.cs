@@ -1,6 +1,7 @@
 // Stands in for the storage behind the national NHIS service and the central bed-availability service: what HIFIS
 // sends them (registrations, instances, site info, export attempts, PiT events and questions, bed counts), kept in
-// memory and in state.xml of the data folder; uploaded files lie beside it in files/ and exports/.
+// memory and in state.xml of the data folder; uploaded files lie beside it in files/ and exports/, and the report
+// library's files in reports/.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -85,8 +86,6 @@ namespace HIFIS.StandInServers
         [DataMember] public List<LoggedAttempt> Attempts = new List<LoggedAttempt>();
         [DataMember] public List<PITMarketQuestion> Questions = new List<PITMarketQuestion>();
         [DataMember] public List<PITEventRegistrationContract> PitEvents = new List<PITEventRegistrationContract>();
-        /// <summary>The report library; nothing HIFIS sends adds to it: whatever state.xml lists.</summary>
-        [DataMember] public List<ResourceContract> Resources = new List<ResourceContract>();
         [DataMember] public List<BedSite> BedSites = new List<BedSite>();
         [DataMember] public int LastSiteNumber;
         [DataMember] public long LastInstanceID;
@@ -104,6 +103,7 @@ namespace HIFIS.StandInServers
         public static string Folder { get; private set; }
         public static string FilesFolder => Path.Combine(Folder, "files");
         public static string ExportsFolder => Path.Combine(Folder, "exports");
+        public static string ReportsFolder => Path.Combine(Folder, "reports");
         private static string StateFile => Path.Combine(Folder, "state.xml");
 
         public static void Open(string folder)
@@ -111,6 +111,7 @@ namespace HIFIS.StandInServers
             Folder = Path.GetFullPath(folder);
             Directory.CreateDirectory(FilesFolder);
             Directory.CreateDirectory(ExportsFolder);
+            Directory.CreateDirectory(ReportsFolder);
             if (File.Exists(StateFile))
                 using (var stream = File.OpenRead(StateFile))
                     _state = (State)Serializer.ReadObject(stream);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
@@ -67,6 +68,30 @@ namespace HIFIS.Tests
 
             Ok(Service.Remove(id, auth));
             Assert.DoesNotContain(Service.ReportLists(auth).CustomReportList, r => r.ID == id);
+        }
+
+        [Fact]
+        public void LibraryReportIsInstalledAndUpdated()
+        {
+            Authentication auth = TestSession.SignIn();
+            string library = Path.Combine(Environment.GetEnvironmentVariable("STANDINS_DATA"), "reports");
+            System.IO.File.WriteAllText(Path.Combine(library, "J16 Bed Nights 60.1.rpt"), "J16 bed nights, version 1");
+            Guid guid = Assert.Single(Service.GetReportsList(auth), r => r.Name == "J16 Bed Nights").Reports.Single().GUID;
+
+            WCFValidationResult inserted = Service.InsertFromResources(guid, auth);
+            Ok(inserted);
+            int id = (int)inserted.Result;
+            Assert.Equal("J16 bed nights, version 1", Encoding.ASCII.GetString(Service.Download(id, auth).ByteArray));
+            Assert.Equal(1, Service.Get(id, auth).VersionNumber);
+
+            // a newer version in the library replaces it; the installed one is archived
+            System.IO.File.WriteAllText(Path.Combine(library, "J16 Bed Nights 60.2.rpt"), "J16 bed nights, version 2");
+            Ok(Service.UpdateFromResources(id, auth));
+            ReportCollection lists = Service.ReportLists(auth);
+            Report updated = Assert.Single(lists.HIFISReportList, r => r.GUID == guid);
+            Assert.Equal(2, updated.VersionNumber);
+            Assert.Equal("J16 bed nights, version 2", Encoding.ASCII.GetString(Service.Download(updated.ID, auth).ByteArray));
+            Assert.Contains(lists.HIFISReportArchivedList, r => r.ID == id);
         }
     }
 }
