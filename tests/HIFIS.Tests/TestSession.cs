@@ -15,17 +15,21 @@ namespace HIFIS.Tests
         /// <summary>
         /// Mono's settings provider reads applicationSettings from "&lt;entry assembly&gt;.config" only, and the xunit runner's test
         /// domain has no entry assembly: HIFIS.DOMAIN's Settings would keep their default bed-availability URL. They are given
-        /// the URL of the tests' config (the stand-in), as the host's HIFIS.HOST.exe.config gives it to the host.
+        /// the URL of the tests' config (the stand-in), as the host's HIFIS.HOST.exe.config gives it to the host. The file is
+        /// read as it is: once a membership service has run, ConfigurationManager goes through System.Web's configuration,
+        /// which can't map this section on Mono.
         /// </summary>
         static TestSession()
         {
-            var section = (ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/HIFIS.DOMAIN.Properties.Settings");
+            var file = new ExeConfigurationFileMap { ExeConfigFilename = System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+            var section = (ClientSettingsSection)ConfigurationManager.OpenMappedExeConfiguration(file, ConfigurationUserLevel.None)
+                .GetSection("applicationSettings/HIFIS.DOMAIN.Properties.Settings");
             var settings = (ApplicationSettingsBase)typeof(AdmissionsService).Assembly.GetType("HIFIS.DOMAIN.Properties.Settings").GetProperty("Default").GetValue(null);
             foreach (SettingElement setting in section.Settings)
                 settings[setting.Name] = setting.Value.ValueXml.InnerText;
         }
 
-        public const string AdminUserName = "admin";
+        public const string AdminUserName = "Admin";
         public const string AdminPassword = "Hifis4-Admin";
 
         public static Authentication SignIn()
