@@ -6,7 +6,7 @@
 -- 5. the anonymous walk-in client (Constants.ANONYMOUS_CLIENT_ID = 1, its person PersonID 1);
 -- 6. the rights of HIFIS.ENUMS UserRights and GlobalUserRights (the tree under Root 1 follows the member names);
 -- 7. the first administrator: UserID 1 (Constants.ADMIN_USER_ID), PersonID 2 (Constants.ADMIN_PEOPLE_ID), membership
---    user "admin" with password "Hifis4-Admin" (hashed as aspnet_membership.sql says), every right in organization 1.
+--    user "Admin" (the name LookupTablesBusinessRules names) with password "Hifis4-Admin" (hashed as aspnet_membership.sql says), every right in organization 1.
 -- Identity sequences are moved past the explicit IDs at the end.
 
 -- 1. Lookup rows named by the enums (generated from HIFIS.ENUMS).
@@ -1516,13 +1516,13 @@ INSERT INTO hifis_clients (clientid, personid, clientstatetypeid, clienthousings
 
 INSERT INTO hifis_people_peopleroles (personid, peopleroletypeid, datestart) VALUES (2, 12, LOCALTIMESTAMP);
 
--- The administrator's membership account ("admin" / "Hifis4-Admin").
+-- The administrator's membership account ("Admin" / "Hifis4-Admin").
 INSERT INTO aspnet_applications (applicationname, loweredapplicationname, applicationid)
 VALUES ('HIFIS', 'hifis', '5a1ca804-19cc-4701-9384-637055611d11')
 ON CONFLICT (loweredapplicationname) DO NOTHING;
 
 INSERT INTO aspnet_users (applicationid, userid, username, loweredusername, isanonymous, lastactivitydate)
-SELECT applicationid, '4449f613-e8a0-42b1-975c-df9385da44bd', 'admin', 'admin', false, CAST(now() AT TIME ZONE 'UTC' AS timestamp)
+SELECT applicationid, '4449f613-e8a0-42b1-975c-df9385da44bd', 'Admin', 'admin', false, CAST(now() AT TIME ZONE 'UTC' AS timestamp)
 FROM aspnet_applications WHERE loweredapplicationname = 'hifis';
 
 INSERT INTO aspnet_membership (applicationid, userid, password, passwordformat, passwordsalt, isapproved, islockedout,
@@ -1538,7 +1538,7 @@ FROM aspnet_applications WHERE loweredapplicationname = 'hifis';
 -- The administrator's profile, organization and rights (every right, allowed).
 INSERT INTO hifis_userprofiles (userid, username, userfirstname, userlastname, personid, userguid, accounttypeid,
     userculturetypeid, gendertypeid, activeyn, multipleloginyn, defaultorganizationid) VALUES
-  (1, 'admin', 'HIFIS', 'Administrator', 2, '4449f613-e8a0-42b1-975c-df9385da44bd', 1, 2, 6, 'Y', 'Y', 1);
+  (1, 'Admin', 'HIFIS', 'Administrator', 2, '4449f613-e8a0-42b1-975c-df9385da44bd', 1, 2, 6, 'Y', 'Y', 1);
 
 INSERT INTO hifis_user_organization (userorganizationid, userid, organizationid) VALUES (1, 1, 1);
 
@@ -1797,6 +1797,230 @@ INSERT INTO hifis_continuumcategories (continuumcategoryid, continuumid, name, s
   (4, 1, 'Public Institution', 4)
 ON CONFLICT (continuumcategoryid) DO NOTHING;
 
+-- The Reaching Home continuum's house types (HIFIS_HouseTypes, generic lookup table 11), each in the category that
+-- Helper.GetHousingStatusType and the housing-status view read for it; organization 1 uses them all. Clients can be
+-- placed in the housed ones (placeableYN).
+INSERT INTO hifis_housetypes (id, namee, namef, stratum, ownerorgid, activeyn, placeableyn, rollupid) VALUES
+  (1, 'Unsheltered', 'Sans abri', 1, NULL, 'Y', 'N', NULL),
+  (2, 'Emergency Shelter', 'Refuge d''urgence', 1, NULL, 'Y', 'N', NULL),
+  (3, 'Staying with Family or Friends', 'Chez la famille ou des amis', 1, NULL, 'Y', 'N', NULL),
+  (4, 'Transitional Housing', 'Logement de transition', 1, NULL, 'Y', 'N', NULL),
+  (5, 'Apartment', 'Appartement', 1, NULL, 'Y', 'Y', NULL),
+  (6, 'House', 'Maison', 1, NULL, 'Y', 'Y', NULL),
+  (7, 'Rooming House', 'Maison de chambres', 1, NULL, 'Y', 'Y', NULL),
+  (8, 'Hospital', 'Hôpital', 1, NULL, 'Y', 'N', NULL),
+  (9, 'Correctional Facility', 'Établissement correctionnel', 1, NULL, 'Y', 'N', NULL)
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_housetypes_sp (lookupid, orgid, sequence) SELECT id, 1, id FROM hifis_housetypes ORDER BY id ON CONFLICT DO NOTHING;
+INSERT INTO hifis_continuumcategoryhousetypes (continuumcategoryid, housetypeid) VALUES
+  (1, 1), (1, 2), (1, 3), (2, 4), (3, 5), (3, 6), (3, 7), (4, 8), (4, 9)
+ON CONFLICT DO NOTHING;
+
+-- Geo regions (generic lookup table 205), used by organization 1; its address lies in the first.
+INSERT INTO hifis_georegiontypes (id, namee, namef, stratum, activeyn) VALUES
+  (1, 'Downtown', 'Centre-ville', 1, 'Y'),
+  (2, 'East End', 'Secteur est', 1, 'Y'),
+  (3, 'West End', 'Secteur ouest', 1, 'Y')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_georegiontypes_sp (lookupid, orgid, sequence) SELECT id, 1, id FROM hifis_georegiontypes ORDER BY id ON CONFLICT DO NOTHING;
+
+-- Organization 1's address (the shelter statistics and the organization's edit form read it).
+INSERT INTO hifis_addresses (addressid, addressln1, cityid, provinceid, countryid, postalcode, georegionid, metadatasearch) VALUES
+  (1, '100 Main Street', 10, 9, 1, 'K1A 0A1', 1, '100 main street ottawa')
+ON CONFLICT (addressid) DO NOTHING;
+UPDATE hifis_organizations SET addressid = 1 WHERE organizationid = 1 AND addressid IS NULL;
+
+-- HIFIS_AboriginalIndicatorTypes (enum IndianStatusTypes); bands and home reserves of a few provinces.
+INSERT INTO hifis_aboriginalindicatortypes (id, namee, namef) VALUES
+  (1, 'Non-Aboriginal', 'Non autochtone'),
+  (2, 'First Nations (off reserve)', 'Premières Nations (hors réserve)'),
+  (3, 'First Nations (on reserve)', 'Premières Nations (dans une réserve)'),
+  (4, 'Inuit', 'Inuit'),
+  (5, 'Métis', 'Métis'),
+  (6, 'Non-Status', 'Non inscrit'),
+  (7, 'Unknown', 'Inconnu')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_bandnametypes (bandtypeid, provinceid, namee, namef, activeyn) VALUES
+  (1, 9, 'Six Nations of the Grand River', 'Six Nations de la rivière Grand', 'Y'),
+  (2, 9, 'Algonquins of Pikwakanagan', 'Algonquins de Pikwakanagan', 'Y'),
+  (3, 3, 'Peguis First Nation', 'Première Nation de Peguis', 'Y'),
+  (4, 11, 'Mohawks of Kahnawake', 'Mohawks de Kahnawake', 'Y')
+ON CONFLICT (bandtypeid) DO NOTHING;
+INSERT INTO hifis_homereservetypes (homereservetypeid, namee, namef, provinceid) VALUES
+  (1, 'Six Nations Reserve No. 40', 'Réserve des Six Nations no 40', 9),
+  (2, 'Pikwakanagan', 'Pikwakanagan', 9),
+  (3, 'Peguis 1B', 'Peguis 1B', 3),
+  (4, 'Kahnawake 14', 'Kahnawake 14', 11)
+ON CONFLICT (homereservetypeid) DO NOTHING;
+
+-- The plain reference tables that the client, service and housing records point into (no enum names their values).
+INSERT INTO hifis_educationleveltypes (id, namee, namef) VALUES
+  (1, 'Elementary School', 'École primaire'),
+  (2, 'High School', 'École secondaire'),
+  (3, 'College', 'Collège'),
+  (4, 'University', 'Université'),
+  (5, 'Trade School', 'École de métiers')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_healthissuetypes (id, namee, namef) VALUES
+  (1, 'Diabetes', 'Diabète'),
+  (2, 'Heart Disease', 'Maladie cardiaque'),
+  (3, 'Mental Health', 'Santé mentale'),
+  (4, 'Substance Use', 'Consommation de substances'),
+  (5, 'Other', 'Autre')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_distinguishingfeaturetypes (id, namee, namef) VALUES
+  (1, 'Tattoo', 'Tatouage'),
+  (2, 'Scar', 'Cicatrice'),
+  (3, 'Piercing', 'Perçage'),
+  (4, 'Birthmark', 'Tache de naissance')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_languagetypes (id, namee, namef) VALUES
+  (1, 'English', 'Anglais'),
+  (2, 'French', 'Français'),
+  (3, 'Cree', 'Cri'),
+  (4, 'Inuktitut', 'Inuktitut'),
+  (5, 'Other', 'Autre')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_languageusagetypes (id, namee, namef) VALUES
+  (1, 'Spoken', 'Parlé'),
+  (2, 'Written', 'Écrit'),
+  (3, 'Spoken and Written', 'Parlé et écrit')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_contributingfactortypes (id, namee, namef) VALUES
+  (1, 'Job Loss', 'Perte d''emploi'),
+  (2, 'Eviction', 'Expulsion'),
+  (3, 'Family Breakdown', 'Rupture familiale'),
+  (4, 'Addiction', 'Dépendance'),
+  (5, 'Mental Illness', 'Maladie mentale')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_behaviouralfactortypes (id, namee, namef) VALUES
+  (1, 'Aggression', 'Agressivité'),
+  (2, 'Substance Use', 'Consommation de substances'),
+  (3, 'Self-Harm', 'Automutilation')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_watchconcerntypes (id, namee, namef) VALUES
+  (1, 'Fire Setting', 'Allumer des feux'),
+  (2, 'Violence', 'Violence'),
+  (3, 'Suicide Risk', 'Risque de suicide')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_atriskstatustypes (id, namee, namef) VALUES
+  (1, 'Imminent Risk', 'Risque imminent'),
+  (2, 'At Risk', 'À risque'),
+  (3, 'Not at Risk', 'Pas à risque')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_referrercategtypes (id, namee, namef) VALUES
+  (1, 'Health', 'Santé'),
+  (2, 'Justice', 'Justice'),
+  (3, 'Social Services', 'Services sociaux'),
+  (4, 'Self', 'Soi-même')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_armedconflictstypes (id, namee, namef) VALUES
+  (1, 'Korea', 'Corée'),
+  (2, 'Gulf War', 'Guerre du Golfe'),
+  (3, 'Afghanistan', 'Afghanistan'),
+  (4, 'Peacekeeping', 'Maintien de la paix'),
+  (5, 'None', 'Aucun')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_armedforceselementtypes (id, namee, namef) VALUES
+  (1, 'Army', 'Armée de terre'),
+  (2, 'Navy', 'Marine'),
+  (3, 'Air Force', 'Aviation')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_reasonfordischargeveteranstypes (id, namee, namef) VALUES
+  (1, 'Honourable', 'Honorable'),
+  (2, 'Medical', 'Médical'),
+  (3, 'Voluntary', 'Volontaire'),
+  (4, 'Other', 'Autre')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_reasonforgoodsactivitytypes (id, namee, namef) VALUES
+  (1, 'Need', 'Besoin'),
+  (2, 'Emergency', 'Urgence'),
+  (3, 'Support', 'Soutien'),
+  (4, 'Outreach', 'Approche de rue')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_goodstypes (id, namee, namef) VALUES
+  (1, 'Blanket', 'Couverture'),
+  (2, 'Socks', 'Chaussettes'),
+  (3, 'Coat', 'Manteau'),
+  (4, 'Bus Ticket', 'Billet d''autobus'),
+  (5, 'Hygiene Kit', 'Trousse d''hygiène')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_unitofmeasuretypes (id, namee, namef) VALUES
+  (1, 'Each', 'Unité'),
+  (2, 'Pair', 'Paire'),
+  (3, 'Box', 'Boîte')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_activitiestypes (id, namee, namef) VALUES
+  (1, 'Counselling', 'Counseling'),
+  (2, 'Laundry', 'Lessive'),
+  (3, 'Shower', 'Douche'),
+  (4, 'Housing Search', 'Recherche de logement')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_groupactivitiestypes (id, namee, namef) VALUES
+  (1, 'Workshop', 'Atelier'),
+  (2, 'Outing', 'Sortie'),
+  (3, 'Street Walk', 'Tournée de rue')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_encampmentlocationtypes (id, namee, namef) VALUES
+  (1, 'Riverbank', 'Berge'),
+  (2, 'Park', 'Parc'),
+  (3, 'Under a Bridge', 'Sous un pont')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_diversiondestinationtypes (id, namee, namef) VALUES
+  (1, 'Family', 'Famille'),
+  (2, 'Friends', 'Amis'),
+  (3, 'Own Housing', 'Propre logement'),
+  (4, 'Other Community', 'Autre collectivité')
+ON CONFLICT (id) DO NOTHING;
+-- The steps of a diversion's work flow (DiversionService.GetWorkFlowSteps; a diversion names its StepID).
+INSERT INTO hifis_diversionworkflowsteps (stepid, titlee, titlef, descriptione, descriptionf) VALUES
+  (1, 'Explore Options', 'Explorer les options', 'Ask about family, friends and other safe places to stay.', 'Demander la famille, les amis et d''autres endroits sûrs où rester.'),
+  (2, 'Make a Plan', 'Établir un plan', 'Agree on where the client will stay and what is needed to get there.', 'Convenir de l''endroit où le client restera et de ce qu''il faut pour y arriver.'),
+  (3, 'Support the Move', 'Soutenir le déménagement', 'Give the goods, transport and contacts the plan needs.', 'Fournir les biens, le transport et les contacts dont le plan a besoin.'),
+  (4, 'Follow Up', 'Faire le suivi', 'Check that the client is still housed.', 'Vérifier que le client est toujours logé.')
+ON CONFLICT (stepid) DO NOTHING;
+INSERT INTO hifis_desiredoutcometypes (id, namee, namef) VALUES
+  (1, 'Find Housing', 'Trouver un logement'),
+  (2, 'Increase Income', 'Augmenter le revenu'),
+  (3, 'Improve Health', 'Améliorer la santé'),
+  (4, 'Keep Housing', 'Conserver le logement')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_housestatustypes (id, namee, namef) VALUES
+  (1, 'Vacant', 'Vacant'),
+  (2, 'Ready', 'Prêt'),
+  (3, 'Under Repair', 'En réparation'),
+  (4, 'Occupied', 'Occupé')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_maintenancetypes (id, namee, namef) VALUES
+  (1, 'Plumbing', 'Plomberie'),
+  (2, 'Electrical', 'Électricité'),
+  (3, 'Painting', 'Peinture'),
+  (4, 'Pest Control', 'Extermination')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_reasonhousingnotsecuredtypes (id, namee, namef) VALUES
+  (1, 'Landlord Did Not Reply', 'Aucune réponse du propriétaire'),
+  (2, 'Rent Too High', 'Loyer trop élevé'),
+  (3, 'Client Declined', 'Refusé par le client')
+ON CONFLICT (id) DO NOTHING;
+INSERT INTO hifis_reasonlefthousetypes (id, namee, namef) VALUES
+  (1, 'Evicted', 'Expulsé'),
+  (2, 'Moved', 'Déménagé'),
+  (3, 'Rent Unaffordable', 'Loyer inabordable')
+ON CONFLICT (id) DO NOTHING;
+-- Reasons a client is given a service or a stay (beside the module values that enum ReasonForServiceTypes names).
+INSERT INTO hifis_reasonforservicetypes (id, namee, namef) VALUES
+  (1, 'Needs Shelter', 'Besoin d''un refuge'),
+  (2, 'Eviction', 'Expulsion'),
+  (3, 'Food', 'Nourriture'),
+  (4, 'Other', 'Autre')
+ON CONFLICT (id) DO NOTHING;
+-- Report categories (a report is filed under them; users and rights templates are given them).
+INSERT INTO hifis_reportcategoriestypes (id, namee, namef) VALUES
+  (1, 'Stays', 'Séjours'),
+  (2, 'Clients', 'Clients'),
+  (3, 'Services', 'Services')
+ON CONFLICT (id) DO NOTHING;
+
 -- Reasons for barring, contact event types and reasons for turnaway (no enum names them; a barred period, a calls and
 -- visits log entry and a turnaway each need one).
 INSERT INTO hifis_reasonbarredtypes (id, namee, namef) VALUES
@@ -1814,6 +2038,491 @@ INSERT INTO hifis_reasonsforturnawaytypes (id, namee, namef) VALUES
   (2, 'Service Restricted', 'Service restreint'),
   (3, 'Other', 'Autre')
 ON CONFLICT (id) DO NOTHING;
+
+-- The SPDAT and VAT question banks the scoring reads (SPDATBusinessRules.CalculateSPDATScore, VATBusinessRules.CalculateVATScore);
+-- the question texts are this seed's own plain wording, English and French; no question is an observed one (ObserveYN 'N').
+-- HIFIS_SPDAT_YesNoNATypes (enum YesNoNATypes): the Yes/No/N.A. answers the VI-SPDAT v3 and youth v2 scorings compare by ID.
+INSERT INTO hifis_spdat_yesnonatypes (id, namee, namef) VALUES
+  (1, 'Yes', 'Oui'),
+  (2, 'No', 'Non'),
+  (3, 'N/A', 'S.O.')
+ON CONFLICT (id) DO NOTHING;
+-- SPDAT types 1-13 score with SPDATCalculation_Default: each answer's ScoreValue, else 1 for a Yes not refused, into the section
+-- of its question's category (1 housing history, 2 risks, 3 daily functioning, 4 wellness, 5 family unit). One question per
+-- section, AssessmentQuestionID = 10 * intake type + category; the family types (2, 4, 6, 8) also have section 5. The full
+-- SPDAT types (1, 2, 7, 8, 9) rate each section 0-4; the VI-SPDAT types (3-6, 10-13) ask Yes/No.
+-- SPDAT types 14-16 score the AssessmentQuestionIDs their calculations name (SPDATCalculation_SPDAT_VI_YOUTH_V2: 436-500,
+-- SPDATCalculation_SPDAT_VI_Family_v3: 559 and 600-671, SPDATCalculation_SPDAT_VI_Single_v3: 502-558), every one of them
+-- (the calculation fails on a missing one) and no other; components are the parts the calculations name (A-D) or the
+-- numbers their comments give. Count questions (how many times/months/children) take the count as ScoreValue and
+-- have no score rows; the questions the calculations add up (ScoreValue >= 4) are rated 0-2.
+INSERT INTO hifis_spdat_assessmentquestions (assessmentquestionid, intaketypeid, categorytypeid, component, questione, questionf, observeyn) VALUES
+  (11, 1, 1, 'Housing history', 'How serious is the person''s history of homelessness?', 'Quelle est la gravité des antécédents d''itinérance de la personne ?', 'N'),
+  (12, 1, 2, 'Risks', 'How serious are the risks the person faces (harm, the law, exploitation)?', 'Quelle est la gravité des risques que court la personne (préjudice, justice, exploitation) ?', 'N'),
+  (13, 1, 3, 'Daily living', 'How much help does the person need with money, daily tasks and relationships?', 'Quelle aide faut-il à la personne pour l''argent, les tâches quotidiennes et les relations ?', 'N'),
+  (14, 1, 4, 'Health', 'How serious are the person''s health, mental health and substance use needs?', 'Quelle est la gravité des besoins de la personne en santé, santé mentale et consommation ?', 'N'),
+  (21, 2, 1, 'Housing history', 'How serious is the person''s history of homelessness?', 'Quelle est la gravité des antécédents d''itinérance de la personne ?', 'N'),
+  (22, 2, 2, 'Risks', 'How serious are the risks the person faces (harm, the law, exploitation)?', 'Quelle est la gravité des risques que court la personne (préjudice, justice, exploitation) ?', 'N'),
+  (23, 2, 3, 'Daily living', 'How much help does the person need with money, daily tasks and relationships?', 'Quelle aide faut-il à la personne pour l''argent, les tâches quotidiennes et les relations ?', 'N'),
+  (24, 2, 4, 'Health', 'How serious are the person''s health, mental health and substance use needs?', 'Quelle est la gravité des besoins de la personne en santé, santé mentale et consommation ?', 'N'),
+  (25, 2, 5, 'Family', 'How much support does the family need to care for its children?', 'Quel soutien faut-il à la famille pour prendre soin de ses enfants ?', 'N'),
+  (31, 3, 1, 'Housing history', 'Have you been without a home of your own for more than a year?', 'Avez-vous été sans logement à vous pendant plus d''un an ?', 'N'),
+  (32, 3, 2, 'Risks', 'Have you been harmed, threatened or in trouble with the law in the last six months?', 'Avez-vous subi un préjudice, des menaces ou des ennuis avec la justice au cours des six derniers mois ?', 'N'),
+  (33, 3, 3, 'Daily living', 'Do you need help managing money or daily tasks?', 'Avez-vous besoin d''aide pour gérer votre argent ou vos tâches quotidiennes ?', 'N'),
+  (34, 3, 4, 'Health', 'Do you have a health, mental health or substance use concern?', 'Avez-vous un problème de santé, de santé mentale ou de consommation ?', 'N'),
+  (41, 4, 1, 'Housing history', 'Have you been without a home of your own for more than a year?', 'Avez-vous été sans logement à vous pendant plus d''un an ?', 'N'),
+  (42, 4, 2, 'Risks', 'Have you been harmed, threatened or in trouble with the law in the last six months?', 'Avez-vous subi un préjudice, des menaces ou des ennuis avec la justice au cours des six derniers mois ?', 'N'),
+  (43, 4, 3, 'Daily living', 'Do you need help managing money or daily tasks?', 'Avez-vous besoin d''aide pour gérer votre argent ou vos tâches quotidiennes ?', 'N'),
+  (44, 4, 4, 'Health', 'Do you have a health, mental health or substance use concern?', 'Avez-vous un problème de santé, de santé mentale ou de consommation ?', 'N'),
+  (45, 4, 5, 'Family', 'Do you need help caring for your children?', 'Avez-vous besoin d''aide pour prendre soin de vos enfants ?', 'N'),
+  (51, 5, 1, 'Housing history', 'Have you been without a home of your own for more than a year?', 'Avez-vous été sans logement à vous pendant plus d''un an ?', 'N'),
+  (52, 5, 2, 'Risks', 'Have you been harmed, threatened or in trouble with the law in the last six months?', 'Avez-vous subi un préjudice, des menaces ou des ennuis avec la justice au cours des six derniers mois ?', 'N'),
+  (53, 5, 3, 'Daily living', 'Do you need help managing money or daily tasks?', 'Avez-vous besoin d''aide pour gérer votre argent ou vos tâches quotidiennes ?', 'N'),
+  (54, 5, 4, 'Health', 'Do you have a health, mental health or substance use concern?', 'Avez-vous un problème de santé, de santé mentale ou de consommation ?', 'N'),
+  (61, 6, 1, 'Housing history', 'Have you been without a home of your own for more than a year?', 'Avez-vous été sans logement à vous pendant plus d''un an ?', 'N'),
+  (62, 6, 2, 'Risks', 'Have you been harmed, threatened or in trouble with the law in the last six months?', 'Avez-vous subi un préjudice, des menaces ou des ennuis avec la justice au cours des six derniers mois ?', 'N'),
+  (63, 6, 3, 'Daily living', 'Do you need help managing money or daily tasks?', 'Avez-vous besoin d''aide pour gérer votre argent ou vos tâches quotidiennes ?', 'N'),
+  (64, 6, 4, 'Health', 'Do you have a health, mental health or substance use concern?', 'Avez-vous un problème de santé, de santé mentale ou de consommation ?', 'N'),
+  (65, 6, 5, 'Family', 'Do you need help caring for your children?', 'Avez-vous besoin d''aide pour prendre soin de vos enfants ?', 'N'),
+  (71, 7, 1, 'Housing history', 'How serious is the person''s history of homelessness?', 'Quelle est la gravité des antécédents d''itinérance de la personne ?', 'N'),
+  (72, 7, 2, 'Risks', 'How serious are the risks the person faces (harm, the law, exploitation)?', 'Quelle est la gravité des risques que court la personne (préjudice, justice, exploitation) ?', 'N'),
+  (73, 7, 3, 'Daily living', 'How much help does the person need with money, daily tasks and relationships?', 'Quelle aide faut-il à la personne pour l''argent, les tâches quotidiennes et les relations ?', 'N'),
+  (74, 7, 4, 'Health', 'How serious are the person''s health, mental health and substance use needs?', 'Quelle est la gravité des besoins de la personne en santé, santé mentale et consommation ?', 'N'),
+  (81, 8, 1, 'Housing history', 'How serious is the person''s history of homelessness?', 'Quelle est la gravité des antécédents d''itinérance de la personne ?', 'N'),
+  (82, 8, 2, 'Risks', 'How serious are the risks the person faces (harm, the law, exploitation)?', 'Quelle est la gravité des risques que court la personne (préjudice, justice, exploitation) ?', 'N'),
+  (83, 8, 3, 'Daily living', 'How much help does the person need with money, daily tasks and relationships?', 'Quelle aide faut-il à la personne pour l''argent, les tâches quotidiennes et les relations ?', 'N'),
+  (84, 8, 4, 'Health', 'How serious are the person''s health, mental health and substance use needs?', 'Quelle est la gravité des besoins de la personne en santé, santé mentale et consommation ?', 'N'),
+  (85, 8, 5, 'Family', 'How much support does the family need to care for its children?', 'Quel soutien faut-il à la famille pour prendre soin de ses enfants ?', 'N'),
+  (91, 9, 1, 'Housing history', 'How serious is the person''s history of homelessness?', 'Quelle est la gravité des antécédents d''itinérance de la personne ?', 'N'),
+  (92, 9, 2, 'Risks', 'How serious are the risks the person faces (harm, the law, exploitation)?', 'Quelle est la gravité des risques que court la personne (préjudice, justice, exploitation) ?', 'N'),
+  (93, 9, 3, 'Daily living', 'How much help does the person need with money, daily tasks and relationships?', 'Quelle aide faut-il à la personne pour l''argent, les tâches quotidiennes et les relations ?', 'N'),
+  (94, 9, 4, 'Health', 'How serious are the person''s health, mental health and substance use needs?', 'Quelle est la gravité des besoins de la personne en santé, santé mentale et consommation ?', 'N'),
+  (101, 10, 1, 'Housing history', 'Have you been without a home of your own for more than a year?', 'Avez-vous été sans logement à vous pendant plus d''un an ?', 'N'),
+  (102, 10, 2, 'Risks', 'Have you been harmed, threatened or in trouble with the law in the last six months?', 'Avez-vous subi un préjudice, des menaces ou des ennuis avec la justice au cours des six derniers mois ?', 'N'),
+  (103, 10, 3, 'Daily living', 'Do you need help managing money or daily tasks?', 'Avez-vous besoin d''aide pour gérer votre argent ou vos tâches quotidiennes ?', 'N'),
+  (104, 10, 4, 'Health', 'Do you have a health, mental health or substance use concern?', 'Avez-vous un problème de santé, de santé mentale ou de consommation ?', 'N'),
+  (111, 11, 1, 'Housing history', 'Have you been without a home of your own for more than a year?', 'Avez-vous été sans logement à vous pendant plus d''un an ?', 'N'),
+  (112, 11, 2, 'Risks', 'Have you been harmed, threatened or in trouble with the law in the last six months?', 'Avez-vous subi un préjudice, des menaces ou des ennuis avec la justice au cours des six derniers mois ?', 'N'),
+  (113, 11, 3, 'Daily living', 'Do you need help managing money or daily tasks?', 'Avez-vous besoin d''aide pour gérer votre argent ou vos tâches quotidiennes ?', 'N'),
+  (114, 11, 4, 'Health', 'Do you have a health, mental health or substance use concern?', 'Avez-vous un problème de santé, de santé mentale ou de consommation ?', 'N'),
+  (121, 12, 1, 'Housing history', 'Have you been without a home of your own for more than a year?', 'Avez-vous été sans logement à vous pendant plus d''un an ?', 'N'),
+  (122, 12, 2, 'Risks', 'Have you been harmed, threatened or in trouble with the law in the last six months?', 'Avez-vous subi un préjudice, des menaces ou des ennuis avec la justice au cours des six derniers mois ?', 'N'),
+  (123, 12, 3, 'Daily living', 'Do you need help managing money or daily tasks?', 'Avez-vous besoin d''aide pour gérer votre argent ou vos tâches quotidiennes ?', 'N'),
+  (124, 12, 4, 'Health', 'Do you have a health, mental health or substance use concern?', 'Avez-vous un problème de santé, de santé mentale ou de consommation ?', 'N'),
+  (131, 13, 1, 'Housing history', 'Have you been without a home of your own for more than a year?', 'Avez-vous été sans logement à vous pendant plus d''un an ?', 'N'),
+  (132, 13, 2, 'Risks', 'Have you been harmed, threatened or in trouble with the law in the last six months?', 'Avez-vous subi un préjudice, des menaces ou des ennuis avec la justice au cours des six derniers mois ?', 'N'),
+  (133, 13, 3, 'Daily living', 'Do you need help managing money or daily tasks?', 'Avez-vous besoin d''aide pour gérer votre argent ou vos tâches quotidiennes ?', 'N'),
+  (134, 13, 4, 'Health', 'Do you have a health, mental health or substance use concern?', 'Avez-vous un problème de santé, de santé mentale ou de consommation ?', 'N'),
+  (502, 16, 1, '1a', 'Do you have a place you can stay tonight?', 'Avez-vous un endroit où dormir ce soir ?', 'N'),
+  (503, 16, 2, '1b', 'Are you safe from being attacked or hurt where you stay?', 'Êtes-vous à l''abri des agressions là où vous restez ?', 'N'),
+  (504, 16, 2, '1c', 'Do you have help with any legal charges you face?', 'Avez-vous de l''aide pour les accusations qui pèsent sur vous ?', 'N'),
+  (505, 16, 3, '1d', 'Can you keep up with the support payments you owe?', 'Arrivez-vous à payer la pension que vous devez ?', 'N'),
+  (506, 16, 3, '1e', 'Are you getting the services you were promised?', 'Recevez-vous les services qu''on vous a promis ?', 'N'),
+  (507, 16, 2, '1f', 'Have you stayed out of jail for the last 30 days?', 'Êtes-vous resté hors de prison depuis 30 jours ?', 'N'),
+  (508, 16, 1, '1g', 'Did you grow up with your own family rather than in foster care?', 'Avez-vous grandi dans votre famille plutôt qu''en famille d''accueil ?', 'N'),
+  (509, 16, 1, '2a', 'How many months have you spent in jail, hospital or treatment in the last 3 years?', 'Combien de mois avez-vous passés en prison, à l''hôpital ou en traitement depuis 3 ans ?', 'N'),
+  (510, 16, 1, '2b', 'How many times have you been homeless in the last 3 years?', 'Combien de fois avez-vous été sans logement depuis 3 ans ?', 'N'),
+  (511, 16, 1, '2c', 'How many months in total have you been homeless in the last 3 years?', 'Combien de mois en tout avez-vous été sans logement depuis 3 ans ?', 'N'),
+  (512, 16, 1, '2d', 'Did you leave your last home for a reason other than eviction?', 'Avez-vous quitté votre dernier logement pour une autre raison qu''une expulsion ?', 'N'),
+  (513, 16, 1, '2e', 'Have you been evicted in the last 90 days?', 'Avez-vous été expulsé au cours des 90 derniers jours ?', 'N'),
+  (515, 16, 1, '3', 'How much does your housing situation put you at risk?', 'À quel point votre situation de logement vous met-elle à risque ?', 'N'),
+  (516, 16, 1, '4', 'How much has this situation affected you?', 'À quel point cette situation vous a-t-elle touché ?', 'N'),
+  (517, 16, 4, '5a-i', 'How often do you drink alcohol?', 'À quelle fréquence buvez-vous de l''alcool ?', 'N'),
+  (518, 16, 4, '5a-ii', 'How often do you use drugs not prescribed to you?', 'À quelle fréquence prenez-vous des drogues non prescrites ?', 'N'),
+  (519, 16, 4, '5b', 'How often do you use cannabis?', 'À quelle fréquence consommez-vous du cannabis ?', 'N'),
+  (520, 16, 4, '5c', 'How often do you gamble?', 'À quelle fréquence jouez-vous à des jeux d''argent ?', 'N'),
+  (522, 16, 2, '7', 'Do you face any criminal charges right now?', 'Faites-vous face à des accusations criminelles en ce moment ?', 'N'),
+  (523, 16, 2, '8', 'Is there violence where you live?', 'Y a-t-il de la violence là où vous vivez ?', 'N'),
+  (524, 16, 2, '9', 'Have you been abused or gone through trauma?', 'Avez-vous subi de la violence ou un traumatisme ?', 'N'),
+  (525, 16, 2, '10', 'Would any of these risks have serious consequences for you?', 'L''un de ces risques aurait-il de graves conséquences pour vous ?', 'N'),
+  (526, 16, 2, '11', 'Have you been cared for at more than one hospital in the last year?', 'Avez-vous été soigné dans plus d''un hôpital au cours de la dernière année ?', 'N'),
+  (528, 16, 4, '12a', 'Are you in strong pain right now?', 'Avez-vous une forte douleur en ce moment ?', 'N'),
+  (529, 16, 4, '12b', 'Are you expecting to be hospitalized?', 'Devez-vous être hospitalisé ?', 'N'),
+  (530, 16, 4, '12c', 'Are you waiting for surgery for a condition you already have?', 'Attendez-vous une chirurgie pour un problème que vous avez déjà ?', 'N'),
+  (531, 16, 4, '12d', 'Are you unable to get your prescribed medication?', 'Êtes-vous incapable d''obtenir vos médicaments prescrits ?', 'N'),
+  (532, 16, 4, '12e', 'Do you have a health problem that needs care right away?', 'Avez-vous un problème de santé qui demande des soins immédiats ?', 'N'),
+  (533, 16, 3, '13', 'Do you often miss appointments?', 'Manquez-vous souvent vos rendez-vous ?', 'N'),
+  (534, 16, 1, '14', 'Where do you usually sleep?', 'Où dormez-vous habituellement ?', 'N'),
+  (535, 16, 3, '15', 'Are you missing a document you need to get income?', 'Vous manque-t-il un document pour obtenir un revenu ?', 'N'),
+  (536, 16, 3, '16', 'Are you missing any other identity document?', 'Vous manque-t-il une autre pièce d''identité ?', 'N'),
+  (537, 16, 3, '17', 'Do you receive all the income support you are eligible for?', 'Recevez-vous tout le soutien du revenu auquel vous avez droit ?', 'N'),
+  (538, 16, 2, '18', 'Are you at risk of having your children taken into care?', 'Risquez-vous que vos enfants soient placés ?', 'N'),
+  (539, 16, 1, '19', 'Do you feel able to keep housing once you have it?', 'Vous sentez-vous capable de garder un logement une fois obtenu ?', 'N'),
+  (540, 16, 3, '21', 'Do you feel socially isolated?', 'Vous sentez-vous isolé socialement ?', 'N'),
+  (542, 16, 3, '22', 'Have you had little or no support from others?', 'Avez-vous eu peu ou pas de soutien des autres ?', 'N'),
+  (543, 16, 3, '23', 'Do you spend most days with nothing planned?', 'Passez-vous la plupart de vos journées sans rien de prévu ?', 'N'),
+  (544, 16, 3, '24', 'Do you have trouble looking after your personal care?', 'Avez-vous du mal à prendre soin de vous ?', 'N'),
+  (545, 16, 3, '25', 'Do you have someone you can count on?', 'Avez-vous quelqu''un sur qui compter ?', 'N'),
+  (546, 16, 4, '26', 'Do you have trouble sleeping?', 'Avez-vous du mal à dormir ?', 'N'),
+  (547, 16, 4, '27', 'Do you often feel anxious or low?', 'Vous sentez-vous souvent anxieux ou déprimé ?', 'N'),
+  (548, 16, 4, '28', 'Do you have trouble remembering things?', 'Avez-vous du mal à vous souvenir des choses ?', 'N'),
+  (549, 16, 4, '29', 'Have you been told you have a mental health condition?', 'Vous a-t-on dit que vous aviez un trouble de santé mentale ?', 'N'),
+  (551, 16, 4, '30', 'Do you have a long-term illness?', 'Avez-vous une maladie de longue durée ?', 'N'),
+  (552, 16, 4, '31', 'Do you have a physical disability?', 'Avez-vous un handicap physique ?', 'N'),
+  (553, 16, 4, '32', 'Have you had a brain injury?', 'Avez-vous eu une lésion cérébrale ?', 'N'),
+  (555, 16, 4, '33', 'Do you take prescribed medication?', 'Prenez-vous des médicaments prescrits ?', 'N'),
+  (556, 16, 4, '34', 'Do you have trouble getting your medication?', 'Avez-vous du mal à obtenir vos médicaments ?', 'N'),
+  (557, 16, 4, '35', 'Do you need help taking your medication?', 'Avez-vous besoin d''aide pour prendre vos médicaments ?', 'N'),
+  (558, 16, 1, '36', 'Is there anything else that makes it hard for you to stay housed?', 'Autre chose vous empêche-t-il de garder un logement ?', 'N'),
+  (436, 14, 2, 'A1', 'Are you free from anyone making you work or trade sex?', 'Êtes-vous libre de toute personne qui vous oblige à travailler ou à échanger du sexe ?', 'N'),
+  (437, 14, 2, 'A2', 'Do you feel safe from sexual harm where you stay?', 'Vous sentez-vous à l''abri des agressions sexuelles là où vous restez ?', 'N'),
+  (438, 14, 3, 'A3', 'Are you connected with a youth service?', 'Êtes-vous en lien avec un service jeunesse ?', 'N'),
+  (439, 14, 2, 'A4', 'Are your legal matters under control?', 'Vos affaires judiciaires sont-elles réglées ?', 'N'),
+  (440, 14, 4, 'A5', 'Can you get health care when you need it?', 'Pouvez-vous obtenir des soins de santé au besoin ?', 'N'),
+  (441, 14, 4, 'A6', 'Can you get mental health support when you need it?', 'Pouvez-vous obtenir du soutien en santé mentale au besoin ?', 'N'),
+  (442, 14, 4, 'A7', 'Can you get help with substance use if you need it?', 'Pouvez-vous obtenir de l''aide pour votre consommation au besoin ?', 'N'),
+  (443, 14, 1, 'B1', 'How many times have you been homeless?', 'Combien de fois avez-vous été sans logement ?', 'N'),
+  (444, 14, 1, 'B2', 'How many times have you had to leave a place you lived on your own?', 'Combien de fois avez-vous dû quitter un logement où vous viviez seul ?', 'N'),
+  (445, 14, 1, 'B3', 'How many months in total have you been homeless?', 'Combien de mois en tout avez-vous été sans logement ?', 'N'),
+  (446, 14, 1, 'B4', 'Do you have family you can live with?', 'Avez-vous de la famille chez qui vivre ?', 'N'),
+  (447, 14, 1, 'B5', 'Have you stayed with friends of your family because you had nowhere else?', 'Avez-vous logé chez des amis de votre famille faute d''autre endroit ?', 'N'),
+  (448, 14, 1, 'B6', 'Have you been in youth custody or jail?', 'Avez-vous été en centre jeunesse fermé ou en prison ?', 'N'),
+  (450, 14, 2, 'C1', 'How often do you sleep outside?', 'À quelle fréquence dormez-vous dehors ?', 'N'),
+  (451, 14, 2, 'C2', 'How often do you sleep alone somewhere unsafe?', 'À quelle fréquence dormez-vous seul dans un endroit dangereux ?', 'N'),
+  (452, 14, 2, 'C3', 'How often have you been in fights?', 'À quelle fréquence vous êtes-vous battu ?', 'N'),
+  (453, 14, 4, 'C4', 'How often do you use cannabis?', 'À quelle fréquence consommez-vous du cannabis ?', 'N'),
+  (454, 14, 2, 'C5', 'How often do you spend time with a gang?', 'À quelle fréquence passez-vous du temps avec un gang ?', 'N'),
+  (455, 14, 2, 'C6', 'How often have you been threatened with a weapon?', 'À quelle fréquence avez-vous été menacé avec une arme ?', 'N'),
+  (457, 14, 2, 'C7', 'Do you feel unsafe where you stay?', 'Vous sentez-vous en danger là où vous restez ?', 'N'),
+  (458, 14, 2, 'C8', 'Have you ever felt unsafe with someone you lived with?', 'Vous êtes-vous déjà senti en danger avec une personne qui vivait avec vous ?', 'N'),
+  (459, 14, 2, 'C9', 'Have you gone through trauma?', 'Avez-vous vécu un traumatisme ?', 'N'),
+  (460, 14, 2, 'C10', 'Do you have trouble controlling your anger?', 'Avez-vous du mal à contrôler votre colère ?', 'N'),
+  (461, 14, 2, 'C11', 'Were you kicked out of your home?', 'Avez-vous été mis à la porte de chez vous ?', 'N'),
+  (463, 14, 3, 'C12', 'Did you leave school before finishing?', 'Avez-vous quitté l''école avant la fin ?', 'N'),
+  (464, 14, 3, 'C13', 'Are you without a driver''s licence or other photo ID?', 'Êtes-vous sans permis de conduire ni autre pièce d''identité avec photo ?', 'N'),
+  (465, 14, 3, 'C14', 'Do you struggle to pay for where you live?', 'Avez-vous du mal à payer votre logement ?', 'N'),
+  (466, 14, 3, 'C15', 'Do you often go without healthy food?', 'Manquez-vous souvent de nourriture saine ?', 'N'),
+  (467, 14, 3, 'C16', 'Are you caring for someone else?', 'Prenez-vous soin d''une autre personne ?', 'N'),
+  (468, 14, 3, 'C17', 'Are you missing valid status or identity documents?', 'Vous manque-t-il des documents de statut ou d''identité valides ?', 'N'),
+  (469, 14, 4, 'C18', 'Do you miss doctor appointments?', 'Manquez-vous vos rendez-vous médicaux ?', 'N'),
+  (470, 14, 1, 'C19', 'Where do you usually sleep?', 'Où dormez-vous habituellement ?', 'N'),
+  (471, 14, 2, 'C20', 'Are you in a relationship that hurts you?', 'Êtes-vous dans une relation qui vous fait du mal ?', 'N'),
+  (472, 14, 4, 'C21', 'Do you use drugs to cope?', 'Prenez-vous des drogues pour tenir le coup ?', 'N'),
+  (473, 14, 3, 'C22', 'Do you have someone who is kind to you?', 'Avez-vous quelqu''un qui est bienveillant envers vous ?', 'N'),
+  (474, 14, 1, 'C23', 'Are you staying with friends because you have nowhere else?', 'Restez-vous chez des amis faute d''autre endroit ?', 'N'),
+  (475, 14, 3, 'C24', 'Do you have people around who support your well-being?', 'Avez-vous des gens autour de vous qui soutiennent votre bien-être ?', 'N'),
+  (476, 14, 3, 'C25', 'Do you find it hard to trust people?', 'Avez-vous du mal à faire confiance aux gens ?', 'N'),
+  (478, 14, 4, 'C26', 'Do you have trouble sleeping?', 'Avez-vous du mal à dormir ?', 'N'),
+  (479, 14, 4, 'C27', 'Do your plans often go wrong?', 'Vos projets tournent-ils souvent mal ?', 'N'),
+  (480, 14, 4, 'C28', 'Do you often feel anxious?', 'Vous sentez-vous souvent anxieux ?', 'N'),
+  (481, 14, 4, 'C29', 'Have you lost interest in things you used to enjoy?', 'Avez-vous perdu l''intérêt pour ce que vous aimiez ?', 'N'),
+  (482, 14, 4, 'C30', 'Do you eat regular meals?', 'Mangez-vous des repas réguliers ?', 'N'),
+  (483, 14, 4, 'C31', 'Are you often scared?', 'Avez-vous souvent peur ?', 'N'),
+  (484, 14, 4, 'C32', 'Do upsetting thoughts keep coming back?', 'Des pensées troublantes vous reviennent-elles sans cesse ?', 'N'),
+  (485, 14, 4, 'C33', 'Do you take risks that could hurt you?', 'Prenez-vous des risques qui pourraient vous blesser ?', 'N'),
+  (486, 14, 4, 'C34', 'Do you spend money faster than you planned?', 'Dépensez-vous votre argent plus vite que prévu ?', 'N'),
+  (487, 14, 4, 'C35', 'Do you feel like giving up?', 'Avez-vous envie de tout abandonner ?', 'N'),
+  (489, 14, 4, 'C36', 'Do you have trouble concentrating?', 'Avez-vous du mal à vous concentrer ?', 'N'),
+  (490, 14, 4, 'C37', 'Have you been prescribed medication for mental health?', 'Vous a-t-on prescrit des médicaments pour la santé mentale ?', 'N'),
+  (491, 14, 4, 'C38', 'Have you stopped taking medication prescribed for mental health?', 'Avez-vous cessé de prendre des médicaments prescrits pour la santé mentale ?', 'N'),
+  (492, 14, 3, 'C39', 'Is it hard to balance cultural or family obligations?', 'Est-il difficile de concilier vos obligations culturelles ou familiales ?', 'N'),
+  (494, 14, 3, 'C40', 'Did you have a difficult upbringing?', 'Avez-vous eu une enfance difficile ?', 'N'),
+  (495, 14, 4, 'C41', 'Do you use substances every day?', 'Consommez-vous des substances tous les jours ?', 'N'),
+  (496, 14, 4, 'C42', 'Have you taken more medication than prescribed?', 'Avez-vous pris plus de médicaments que prescrit ?', 'N'),
+  (497, 14, 3, 'C43', 'Do you often feel resentment toward people?', 'Ressentez-vous souvent de la rancune envers les gens ?', 'N'),
+  (498, 14, 3, 'C44', 'Do you avoid people?', 'Évitez-vous les gens ?', 'N'),
+  (499, 14, 4, 'C45', 'Has substance use caused you problems?', 'La consommation vous a-t-elle causé des problèmes ?', 'N'),
+  (500, 14, 3, 'C46', 'Do you often go days without washing?', 'Passez-vous souvent des jours sans vous laver ?', 'N'),
+  (559, 15, 5, 'A1', 'How many children live with you?', 'Combien d''enfants vivent avec vous ?', 'N'),
+  (600, 15, 5, 'A2', 'Do you have three or more children?', 'Avez-vous trois enfants ou plus ?', 'N'),
+  (601, 15, 5, 'A3', 'Have any of your children been separated from you?', 'L''un de vos enfants a-t-il été séparé de vous ?', 'N'),
+  (602, 15, 5, 'A4', 'Do you need help applying for child benefits?', 'Avez-vous besoin d''aide pour demander les prestations pour enfants ?', 'N'),
+  (603, 15, 5, 'A5', 'Are you missing child benefits you are eligible for?', 'Vous manque-t-il des prestations pour enfants auxquelles vous avez droit ?', 'N'),
+  (605, 15, 3, 'B1', 'Can the family manage its money?', 'La famille arrive-t-elle à gérer son argent ?', 'N'),
+  (606, 15, 1, 'B2', 'Does the family have a good rental history?', 'La famille a-t-elle de bons antécédents de location ?', 'N'),
+  (607, 15, 3, 'B3', 'Is an adult in the family working or in school?', 'Un adulte de la famille travaille-t-il ou étudie-t-il ?', 'N'),
+  (608, 15, 2, 'B4', 'Are the family''s legal matters settled?', 'Les affaires judiciaires de la famille sont-elles réglées ?', 'N'),
+  (609, 15, 5, 'B5', 'Do the adults in the family get along?', 'Les adultes de la famille s''entendent-ils ?', 'N'),
+  (610, 15, 5, 'B6', 'Is the family free of serious conflict?', 'La famille est-elle exempte de conflits graves ?', 'N'),
+  (611, 15, 4, 'B7', 'Does everyone in the family have the medication they need?', 'Chacun dans la famille a-t-il les médicaments dont il a besoin ?', 'N'),
+  (612, 15, 1, 'C1', 'How many times have you been homeless since you turned 16?', 'Combien de fois avez-vous été sans logement depuis vos 16 ans ?', 'N'),
+  (613, 15, 1, 'C2', 'How many times has the family been homeless in the last 3 years?', 'Combien de fois la famille a-t-elle été sans logement depuis 3 ans ?', 'N'),
+  (614, 15, 1, 'C3', 'How many months in total has the family been homeless in the last 3 years?', 'Combien de mois en tout la famille a-t-elle été sans logement depuis 3 ans ?', 'N'),
+  (615, 15, 2, 'D1', 'Does everyone in the family feel safe from serious harm?', 'Chacun dans la famille se sent-il à l''abri d''un préjudice grave ?', 'N'),
+  (616, 15, 2, 'D2', 'Has anyone in the family seen violence or abuse?', 'Quelqu''un dans la famille a-t-il été témoin de violence ou d''abus ?', 'N'),
+  (618, 15, 2, 'D3', 'How often has the family been in a crisis in the last 6 months?', 'Combien de fois la famille a-t-elle vécu une crise depuis 6 mois ?', 'N'),
+  (619, 15, 4, 'D4', 'How often has a health or behaviour problem come up in the last 6 months?', 'Combien de fois un problème de santé ou de comportement est-il survenu depuis 6 mois ?', 'N'),
+  (620, 15, 4, 'D5', 'How often has a health or behaviour problem lasted 6 months or more?', 'Combien de fois un problème de santé ou de comportement a-t-il duré 6 mois ou plus ?', 'N'),
+  (621, 15, 5, 'D6', 'How often has a child had trouble at school?', 'Combien de fois un enfant a-t-il eu des difficultés à l''école ?', 'N'),
+  (622, 15, 4, 'D7', 'How often has anyone overdosed?', 'Combien de fois quelqu''un a-t-il fait une surdose ?', 'N'),
+  (623, 15, 4, 'D8', 'How often has anyone tried to end their life?', 'Combien de fois quelqu''un a-t-il tenté de mettre fin à ses jours ?', 'N'),
+  (625, 15, 5, 'D9', 'Does a child have trouble learning to read?', 'Un enfant a-t-il du mal à apprendre à lire ?', 'N'),
+  (626, 15, 4, 'D10', 'Has anyone in the family harmed themselves?', 'Quelqu''un dans la famille s''est-il fait du mal ?', 'N'),
+  (627, 15, 2, 'D11', 'Has anyone in the family hurt another family member?', 'Quelqu''un dans la famille a-t-il blessé un autre membre ?', 'N'),
+  (628, 15, 4, 'D12', 'Does anyone have frequent nightmares?', 'Quelqu''un fait-il souvent des cauchemars ?', 'N'),
+  (629, 15, 4, 'D13', 'Does anyone hear voices others do not hear?', 'Quelqu''un entend-il des voix que les autres n''entendent pas ?', 'N'),
+  (631, 15, 4, 'D14', 'Has anyone had blackouts?', 'Quelqu''un a-t-il eu des pertes de conscience ?', 'N'),
+  (632, 15, 4, 'D15', 'Has anyone had a serious blow to the head?', 'Quelqu''un a-t-il reçu un coup grave à la tête ?', 'N'),
+  (633, 15, 4, 'D16', 'Is anyone in the family pregnant?', 'Quelqu''un dans la famille est-il enceinte ?', 'N'),
+  (634, 15, 4, 'D17', 'Has anyone been diagnosed with a mood disorder?', 'Quelqu''un a-t-il reçu un diagnostic de trouble de l''humeur ?', 'N'),
+  (635, 15, 4, 'D18', 'Has anyone been diagnosed with a psychotic disorder?', 'Quelqu''un a-t-il reçu un diagnostic de trouble psychotique ?', 'N'),
+  (636, 15, 4, 'D19', 'Has anyone been diagnosed with post-traumatic stress?', 'Quelqu''un a-t-il reçu un diagnostic de stress post-traumatique ?', 'N'),
+  (637, 15, 4, 'D20', 'Is anyone seeing a doctor for mental health?', 'Quelqu''un consulte-t-il un médecin pour sa santé mentale ?', 'N'),
+  (638, 15, 1, 'D21', 'Where does the family usually sleep?', 'Où la famille dort-elle habituellement ?', 'N'),
+  (639, 15, 4, 'D22', 'Does anyone have an illness that limits daily life?', 'Quelqu''un a-t-il une maladie qui limite sa vie quotidienne ?', 'N'),
+  (640, 15, 4, 'D23', 'Does anyone have a long-term health condition?', 'Quelqu''un a-t-il un problème de santé de longue durée ?', 'N'),
+  (641, 15, 3, 'D24', 'Does everyone have what they need to stay clean?', 'Chacun a-t-il ce qu''il faut pour rester propre ?', 'N'),
+  (642, 15, 4, 'D25', 'Has anyone been treated for cancer?', 'Quelqu''un a-t-il été traité pour un cancer ?', 'N'),
+  (643, 15, 4, 'D26', 'Is everyone''s serious illness being treated?', 'Les maladies graves de chacun sont-elles traitées ?', 'N'),
+  (644, 15, 4, 'D27', 'Does anyone have ongoing tooth or back pain?', 'Quelqu''un a-t-il des douleurs persistantes aux dents ou au dos ?', 'N'),
+  (646, 15, 5, 'D28', 'Does a child often have tantrums?', 'Un enfant fait-il souvent des crises ?', 'N'),
+  (647, 15, 4, 'D29', 'Does anyone have repeated infections?', 'Quelqu''un a-t-il des infections à répétition ?', 'N'),
+  (648, 15, 4, 'D30', 'Does anyone have a sexually transmitted infection?', 'Quelqu''un a-t-il une infection transmise sexuellement ?', 'N'),
+  (649, 15, 3, 'D31', 'Does everyone have the hygiene supplies they need?', 'Chacun a-t-il les produits d''hygiène dont il a besoin ?', 'N'),
+  (650, 15, 4, 'D32', 'Does anyone have a severe allergy?', 'Quelqu''un a-t-il une allergie grave ?', 'N'),
+  (651, 15, 4, 'D33', 'Has anyone gone to an emergency room in the last 6 months?', 'Quelqu''un est-il allé à l''urgence depuis 6 mois ?', 'N'),
+  (652, 15, 4, 'D34', 'Has anyone been taken by ambulance in the last 6 months?', 'Quelqu''un a-t-il été transporté en ambulance depuis 6 mois ?', 'N'),
+  (654, 15, 4, 'D35', 'Has anyone stayed in hospital in the last 6 months?', 'Quelqu''un a-t-il été hospitalisé depuis 6 mois ?', 'N'),
+  (655, 15, 5, 'D36', 'Has a child been neglected?', 'Un enfant a-t-il été négligé ?', 'N'),
+  (656, 15, 2, 'D37', 'Has anyone been physically abused?', 'Quelqu''un a-t-il subi de la violence physique ?', 'N'),
+  (658, 15, 2, 'D38', 'Has anyone been sexually abused?', 'Quelqu''un a-t-il subi de la violence sexuelle ?', 'N'),
+  (659, 15, 2, 'D39', 'Does someone control what the family does or spends?', 'Quelqu''un contrôle-t-il ce que la famille fait ou dépense ?', 'N'),
+  (660, 15, 2, 'D40', 'Has anyone been hit by a partner?', 'Quelqu''un a-t-il été frappé par un partenaire ?', 'N'),
+  (661, 15, 4, 'D41', 'Has anyone been hurt in a traffic accident?', 'Quelqu''un a-t-il été blessé dans un accident de la route ?', 'N'),
+  (662, 15, 4, 'D42', 'Has anyone been hurt at work?', 'Quelqu''un a-t-il été blessé au travail ?', 'N'),
+  (663, 15, 5, 'D43', 'Has a child been hurt during sports or activities?', 'Un enfant a-t-il été blessé pendant un sport ou une activité ?', 'N'),
+  (664, 15, 4, 'D44', 'Has anyone been hurt in an accident at home?', 'Quelqu''un a-t-il été blessé dans un accident à la maison ?', 'N'),
+  (665, 15, 4, 'D45', 'Has anyone had a wound that needed stitches?', 'Quelqu''un a-t-il eu une plaie qui a demandé des points ?', 'N'),
+  (666, 15, 4, 'D46', 'Does anyone bruise often without knowing why?', 'Quelqu''un a-t-il souvent des bleus sans savoir pourquoi ?', 'N'),
+  (667, 15, 4, 'D47', 'Has everyone been free of falls and broken bones?', 'Chacun a-t-il été épargné par les chutes et les fractures ?', 'N'),
+  (668, 15, 4, 'D48', 'Has anyone had a brain injury?', 'Quelqu''un a-t-il eu une lésion cérébrale ?', 'N'),
+  (669, 15, 4, 'D49', 'Has anyone had a serious burn?', 'Quelqu''un a-t-il eu une brûlure grave ?', 'N'),
+  (670, 15, 1, 'D50', 'Is your home free of pests and chemicals that make you sick?', 'Votre logement est-il exempt de parasites et de produits qui rendent malade ?', 'N'),
+  (671, 15, 4, 'D51', 'Is there anything else about the family''s health we should know?', 'Y a-t-il autre chose à savoir sur la santé de la famille ?', 'N')
+ON CONFLICT (assessmentquestionid) DO NOTHING;
+INSERT INTO hifis_spdat_assessmentquestions_scores (assessmentquestionid, scorevalue, descriptione, descriptionf) VALUES
+  (11, 0, 'None', 'Aucun'),
+  (11, 1, 'Low', 'Faible'),
+  (11, 2, 'Moderate', 'Modéré'),
+  (11, 3, 'High', 'Élevé'),
+  (11, 4, 'Very high', 'Très élevé'),
+  (12, 0, 'None', 'Aucun'),
+  (12, 1, 'Low', 'Faible'),
+  (12, 2, 'Moderate', 'Modéré'),
+  (12, 3, 'High', 'Élevé'),
+  (12, 4, 'Very high', 'Très élevé'),
+  (13, 0, 'None', 'Aucun'),
+  (13, 1, 'Low', 'Faible'),
+  (13, 2, 'Moderate', 'Modéré'),
+  (13, 3, 'High', 'Élevé'),
+  (13, 4, 'Very high', 'Très élevé'),
+  (14, 0, 'None', 'Aucun'),
+  (14, 1, 'Low', 'Faible'),
+  (14, 2, 'Moderate', 'Modéré'),
+  (14, 3, 'High', 'Élevé'),
+  (14, 4, 'Very high', 'Très élevé'),
+  (21, 0, 'None', 'Aucun'),
+  (21, 1, 'Low', 'Faible'),
+  (21, 2, 'Moderate', 'Modéré'),
+  (21, 3, 'High', 'Élevé'),
+  (21, 4, 'Very high', 'Très élevé'),
+  (22, 0, 'None', 'Aucun'),
+  (22, 1, 'Low', 'Faible'),
+  (22, 2, 'Moderate', 'Modéré'),
+  (22, 3, 'High', 'Élevé'),
+  (22, 4, 'Very high', 'Très élevé'),
+  (23, 0, 'None', 'Aucun'),
+  (23, 1, 'Low', 'Faible'),
+  (23, 2, 'Moderate', 'Modéré'),
+  (23, 3, 'High', 'Élevé'),
+  (23, 4, 'Very high', 'Très élevé'),
+  (24, 0, 'None', 'Aucun'),
+  (24, 1, 'Low', 'Faible'),
+  (24, 2, 'Moderate', 'Modéré'),
+  (24, 3, 'High', 'Élevé'),
+  (24, 4, 'Very high', 'Très élevé'),
+  (25, 0, 'None', 'Aucun'),
+  (25, 1, 'Low', 'Faible'),
+  (25, 2, 'Moderate', 'Modéré'),
+  (25, 3, 'High', 'Élevé'),
+  (25, 4, 'Very high', 'Très élevé'),
+  (71, 0, 'None', 'Aucun'),
+  (71, 1, 'Low', 'Faible'),
+  (71, 2, 'Moderate', 'Modéré'),
+  (71, 3, 'High', 'Élevé'),
+  (71, 4, 'Very high', 'Très élevé'),
+  (72, 0, 'None', 'Aucun'),
+  (72, 1, 'Low', 'Faible'),
+  (72, 2, 'Moderate', 'Modéré'),
+  (72, 3, 'High', 'Élevé'),
+  (72, 4, 'Very high', 'Très élevé'),
+  (73, 0, 'None', 'Aucun'),
+  (73, 1, 'Low', 'Faible'),
+  (73, 2, 'Moderate', 'Modéré'),
+  (73, 3, 'High', 'Élevé'),
+  (73, 4, 'Very high', 'Très élevé'),
+  (74, 0, 'None', 'Aucun'),
+  (74, 1, 'Low', 'Faible'),
+  (74, 2, 'Moderate', 'Modéré'),
+  (74, 3, 'High', 'Élevé'),
+  (74, 4, 'Very high', 'Très élevé'),
+  (81, 0, 'None', 'Aucun'),
+  (81, 1, 'Low', 'Faible'),
+  (81, 2, 'Moderate', 'Modéré'),
+  (81, 3, 'High', 'Élevé'),
+  (81, 4, 'Very high', 'Très élevé'),
+  (82, 0, 'None', 'Aucun'),
+  (82, 1, 'Low', 'Faible'),
+  (82, 2, 'Moderate', 'Modéré'),
+  (82, 3, 'High', 'Élevé'),
+  (82, 4, 'Very high', 'Très élevé'),
+  (83, 0, 'None', 'Aucun'),
+  (83, 1, 'Low', 'Faible'),
+  (83, 2, 'Moderate', 'Modéré'),
+  (83, 3, 'High', 'Élevé'),
+  (83, 4, 'Very high', 'Très élevé'),
+  (84, 0, 'None', 'Aucun'),
+  (84, 1, 'Low', 'Faible'),
+  (84, 2, 'Moderate', 'Modéré'),
+  (84, 3, 'High', 'Élevé'),
+  (84, 4, 'Very high', 'Très élevé'),
+  (85, 0, 'None', 'Aucun'),
+  (85, 1, 'Low', 'Faible'),
+  (85, 2, 'Moderate', 'Modéré'),
+  (85, 3, 'High', 'Élevé'),
+  (85, 4, 'Very high', 'Très élevé'),
+  (91, 0, 'None', 'Aucun'),
+  (91, 1, 'Low', 'Faible'),
+  (91, 2, 'Moderate', 'Modéré'),
+  (91, 3, 'High', 'Élevé'),
+  (91, 4, 'Very high', 'Très élevé'),
+  (92, 0, 'None', 'Aucun'),
+  (92, 1, 'Low', 'Faible'),
+  (92, 2, 'Moderate', 'Modéré'),
+  (92, 3, 'High', 'Élevé'),
+  (92, 4, 'Very high', 'Très élevé'),
+  (93, 0, 'None', 'Aucun'),
+  (93, 1, 'Low', 'Faible'),
+  (93, 2, 'Moderate', 'Modéré'),
+  (93, 3, 'High', 'Élevé'),
+  (93, 4, 'Very high', 'Très élevé'),
+  (94, 0, 'None', 'Aucun'),
+  (94, 1, 'Low', 'Faible'),
+  (94, 2, 'Moderate', 'Modéré'),
+  (94, 3, 'High', 'Élevé'),
+  (94, 4, 'Very high', 'Très élevé'),
+  (515, 0, 'Not at all', 'Pas du tout'),
+  (515, 1, 'Somewhat', 'Un peu'),
+  (515, 2, 'A lot', 'Beaucoup'),
+  (516, 0, 'Not at all', 'Pas du tout'),
+  (516, 1, 'Somewhat', 'Un peu'),
+  (516, 2, 'A lot', 'Beaucoup'),
+  (517, 0, 'Never', 'Jamais'),
+  (517, 1, 'Sometimes', 'Parfois'),
+  (517, 2, 'Often', 'Souvent'),
+  (518, 0, 'Never', 'Jamais'),
+  (518, 1, 'Sometimes', 'Parfois'),
+  (518, 2, 'Often', 'Souvent'),
+  (519, 0, 'Never', 'Jamais'),
+  (519, 1, 'Sometimes', 'Parfois'),
+  (519, 2, 'Often', 'Souvent'),
+  (520, 0, 'Never', 'Jamais'),
+  (520, 1, 'Sometimes', 'Parfois'),
+  (520, 2, 'Often', 'Souvent'),
+  (450, 0, 'Never', 'Jamais'),
+  (450, 1, 'Sometimes', 'Parfois'),
+  (450, 2, 'Often', 'Souvent'),
+  (451, 0, 'Never', 'Jamais'),
+  (451, 1, 'Sometimes', 'Parfois'),
+  (451, 2, 'Often', 'Souvent'),
+  (452, 0, 'Never', 'Jamais'),
+  (452, 1, 'Sometimes', 'Parfois'),
+  (452, 2, 'Often', 'Souvent'),
+  (453, 0, 'Never', 'Jamais'),
+  (453, 1, 'Sometimes', 'Parfois'),
+  (453, 2, 'Often', 'Souvent'),
+  (454, 0, 'Never', 'Jamais'),
+  (454, 1, 'Sometimes', 'Parfois'),
+  (454, 2, 'Often', 'Souvent'),
+  (455, 0, 'Never', 'Jamais'),
+  (455, 1, 'Sometimes', 'Parfois'),
+  (455, 2, 'Often', 'Souvent'),
+  (618, 0, 'None', 'Aucune fois'),
+  (618, 1, 'Once', 'Une fois'),
+  (618, 2, 'More than once', 'Plus d''une fois'),
+  (619, 0, 'None', 'Aucune fois'),
+  (619, 1, 'Once', 'Une fois'),
+  (619, 2, 'More than once', 'Plus d''une fois'),
+  (620, 0, 'None', 'Aucune fois'),
+  (620, 1, 'Once', 'Une fois'),
+  (620, 2, 'More than once', 'Plus d''une fois'),
+  (621, 0, 'None', 'Aucune fois'),
+  (621, 1, 'Once', 'Une fois'),
+  (621, 2, 'More than once', 'Plus d''une fois'),
+  (622, 0, 'None', 'Aucune fois'),
+  (622, 1, 'Once', 'Une fois'),
+  (622, 2, 'More than once', 'Plus d''une fois'),
+  (623, 0, 'None', 'Aucune fois'),
+  (623, 1, 'Once', 'Une fois'),
+  (623, 2, 'More than once', 'Plus d''une fois')
+ON CONFLICT (assessmentquestionid, scorevalue) DO NOTHING;
+-- VAT type 1 scores with VATCalculation_VAT: each answer's ScoreValue under its question's Component "1"-"10" (SS, BN, IMR,
+-- MR, OO, MH, SU, C, SB, H of the scoring summary), total = their sum. One question per component (a second one would
+-- overwrite its section's score), rated 0-4; its AssessmentQuestionID and category (1-10, seeded above) are the component's number.
+INSERT INTO hifis_vat_assessmentquestions (assessmentquestionid, intaketypeid, categorytypeid, component, questione, questionf, observeyn) VALUES
+  (1, 1, 1, '1', 'How much help does the person need to stay safe and get by day to day?', 'Quelle aide faut-il à la personne pour rester en sécurité et se débrouiller au quotidien ?', 'N'),
+  (2, 1, 2, '2', 'How much help does the person need to get food, clothing and hygiene?', 'Quelle aide faut-il à la personne pour se procurer nourriture, vêtements et hygiène ?', 'N'),
+  (3, 1, 3, '3', 'How many signs of serious health risk does the person show?', 'Combien de signes de risque grave pour la santé la personne montre-t-elle ?', 'N'),
+  (4, 1, 4, '4', 'How much care do the person''s medical conditions need?', 'Quels soins les problèmes médicaux de la personne demandent-ils ?', 'N'),
+  (5, 1, 5, '5', 'How much trouble does the person have keeping track of time, place and plans?', 'Quelle difficulté la personne a-t-elle à se situer dans le temps, les lieux et ses projets ?', 'N'),
+  (6, 1, 6, '6', 'How much do mental health concerns affect the person?', 'À quel point des problèmes de santé mentale touchent-ils la personne ?', 'N'),
+  (7, 1, 7, '7', 'How much does substance use affect the person?', 'À quel point la consommation de substances touche-t-elle la personne ?', 'N'),
+  (8, 1, 8, '8', 'How much trouble does the person have making their needs understood?', 'Quelle difficulté la personne a-t-elle à faire comprendre ses besoins ?', 'N'),
+  (9, 1, 9, '9', 'How much do the person''s behaviours cause problems with others?', 'À quel point les comportements de la personne causent-ils des problèmes avec les autres ?', 'N'),
+  (10, 1, 10, '10', 'How long and how often has the person been homeless?', 'Depuis combien de temps et combien de fois la personne a-t-elle été sans logement ?', 'N')
+ON CONFLICT (assessmentquestionid) DO NOTHING;
+INSERT INTO hifis_vat_assessmentquestions_scores (assessmentquestionid, scorevalue, descriptione, descriptionf) VALUES
+  (1, 0, 'No concern', 'Aucune inquiétude'),
+  (1, 1, 'Low', 'Faible'),
+  (1, 2, 'Moderate', 'Modéré'),
+  (1, 3, 'High', 'Élevé'),
+  (1, 4, 'Very high', 'Très élevé'),
+  (2, 0, 'No concern', 'Aucune inquiétude'),
+  (2, 1, 'Low', 'Faible'),
+  (2, 2, 'Moderate', 'Modéré'),
+  (2, 3, 'High', 'Élevé'),
+  (2, 4, 'Very high', 'Très élevé'),
+  (3, 0, 'No concern', 'Aucune inquiétude'),
+  (3, 1, 'Low', 'Faible'),
+  (3, 2, 'Moderate', 'Modéré'),
+  (3, 3, 'High', 'Élevé'),
+  (3, 4, 'Very high', 'Très élevé'),
+  (4, 0, 'No concern', 'Aucune inquiétude'),
+  (4, 1, 'Low', 'Faible'),
+  (4, 2, 'Moderate', 'Modéré'),
+  (4, 3, 'High', 'Élevé'),
+  (4, 4, 'Very high', 'Très élevé'),
+  (5, 0, 'No concern', 'Aucune inquiétude'),
+  (5, 1, 'Low', 'Faible'),
+  (5, 2, 'Moderate', 'Modéré'),
+  (5, 3, 'High', 'Élevé'),
+  (5, 4, 'Very high', 'Très élevé'),
+  (6, 0, 'No concern', 'Aucune inquiétude'),
+  (6, 1, 'Low', 'Faible'),
+  (6, 2, 'Moderate', 'Modéré'),
+  (6, 3, 'High', 'Élevé'),
+  (6, 4, 'Very high', 'Très élevé'),
+  (7, 0, 'No concern', 'Aucune inquiétude'),
+  (7, 1, 'Low', 'Faible'),
+  (7, 2, 'Moderate', 'Modéré'),
+  (7, 3, 'High', 'Élevé'),
+  (7, 4, 'Very high', 'Très élevé'),
+  (8, 0, 'No concern', 'Aucune inquiétude'),
+  (8, 1, 'Low', 'Faible'),
+  (8, 2, 'Moderate', 'Modéré'),
+  (8, 3, 'High', 'Élevé'),
+  (8, 4, 'Very high', 'Très élevé'),
+  (9, 0, 'No concern', 'Aucune inquiétude'),
+  (9, 1, 'Low', 'Faible'),
+  (9, 2, 'Moderate', 'Modéré'),
+  (9, 3, 'High', 'Élevé'),
+  (9, 4, 'Very high', 'Très élevé'),
+  (10, 0, 'No concern', 'Aucune inquiétude'),
+  (10, 1, 'Low', 'Faible'),
+  (10, 2, 'Moderate', 'Modéré'),
+  (10, 3, 'High', 'Élevé'),
+  (10, 4, 'Very high', 'Très élevé')
+ON CONFLICT (assessmentquestionid, scorevalue) DO NOTHING;
 
 -- Move every identity sequence past the IDs given above.
 DO $$

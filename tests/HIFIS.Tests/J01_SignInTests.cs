@@ -26,8 +26,8 @@ namespace HIFIS.Tests
 
             Assert.Null(auth.ErrorCodes);
             Assert.NotEmpty(auth.AuthenticationToken);
-            Assert.Equal("admin", auth.userName);
-            Assert.Equal("admin", auth.userCache);
+            Assert.Equal("Admin", auth.userName);
+            Assert.Equal("Admin", auth.userCache);
             Assert.Equal(1, auth.CurrentOrgID);
             Assert.True(auth.UserRights.Count > 700 && auth.UserRights.All(r => r.AllowedYN));
             Assert.Contains(auth.UserRights, r => r.RightID == 818);
@@ -89,15 +89,15 @@ namespace HIFIS.Tests
         public void RolesAreKept()
         {
             service.CreateRole("J1 Supervisors");
-            service.AddUsersToRoles(new[] { "admin" }, new[] { "J1 Supervisors" });
+            service.AddUsersToRoles(new[] { "Admin" }, new[] { "J1 Supervisors" });
 
             Assert.True(service.RoleExists("J1 Supervisors"));
-            Assert.Contains("J1 Supervisors", service.GetRolesForUser("admin"));
-            Assert.True(service.IsUserInRole("admin", "J1 Supervisors"));
-            Assert.Equal(new[] { "admin" }, service.GetUsersInRole("J1 Supervisors"));
+            Assert.Contains("J1 Supervisors", service.GetRolesForUser("Admin"));
+            Assert.True(service.IsUserInRole("Admin", "J1 Supervisors"));
+            Assert.Equal(new[] { "Admin" }, service.GetUsersInRole("J1 Supervisors"));
 
-            service.RemoveUsersFromRoles(new[] { "admin" }, new[] { "J1 Supervisors" });
-            Assert.False(service.IsUserInRole("admin", "J1 Supervisors"));
+            service.RemoveUsersFromRoles(new[] { "Admin" }, new[] { "J1 Supervisors" });
+            Assert.False(service.IsUserInRole("Admin", "J1 Supervisors"));
         }
 
         /// <summary>A membership user made through the service, with the profile in organization 1 that UsersService keeps.</summary>

@@ -28,7 +28,7 @@ namespace HIFIS.Tests
             Service.GenerateExportData(auth);
             Assert.Equal(ExportDataStatus.Ready, Service.IsGeneratedDataValid(auth));
             Assert.Equal(ExportStatus.STOPPED, Service.GetExportProgress(auth).Status);
-            Assert.Contains(Service.GetExportHistory(null), e => e.ExportType == DataExportTypes.CURRENT_SNAPSHOT && e.Success && e.User == "admin");
+            Assert.Contains(Service.GetExportHistory(null), e => e.ExportType == DataExportTypes.CURRENT_SNAPSHOT && e.Success && e.User == "Admin");
 
             // the generated tables, de-identified: the client's hashed ID, birth date cut to the first of the month
             DataExportTableViewData clients = Service.GetClientsTableViewData(0, 1000, auth);

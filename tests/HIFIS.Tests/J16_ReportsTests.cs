@@ -25,8 +25,7 @@ namespace HIFIS.Tests
         public void UploadedReportIsListedBuiltAndRemoved()
         {
             Authentication auth = TestSession.SignIn();
-            int[] categories = new[] { "Stays", "Clients", "Services" }
-                .Select(name => TestLookups.Add(new HIFIS_ReportCategoriesTypes { NameE = name, NameF = name }).ID).ToArray();
+            int[] categories = { 1, 2, 3 };  // seeded report categories: Stays, Clients, Services
             byte[] body = Encoding.ASCII.GetBytes("J16 report body");
             WCFValidationResult uploaded = Service.Upload(new Report
             {

@@ -23,13 +23,13 @@ namespace HIFIS.Tests
         public void ExportsListWhatTheServicesKept()
         {
             Authentication auth = TestSession.SignIn();
-            short reason = TestLookups.Add(new HIFIS_ReasonForServiceTypes { NameE = "Shelter", NameF = "Refuge" }).ID;
+            short reason = 1;  // seeded: Needs Shelter
             int clientID = TestClients.Create(auth, "Exa", "Excelsheet");
             int otherID = TestClients.Create(auth, "Oscar", "Excelsheet");
             var filter = new ExcelFilter { ClientID = clientID, DateStart = DateTime.Today.AddDays(-7), DateEnd = DateTime.Today.AddDays(7) };
 
             // calls and visits
-            short call = TestLookups.Add(new HIFIS_ContactEventTypes { NameE = "Phone call", NameF = "Appel" }).ID;
+            short call = 1;  // seeded: Phone Call
             foreach (string subject in new[] { "Intake call", "Visit" })
                 Ok(new CallsVisitsLogService().Insert(new CallsVisitsLog { ClientID = clientID, ContactEventTypeID = call, OrganizationID = auth.CurrentOrgID,
                     EventDateTime = DateTime.Now.AddHours(-2), OtherPartyName = "Worker", Subject = subject, NatureOfContactTypeID = 1,
@@ -37,7 +37,7 @@ namespace HIFIS.Tests
             Assert.Equal(new[] { "Intake call", "Visit" }, Service.GetCallsVisitsLogs(filter, auth).Select(c => c.Subject).OrderBy(s => s));
 
             // a case
-            short goal = TestLookups.Add(new HIFIS_DesiredOutcomeTypes { NameE = "Housed", NameF = "Logé" }).ID;
+            short goal = 1;  // seeded: Find Housing
             Ok(Internal<ICaseManagementService>("CaseManagementService").InsertCase(new Case { OrganizationID = auth.CurrentOrgID, DateStart = DateTime.Today.AddDays(-1),
                 PrimaryClientID = clientID, CaseStateTypeID = 1, DesiredOutcomeTypeID = goal, CaseWorkerID = 2 }, auth));
             Assert.Equal(goal, Assert.Single(Service.GetCaseManagementCases(filter, auth)).DesiredOutcomeTypeID);
@@ -81,7 +81,11 @@ namespace HIFIS.Tests
                 DateStart = DateTime.Today.AddDays(1), ReasonForServiceTypeID = reason, IsReservation = true }, auth));
             Stay reserved = Assert.Single(Service.GetReservationData(filter, auth), r => r.PrimaryClientID == otherID);
             Assert.Equal("J17 Bed 2", reserved.BedName);
-            Assert.Equal("Shelter", reserved.ReasonForServiceName);
+            Assert.Equal("Needs Shelter", reserved.ReasonForServiceName);
+            // the shelter's statistics, in the geo region of its address
+            AdmissionsStatistics shelter = Assert.Single(Service.GetStayStatisticalData(filter, auth), s => s.OrganizationID == auth.CurrentOrgID);
+            Assert.Equal((short?)1, shelter.GeoRegionID);
+            Assert.True(shelter.TotalBedsCount >= 2 && shelter.ReservedBeds == 0);
 
             // the housing history with its stays, and the client list of the cluster
             Assert.Contains(Service.GetHousingHistoryData(filter, true, auth), h => h.StayID == stay.StayID);

@@ -11,26 +11,10 @@ namespace HIFIS.Tests
     /// <summary>J20: client housing history: insert, edit, delete, active and historical housing, chronicity (ClientService).</summary>
     public class J20_HousingHistoryTests
     {
-        private const int HouseTypesTable = 11;
         private readonly Authentication auth = TestSession.SignIn();
 
         /// <summary>A new service object for every call, as the host makes one per call.</summary>
         private static ClientService Service => new ClientService();
-
-        /// <summary>A house type added through the lookup tables and put in a category of the seed's Reaching Home continuum
-        /// (no service puts house types in that continuum's categories).</summary>
-        private short HouseType(string name, short reachingHomeSequence)
-        {
-            new GenericTableLookupService().InsertLookupTableValue(HouseTypesTable, new GenericTableLookUp { NameE = name, NameF = name }, true, auth);
-            short id = new GenericTableLookupService().GetLookupTable(HouseTypesTable, true, auth).Lookups.Single(l => l.NameE == name).ID;
-            int categoryID = new ContinuumService().GetReachingHomeContinuum(auth).Categories.Single(c => c.Sequence == reachingHomeSequence).ContinuumCategoryID;
-            using (var context = new HIFISEntities())
-            {
-                context.HIFIS_ContinuumCategoryHouseTypes.Add(new HIFIS_ContinuumCategoryHouseTypes { ContinuumCategoryID = categoryID, HouseTypeID = id });
-                context.SaveChanges();
-            }
-            return id;
-        }
 
         private static ClientHousingHistory History(int clientID, short houseTypeID, DateTime start, DateTime? end, string street)
         {
@@ -49,8 +33,7 @@ namespace HIFIS.Tests
         public void HousingHistoryIsInsertedListedEditedAndDeleted()
         {
             int clientID = (int)Service.InsertVitals(J18_ClientVitalsTests.NewClient("Hugo", "Housman"), auth).ObjectID;
-            short street = HouseType("J20 Street", 1);
-            short apartment = HouseType("J20 Apartment", 3);
+            short street = 1, apartment = 5;  // seeded house types of the Reaching Home continuum: Unsheltered (homeless), Apartment (housed)
 
             WCFValidationResult past = Service.InsertHousingHistory(History(clientID, street, DateTime.Today.AddDays(-400), DateTime.Today.AddDays(-30), "Under the bridge"), auth);
             Assert.True(past.Success, string.Join("; ", past.ValidationMessages));

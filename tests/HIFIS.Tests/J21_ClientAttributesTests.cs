@@ -68,13 +68,7 @@ namespace HIFIS.Tests
         public void AppearanceFeaturesVehiclesAndCountry()
         {
             int clientID = NewClient("Vera", "Vehicle");
-            short featureType;
-            using (var context = new HIFISEntities())
-            {
-                var type = context.HIFIS_DistinguishingFeatureTypes.Add(new HIFIS_DistinguishingFeatureTypes { NameE = "J21 Tattoo", NameF = "J21 Tatouage" });
-                context.SaveChanges();
-                featureType = type.ID;
-            }
+            short featureType = 1;  // seeded: Tattoo
 
             Assert.True(Service.UpdateAppearance(new ClientAppearance { ClientID = clientID, ClientHeight = 170, ClientWeight = 65 }, auth).Success);
             Assert.Equal((short?)170, Service.GetAppearance(clientID, auth).ClientHeight);
@@ -82,7 +76,7 @@ namespace HIFIS.Tests
             WCFValidationResult feature = Service.AddDistinguishingFeature(new ClientDistinguishingFeature { ClientID = clientID, DistinguishingFeatureTypeID = featureType, Description = "Rose on left arm" }, auth);
             Assert.True(feature.Success, string.Join("; ", feature.ValidationMessages));
             ClientDistinguishingFeature saved = Service.GetListDistinguishingFeature(clientID, auth).Single();
-            Assert.Equal("J21 Tattoo", saved.DistinguishingFeatureDescription);
+            Assert.Equal("Tattoo", saved.DistinguishingFeatureDescription);
             Assert.True(Service.RemoveDistinguishingFeature(saved.ClientDistinguishingFeatureID, auth).Success);
             Assert.Empty(Service.GetListDistinguishingFeature(clientID, auth));
 

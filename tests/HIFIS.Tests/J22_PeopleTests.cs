@@ -55,9 +55,7 @@ namespace HIFIS.Tests
             Assert.True(service.RemoveAddress(listed.PeopleAddressID, auth).Success);
             Assert.Empty(service.GetListAddress(personID, auth));
 
-            short english = TestLookups.Add(new HIFIS_LanguageTypes { NameE = "English", NameF = "Anglais" }).ID;
-            short french = TestLookups.Add(new HIFIS_LanguageTypes { NameE = "French", NameF = "Français" }).ID;
-            short spoken = TestLookups.Add(new HIFIS_LanguageUsageTypes { NameE = "Spoken", NameF = "Parlé" }).ID;
+            short english = 1, french = 2, spoken = 1;  // seeded languages and usage
             WCFValidationResult first = service.InsertLanguage(new PeopleLanguage { PersonID = personID, LanguageID = english, LanguageUsageTypeID = spoken, IsLanguageOfService = true }, auth);
             Assert.True(first.Success, string.Join(" | ", first.ValidationMessages));
             Assert.True(service.InsertLanguage(new PeopleLanguage { PersonID = personID, LanguageID = french, LanguageUsageTypeID = spoken }, auth).Success);

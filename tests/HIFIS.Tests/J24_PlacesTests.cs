@@ -23,7 +23,7 @@ namespace HIFIS.Tests
             int pharmacistID = Convert.ToInt32(new PeopleService().InsertVitals(new PeopleVitals { FirstName = "Pat", LastName = "J24pharmacist",
                 GenderTypeID = 1, ActiveYN = "Y", RolesID = new List<short> { 7 } }, auth).ObjectID);
 
-            short health = TestLookups.Add(new HIFIS_ReferrerCategTypes { NameE = "Health", NameF = "Santé" }).ID;
+            short health = 1;  // seeded referrer category: Health
 
             WCFValidationResult inserted = service.InsertPlace(new Place { Name = "J24 Pharmacy", PlaceTypeID = 3, ActiveYN = "Y", ReferrerCategTypeID = health, ReferableFromYN = "Y",
                 ReferableToYN = "N", Comments = "Open late", Services = new List<short> { 2, 5 }, ContactPersonIDs = new List<int> { pharmacistID },

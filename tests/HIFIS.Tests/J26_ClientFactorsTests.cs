@@ -18,9 +18,7 @@ namespace HIFIS.Tests
         {
             Authentication auth = TestSession.SignIn();
             int clientID = TestClients.Create(auth, "Factors");
-            short jobLoss = TestLookups.Add(new HIFIS_ContributingFactorTypes { NameE = "Job loss", NameF = "Perte d'emploi" }).ID;
-            short aggression = TestLookups.Add(new HIFIS_BehaviouralFactorTypes { NameE = "Aggression", NameF = "Agressivité" }).ID;
-            short fire = TestLookups.Add(new HIFIS_WatchConcernTypes { NameE = "Fire setting", NameF = "Allumer des feux" }).ID;
+            short jobLoss = 1, aggression = 1, fire = 1;  // seeded: Job Loss, Aggression, Fire Setting
 
             WCFValidationResult contributing = service.UpdateFactor(new ClientFactors { ClientID = clientID, FactorTypeID = jobLoss, isContributingFactor = true,
                 DateStart = new DateTime(2024, 2, 1), Comments = "Plant closed" }, auth);
@@ -28,7 +26,7 @@ namespace HIFIS.Tests
             Assert.True(service.UpdateFactor(new ClientFactors { ClientID = clientID, FactorTypeID = aggression, DateStart = new DateTime(2024, 3, 1) }, auth).Success);
 
             ClientFactors factor = Assert.Single(service.ClientContributingFactorList(clientID, auth));
-            Assert.Equal("Job loss", factor.FactorName);
+            Assert.Equal("Job Loss", factor.FactorName);
             Assert.True(factor.Deletable);
             Assert.Equal("Aggression", Assert.Single(service.ClientBehaviouralFactorList(clientID, auth)).FactorName);
 
@@ -43,7 +41,7 @@ namespace HIFIS.Tests
             Assert.True(service.UpdateConcern(new ClientWatchConcerns { ClientID = clientID, WatchConcernTypeID = fire, DateStart = new DateTime(2024, 1, 5),
                 Comments = "Lighter found" }, auth).Success);
             ClientWatchConcerns concern = Assert.Single(service.ClientWatchConcernList(clientID, auth));
-            Assert.Equal("Fire setting", concern.WatchConcernName);
+            Assert.Equal("Fire Setting", concern.WatchConcernName);
             concern = service.SelectConcern(clientID, concern.ClientWatchConcernID, auth);
             concern.Comments = "Second lighter";
             Assert.True(service.UpdateConcern(concern, auth).Success);
@@ -57,13 +55,13 @@ namespace HIFIS.Tests
         {
             Authentication auth = TestSession.SignIn();
             int clientID = TestClients.Create(auth, "Risks");
-            short imminent = TestLookups.Add(new HIFIS_AtRiskstatusTypes { NameE = "Imminent risk", NameF = "Risque imminent" }).ID;
+            short imminent = 1;  // seeded: Imminent Risk
 
             WCFValidationResult risk = service.UpdateRisk(new ClientRisks { ClientID = clientID, AtRiskStatusTypeID = imminent, CaseWorkerID = 2,
                 DateOfChange = new DateTime(2024, 4, 2) }, auth);
             Assert.True(risk.Success, string.Join(" | ", risk.ValidationMessages));
             ClientRisks listed = Assert.Single(service.ClientRisksList(clientID, auth));
-            Assert.Equal("Imminent risk", listed.RiskName);
+            Assert.Equal("Imminent Risk", listed.RiskName);
             Assert.Equal("Administrator, HIFIS", listed.CaseWorkerName);
             ClientRisks selected = service.SelectRisk(clientID, listed.RiskOfHomelessnessID, auth);
             selected.DateOfChange = new DateTime(2024, 4, 9);

@@ -22,8 +22,7 @@ namespace HIFIS.Tests
             var places = (IPlaceService)Activator.CreateInstance(Type.GetType("HIFIS.DOMAIN.BusinessServices.PlaceService, HIFIS.DOMAIN", true), true);
             int schoolID = Convert.ToInt32(places.InsertPlace(new Place { Name = "J28 High School", PlaceTypeID = 1, ActiveYN = "Y",
                 Address = new Address { AddressLn1 = "1 J28 Road", CountryID = 2, MetaDataSearch = "1 j28 road" } }, auth).ObjectID);
-            short highSchool = TestLookups.Add(new HIFIS_EducationLevelTypes { NameE = "High school", NameF = "École secondaire" }).ID;
-            short college = TestLookups.Add(new HIFIS_EducationLevelTypes { NameE = "College", NameF = "Collège" }).ID;
+            short highSchool = 2, college = 3;  // seeded education levels
             Assert.Contains(service.GetListDropdownSchool(auth), i => Convert.ToInt32(i.Value) == schoolID && i.Label == "J28 High School");
 
             WCFValidationResult inserted = service.Insert(new ClientEducationLevel { ClientID = clientID, PlaceID = schoolID, EducationLevelTypeID = highSchool,
@@ -33,7 +32,7 @@ namespace HIFIS.Tests
                 DateStart = new DateTime(1999, 9, 1) }, auth).Success);
 
             var levels = service.GetList(clientID, auth).OrderBy(l => l.DateStart).ToList();
-            Assert.Equal(new[] { "High school", "College" }, levels.Select(l => l.EducationLevelTypeName));
+            Assert.Equal(new[] { "High School", "College" }, levels.Select(l => l.EducationLevelTypeName));
             Assert.All(levels, l => Assert.Equal("J28 High School", l.SchoolName));
             Assert.Equal(new[] { true, false }, levels.Select(l => l.CompletedYN));
 

@@ -21,7 +21,7 @@ namespace HIFIS.Tests
         {
             Authentication auth = TestSession.SignIn();
             int clientID = TestClients.Create(auth, "Health");
-            short diabetes = TestLookups.Add(new HIFIS_HealthIssueTypes { NameE = "Diabetes", NameF = "Diabète" }).ID;
+            short diabetes = 1;  // seeded health issue
 
             WCFValidationResult issue = service.InsertHealth(new HealthIssue { ClientID = clientID, HealthIssueTypeID = diabetes, DateFrom = new DateTime(2020, 1, 1),
                 Symptoms = "Thirst", DiagnosedYN = true, EditableYN = true, ShareYN = true }, auth);

@@ -17,11 +17,10 @@ namespace HIFIS.Tests
         {
             Authentication auth = TestSession.SignIn();
             int clientID = TestClients.Create(auth, "IndianStatus");
-            short band = TestLookups.Add(new HIFIS_BandNameTypes { ProvinceID = 9, NameE = "J31 First Nation", NameF = "Première Nation J31", ActiveYN = "Y" }).BandTypeID;
-            short reserve = TestLookups.Add(new HIFIS_HomeReserveTypes { ProvinceID = 9, NameE = "J31 Reserve", NameF = "Réserve J31" }).HomeReserveTypeID;
-            short status = TestLookups.Add(new HIFIS_AboriginalIndicatorTypes { NameE = "First Nations (status)", NameF = "Premières Nations (statut)" }).ID;
-            Assert.Contains(service.GetBandTypes(9, auth), b => b.BandTypeID == band && b.BandTypeName == "J31 First Nation");
-            Assert.Contains(service.GetHomeReserveTypes(9, auth), r => r.HomeReserveTypeID == reserve && r.HomeReserveName == "J31 Reserve");
+            short band = 1, reserve = 1, status = 3;  // seeded: an Ontario band and reserve, First Nations (on reserve)
+            Assert.Contains(service.GetBandTypes(9, auth), b => b.BandTypeID == band && b.BandTypeName == "Six Nations of the Grand River");
+            Assert.Contains(service.GetHomeReserveTypes(9, auth), r => r.HomeReserveTypeID == reserve && r.HomeReserveName == "Six Nations Reserve No. 40");
+            Assert.DoesNotContain(service.GetBandTypes(9, auth), b => b.BandTypeName == "Peguis First Nation");
             Assert.Contains(service.GetListDropdownAboriginalStatusTypes(auth), i => (short)i.Value == status);
 
             Assert.True(service.UpdateClient(clientID, status, auth).Success);

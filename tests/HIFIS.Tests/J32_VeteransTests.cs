@@ -19,9 +19,7 @@ namespace HIFIS.Tests
         {
             Authentication auth = TestSession.SignIn();
             int clientID = TestClients.Create(auth, "Veteran");
-            short korea = TestLookups.Add(new HIFIS_ArmedConflictsTypes { NameE = "Korea", NameF = "Corée" }).ID;
-            short army = TestLookups.Add(new HIFIS_ArmedForcesElementTypes { NameE = "Army", NameF = "Armée" }).ID;
-            short honourable = TestLookups.Add(new HIFIS_ReasonForDischargeVeteransTypes { NameE = "Honourable", NameF = "Honorable" }).ID;
+            short korea = 1, army = 1, honourable = 1;  // seeded conflict, element and reason for discharge
 
             Assert.True(service.UpdateClient(clientID, 1, auth).Success);
             Assert.Equal((short)1, service.GetVeteranState(clientID, auth));

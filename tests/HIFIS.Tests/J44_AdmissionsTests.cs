@@ -16,7 +16,7 @@ namespace HIFIS.Tests
         // a new service object per call, as the host makes one per call
         private static AdmissionsService service => new AdmissionsService();
         private static OrganizationService organizations => new OrganizationService();
-        private static readonly short NeedsShelter = TestLookups.Add(new HIFIS_ReasonForServiceTypes { NameE = "Needs shelter", NameF = "Besoin d'un refuge" }).ID;
+        private const short NeedsShelter = 1;  // seeded reason for service
         /// <summary>A shelter of its own with one room of three beds (OrganizationService); the caller signed in at it.</summary>
         private static Authentication SignInAtShelter(string name, out int roomID, out int[] bedIDs)
         {
@@ -25,7 +25,8 @@ namespace HIFIS.Tests
             {
                 Name = name, ClusterID = 1, JoinCluster = true, Active = "Y", AllowConcurrentStays = "N", ServiceProviderTypeID = 40,
                 CanSeeMale = true, CanSeeFemale = true, CanSeeYouth = true, CanSeeChildren = true, ChildhoodAge = 15, YouthAge = 24, SeniorAge = 65,
-                FamilyHeadAgeMin = 16, GendersServed = new List<short> { 1, 2 }, OrgAttributes = new List<short>(), ServicesOffered = new List<short>()
+                FamilyHeadAgeMin = 16, GendersServed = new List<short> { 1, 2 }, OrgAttributes = new List<short>(), ServicesOffered = new List<short>(),
+                AddressDetails = new Address { AddressLn1 = "1 Shelter Road", CountryID = 1, ProvinceID = 9, CityID = 10, MetaDataSearch = "1 shelter road", GeoRegionIDs = new List<short>() }
             }, auth);
             Assert.True(org.Success, string.Join("; ", org.ValidationMessages));
             int orgID = (int)org.ObjectID;
@@ -67,7 +68,7 @@ namespace HIFIS.Tests
             // the stays, in the table and graphical views and the client's stays; the beds taken; the beds published
             List<Stay> table = service.GetBookedInListForTable(auth);
             Assert.Equal(new[] { "Ann Bed 1", "Bob Bed 2" }, table.Select(s => s.PrimaryClientInfo.FirstName + " " + s.BedName).OrderBy(s => s).ToArray());
-            Assert.All(table, s => Assert.Equal("Needs shelter", s.ReasonForServiceName));
+            Assert.All(table, s => Assert.Equal("Needs Shelter", s.ReasonForServiceName));
             Assert.Equal(new[] { beds[0], beds[1] }, service.GetBookedInListForGraphicalView(auth).Select(s => s.BedID.Value).ToArray());
             Stay annStay = service.GetStay((int)Assert.Single(service.GetClientAdmissions(ann, false, auth)).StayID, false, auth);
             Assert.Equal(ann, annStay.PrimaryClientID);

@@ -20,10 +20,7 @@ namespace HIFIS.Tests
         [Fact]
         public void ServiceWithGoodsIsInsertedReadUpdatedAndListed()
         {
-            short reason = TestLookups.Add(new HIFIS_ReasonForGoodsActivityTypes { NameE = "Need", NameF = "Besoin" }).ID;
-            short blanket = TestLookups.Add(new HIFIS_GoodsTypes { NameE = "Blanket", NameF = "Couverture" }).ID;
-            short socks = TestLookups.Add(new HIFIS_GoodsTypes { NameE = "Socks", NameF = "Chaussettes" }).ID;
-            short each = TestLookups.Add(new HIFIS_UnitOfMeasureTypes { NameE = "Each", NameF = "Chacun" }).ID;
+            short reason = 1, blanket = 1, socks = 2, each = 1;  // seeded: Need, Blanket, Socks, Each
             int clientID = TestClients.Create(auth, "Gus", "J46Goods");
 
             WCFValidationResult inserted = service.Insert(clientID, new GoodsAndServices
@@ -74,9 +71,7 @@ namespace HIFIS.Tests
         [Fact]
         public void GoodsItemsAreKeptAndGivenExpress()
         {
-            short reason = TestLookups.Add(new HIFIS_ReasonForGoodsActivityTypes { NameE = "Express", NameF = "Express" }).ID;
-            short coat = TestLookups.Add(new HIFIS_GoodsTypes { NameE = "Coat", NameF = "Manteau" }).ID;
-            short each = TestLookups.Add(new HIFIS_UnitOfMeasureTypes { NameE = "Piece", NameF = "Pièce" }).ID;
+            short reason = 2, coat = 3, each = 1;  // seeded: Emergency, Coat, Each
             int first = TestClients.Create(auth, "Gail", "J46Express");
             int second = TestClients.Create(auth, "Gene", "J46Express");
 

@@ -25,9 +25,7 @@ namespace HIFIS.Tests
         [Fact]
         public void ActivitiesOfAVisitAreInsertedReadUpdatedAndDeleted()
         {
-            short reason = TestLookups.Add(new HIFIS_ReasonForGoodsActivityTypes { NameE = "Support", NameF = "Soutien" }).ID;
-            short counselling = TestLookups.Add(new HIFIS_ActivitiesTypes { NameE = "Counselling", NameF = "Counseling" }).ID;
-            short laundry = TestLookups.Add(new HIFIS_ActivitiesTypes { NameE = "Laundry", NameF = "Lessive" }).ID;
+            short reason = 3, counselling = 1, laundry = 2;  // seeded: Support, Counselling, Laundry
             int clientID = TestClients.Create(auth, "Ada", "J47Activities");
             var goods = Service<IGoodsAndServices_Service>("GoodsAndServices_Service");
             long serviceID = (long)goods.Insert(clientID, new GoodsAndServices
@@ -66,8 +64,7 @@ namespace HIFIS.Tests
         [Fact]
         public void ActivityItemsAreKeptAndGivenExpress()
         {
-            short reason = TestLookups.Add(new HIFIS_ReasonForGoodsActivityTypes { NameE = "Drop-in", NameF = "Halte" }).ID;
-            short shower = TestLookups.Add(new HIFIS_ActivitiesTypes { NameE = "Shower", NameF = "Douche" }).ID;
+            short reason = 1, shower = 3;  // seeded: Need, Shower
             int first = TestClients.Create(auth, "Abe", "J47Express");
             int second = TestClients.Create(auth, "Amy", "J47Express");
 

@@ -56,7 +56,7 @@ namespace HIFIS.Tests
         [Fact]
         public void TransactionWithItemsIsKeptAndTheLastVisitCopied()
         {
-            short reason = TestLookups.Add(new HIFIS_ReasonForServiceTypes { NameE = "Food", NameF = "Nourriture" }).ID;
+            short reason = 3;  // seeded reason for service: Food
             int rice = InsertItemDetails("Rice", "J48-RICE", 2m);
             int beans = InsertItemDetails("Beans", null, 1.5m);
             int clientID = TestClients.Create(auth, "Fay", "Fairbanks");

@@ -18,7 +18,7 @@ namespace HIFIS.Tests
         [Fact]
         public void ActivityWithOrganizersClientsContactsAndAttendanceIsKept()
         {
-            short workshop = TestLookups.Add(new HIFIS_GroupActivitiesTypes { NameE = "Workshop", NameF = "Atelier" }).ID;
+            short workshop = 1;  // seeded group activity
             int man = TestClients.Create(auth, "Gil", "Groupwork", genderTypeID: 1, age: 40);
             int girl = TestClients.Create(auth, "Gwen", "Groupwork", genderTypeID: 2, age: 17);
             int contact = Convert.ToInt32(new PeopleService().InsertVitals(new PeopleVitals { FirstName = "Cora", LastName = "Contact",
@@ -77,7 +77,7 @@ namespace HIFIS.Tests
         [Fact]
         public void ActivityIsUpdatedCountedReplicatedAndRemoved()
         {
-            short outing = TestLookups.Add(new HIFIS_GroupActivitiesTypes { NameE = "Outing", NameF = "Sortie" }).ID;
+            short outing = 2;  // seeded group activity
             int client = TestClients.Create(auth, "Otto", "Outing");
             int activityID = (int)service.InsertGroupActivity(new GroupActivity
             {

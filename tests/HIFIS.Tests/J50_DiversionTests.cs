@@ -19,8 +19,7 @@ namespace HIFIS.Tests
         [Fact]
         public void DiversionIsInsertedListedUpdatedGivenGoodsCancelledAndRemoved()
         {
-            short reason = TestLookups.Add(new HIFIS_ReasonForServiceTypes { NameE = "Eviction", NameF = "Expulsion" }).ID;
-            short family = TestLookups.Add(new HIFIS_DiversionDestinationTypes { NameE = "Family", NameF = "Famille" }).ID;
+            short reason = 2, family = 1;  // seeded: Eviction, Family
             int parent = TestClients.Create(auth, "Dora", "Diversion");
             int child = TestClients.Create(auth, "Dean", "Diversion", age: 8);
 
@@ -61,9 +60,7 @@ namespace HIFIS.Tests
             Assert.Equal("moved in with sister", read.Comments);
             Assert.Equal(2, read.StepID);
 
-            short reasonForGoods = TestLookups.Add(new HIFIS_ReasonForGoodsActivityTypes { NameE = "Diversion support", NameF = "Soutien" }).ID;
-            short bus = TestLookups.Add(new HIFIS_GoodsTypes { NameE = "Bus ticket", NameF = "Billet d'autobus" }).ID;
-            short each = TestLookups.Add(new HIFIS_UnitOfMeasureTypes { NameE = "Ticket", NameF = "Billet" }).ID;
+            short reasonForGoods = 3, bus = 4, each = 1;  // seeded: Support, Bus Ticket, Each
             Func<IGoodsAndServices_Service> goods = () => (IGoodsAndServices_Service)Activator.CreateInstance(typeof(ClientService).Assembly.GetType("HIFIS.DOMAIN.BusinessServices.GoodsAndServices_Service", true));
             WCFValidationResult given = goods().InsertDiversionGood(new GoodsAndServices
             {
@@ -75,7 +72,7 @@ namespace HIFIS.Tests
             Assert.Equal(((Diversion)given.Result).GoodsActivitiesID, read.GoodsActivitiesID);
             Assert.Equal(3.25m, Assert.Single(goods().GetListGood(read.GoodsActivitiesID, auth)).UnitPrice);
 
-            short housingSearch = TestLookups.Add(new HIFIS_ActivitiesTypes { NameE = "Housing search", NameF = "Recherche de logement" }).ID;
+            short housingSearch = 4;  // seeded activity
             Func<IActivitiesService> activities = () => (IActivitiesService)Activator.CreateInstance(typeof(ClientService).Assembly.GetType("HIFIS.DOMAIN.BusinessServices.ActivityService", true));
             WCFValidationResult done = activities().InsertDiversionActivity(new GoodsAndServices
             {
@@ -96,17 +93,15 @@ namespace HIFIS.Tests
         [Fact]
         public void WorkFlowStepsAreListedAndUpdated()
         {
-            short stepID = TestLookups.Add(new HIFIS_DiversionWorkFlowSteps { TitleE = "Explore options", TitleF = "Explorer les options",
-                DescriptionE = "Ask about family and friends", DescriptionF = "Demander la famille et les amis" }).StepID;
+            // the seeded steps
+            Assert.Contains(service.GetWorkFlowSteps(auth), s => s.StepID == 4 && s.Title == "Follow Up");
+            DiversionWorkFlowSteps step = service.GetWorkFlowStep(4, auth);
+            Assert.Equal("Check that the client is still housed.", step.Description);
 
-            Assert.Contains(service.GetWorkFlowSteps(auth), s => s.StepID == stepID && s.Title == "Explore options");
-            DiversionWorkFlowSteps step = service.GetWorkFlowStep(stepID, auth);
-            Assert.Equal("Ask about family and friends", step.Description);
-
-            step.TitleE = "Explore safe options";
+            step.TitleE = "Follow Up by Phone";
             WCFValidationResult updated = service.UpdateWorkFlowStep(step, auth);
             Assert.True(updated.Success, string.Join("; ", updated.ValidationMessages));
-            Assert.Equal("Explore safe options", service.GetWorkFlowStep(stepID, auth).TitleE);
+            Assert.Equal("Follow Up by Phone", service.GetWorkFlowStep(4, auth).TitleE);
         }
     }
 }

@@ -19,8 +19,7 @@ namespace HIFIS.Tests
         [Fact]
         public void EncampmentWithClientsAndDemographicsIsKept()
         {
-            short riverbank = TestLookups.Add(new HIFIS_EncampmentLocationTypes { NameE = "Riverbank", NameF = "Berge" }).ID;
-            short downtown = TestLookups.Add(new HIFIS_GeoRegionTypes { NameE = "Downtown", NameF = "Centre-ville", Stratum = 1, ActiveYN = "Y" }).ID;
+            short riverbank = 1, downtown = 1;  // seeded encampment location and geo region
             int man = TestClients.Create(auth, "Eli", "Encamped", genderTypeID: 1, age: 45);
             int girl = TestClients.Create(auth, "Eve", "Encamped", genderTypeID: 2, age: 17);
 
@@ -83,8 +82,7 @@ namespace HIFIS.Tests
         [Fact]
         public void OutreachServicesAreShownOnTheMap()
         {
-            short reason = TestLookups.Add(new HIFIS_ReasonForGoodsActivityTypes { NameE = "Street outreach", NameF = "Rue" }).ID;
-            short walk = TestLookups.Add(new HIFIS_GroupActivitiesTypes { NameE = "Street walk", NameF = "Marche" }).ID;
+            short reason = 4, walk = 3;  // seeded: Outreach, Street Walk
             int client = TestClients.Create(auth, "Omar", "Outreach");
             Func<IGoodsAndServices_Service> goods = () => (IGoodsAndServices_Service)Activator.CreateInstance(typeof(ClientService).Assembly.GetType("HIFIS.DOMAIN.BusinessServices.GoodsAndServices_Service", true));
             long goodsID = (long)goods().Insert(client, new GoodsAndServices

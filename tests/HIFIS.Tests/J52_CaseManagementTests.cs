@@ -24,7 +24,7 @@ namespace HIFIS.Tests
         [Fact]
         public void CaseWithSessionsCommentsDocumentsAndAppointmentsIsKept()
         {
-            short goal = TestLookups.Add(new HIFIS_DesiredOutcomeTypes { NameE = "Find housing", NameF = "Trouver un logement" }).ID;
+            short goal = 1;  // seeded desired outcome
             int clientID = TestClients.Create(auth, "Cora", "J52Cases");
 
             WCFValidationResult inserted = Service.InsertCase(new Case
@@ -37,7 +37,7 @@ namespace HIFIS.Tests
 
             Case read = Service.GetCase(caseID, auth);
             Assert.Equal(clientID, read.PrimaryClientID);
-            Assert.Equal("Find housing", read.DesiredOutcomeTypeName);
+            Assert.Equal("Find Housing", read.DesiredOutcomeTypeName);
             Assert.Equal("Administrator", read.CaseWorkerLastName);
             Assert.Equal(caseID, Service.GetCases(auth, new CaseFilter { ClientID = clientID }).Single().CaseID);
             Assert.Equal(caseID, Service.GetCasesPastTargetDate(auth, new CaseFilter { ClientID = clientID }).Single().CaseID);

@@ -17,8 +17,13 @@ namespace HIFIS.Tests
 
         private static void Ok(WCFValidationResult result) => Assert.True(result.Success, string.Join("; ", result.ValidationMessages));
 
-        internal static short HouseType(string name) =>
-            TestLookups.Add(new HIFIS_HouseTypes { NameE = name, NameF = name, Stratum = 1, ActiveYN = "Y", placeableYN = "Y" }).ID;
+        /// <summary>A house type clients can be placed in, added to the lookup tables (table 11) by the administrator, for organization 1.</summary>
+        internal static short HouseType(Authentication auth, string name)
+        {
+            var lookups = new GenericTableLookupService();
+            Ok(lookups.InsertLookupTableValue(11, new GenericTableLookUp { NameE = name, NameF = name, placeableYN = "Y" }, true, auth));
+            return lookups.GetLookupTable(11, true, auth).Lookups.Single(l => l.NameE == name).ID;
+        }
 
         internal static HousingUnit NewUnit(short houseType, short status, int? landlordID, string street, decimal rent) => new HousingUnit
         {
@@ -31,10 +36,8 @@ namespace HIFIS.Tests
         [Fact]
         public void UnitsPhotosLandlordsMaintenanceAndSubsidiesAreKept()
         {
-            short apartment = HouseType("J53 Apartment");
-            short ready = TestLookups.Add(new HIFIS_HouseStatusTypes { NameE = "Ready", NameF = "Prêt" }).ID;
-            short repaired = TestLookups.Add(new HIFIS_HouseStatusTypes { NameE = "Repaired", NameF = "Réparé" }).ID;
-            short plumbing = TestLookups.Add(new HIFIS_MaintenanceTypes { NameE = "Plumbing", NameF = "Plomberie" }).ID;
+            short apartment = HouseType(auth, "J53 Apartment");
+            short ready = 2, repaired = 3, plumbing = 1;  // seeded: Ready, Under Repair, Plumbing
 
             WCFValidationResult person = new PeopleService().InsertVitals(new PeopleVitals { FirstName = "Lana", LastName = "Hartwell", GenderTypeID = 2,
                 ActiveYN = "Y", RolesID = new List<short> { 3 }, MetaDataSearch = "Lana Hartwell" }, auth);
@@ -65,7 +68,7 @@ namespace HIFIS.Tests
             Ok(Service.Update(unit, auth));
             unit = Service.Get(houseID, auth);
             Assert.Equal(950m, unit.Rent);
-            Assert.Equal("Repaired", unit.CurrentStatus.HousingStatusName);
+            Assert.Equal("Under Repair", unit.CurrentStatus.HousingStatusName);
 
             // Landlords
             Landlord landlord = Service.GetLandlord(landlordID, auth);
@@ -103,7 +106,7 @@ namespace HIFIS.Tests
             Ok(new ClientService().InsertHousingHistory(new ClientHousingHistory { ClientID = clientID, DateStart = DateTime.Today.AddMonths(-1),
                 HouseDetails = new HousingUnit { HousingTypeID = apartment, LandlordPersonID = landlordID, Address = new Address { AddressLn1 = "3 J53 Street", CountryID = 1 } } }, auth));
             int clientHouseID = new HIFISEntities().HIFIS_Clients_Houses.Single(h => h.ClientID == clientID).ClientHouseID;
-            int program = Program("J53 Rent Supplement");
+            int program = Program(auth, "J53 Rent Supplement");
 
             WCFValidationResult subsidy = Service.InsertSubsidy(new HousingSubsidy { ClientID = clientID, ClientHouseID = clientHouseID, ServiceProviderID = 1,
                 ProgramID = program, Amount = 250m, DateStart = DateTime.Today, ReasonForServiceTypeID = 0 }, auth);
@@ -125,13 +128,16 @@ namespace HIFIS.Tests
             Assert.Equal(new[] { 1200m }, Service.GetList(auth, filter).Select(u => u.Rent.Value));
         }
 
-        /// <summary>A program given to organization 1 (ProgramService's job: added as the database holds it).</summary>
-        internal static int Program(string name)
+        /// <summary>A program given to organization 1 through ProgramService: the ID of its attachment to the organization.</summary>
+        internal static int Program(Authentication auth, string name)
         {
-            short type = TestLookups.Add(new HIFIS_ProgramTypes { NameE = name, NameF = name }).ID;
-            var program = TestLookups.Add(new HIFIS_Programs { Name = name, ProgramTypeID = type, ActiveYN = "Y", OwnerOrgID = 1, ProgramDateStart = DateTime.Today.AddYears(-1) });
-            return TestLookups.Add(new HIFIS_Program_ServiceProviders { ProgramID = program.ProgramID, OrganizationID = 1, DateStart = DateTime.Today.AddYears(-1), DefaultYN = "N" })
-                .HIFIS_ProgramServiceProviderID;
+            var programs = new ProgramService();
+            WCFValidationResult program = programs.Insert(new Program { ProgramTypeID = 1, Name = name, DateStart = DateTime.Today.AddYears(-1), IsActive = true, OwnerOrgID = 1 }, auth);
+            Ok(program);
+            WCFValidationResult attached = programs.InsertServiceProviderProgram(new List<ProgramServiceProvider> { new ProgramServiceProvider {
+                ProgramID = (int)program.ObjectID, OrganizationID = 1, DateStart = DateTime.Today.AddYears(-1) } }, auth);
+            Ok(attached);
+            return (int)attached.ObjectID;
         }
     }
 }

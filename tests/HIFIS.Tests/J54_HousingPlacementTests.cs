@@ -35,7 +35,7 @@ namespace HIFIS.Tests
 
         internal static int NewUnit(Authentication auth, short houseType, string street)
         {
-            short status = TestLookups.Add(new HIFIS_HouseStatusTypes { NameE = "Vacant", NameF = "Vacant" }).ID;
+            short status = 1;  // seeded: Vacant
             WCFValidationResult unit = new HousingUnitService().Insert(J53_HousingUnitsTests.NewUnit(houseType, status, null, street, 800m), auth);
             Ok(unit);
             return (int)unit.ObjectID;
@@ -44,7 +44,7 @@ namespace HIFIS.Tests
         /// <summary>A placement of the clients, housing secured in a new unit and moved in today.</summary>
         internal static HousingPlacement MovedIn(Authentication auth, string name, params int[] clientIDs)
         {
-            short houseType = J53_HousingUnitsTests.HouseType(name);
+            short houseType = J53_HousingUnitsTests.HouseType(auth, name);
             int placementID = NewPlacement(auth, houseType, clientIDs);
             int houseID = NewUnit(auth, houseType, "1 " + name + " Road");
             Ok(Service.SecureHousing(new HousingPlacement { HousePlacementID = placementID, HousingUnit = new HousingUnit { HouseID = houseID },
@@ -56,9 +56,8 @@ namespace HIFIS.Tests
         [Fact]
         public void PlacementIsSoughtSecuredAndMovedInto()
         {
-            short houseType = J53_HousingUnitsTests.HouseType("J54 Townhouse");
-            TestLookups.Add(new HIFIS_HouseTypes_SP { LookupID = houseType, OrgID = 1, Sequence = 1 });
-            short noReply = TestLookups.Add(new HIFIS_ReasonHousingNotSecuredTypes { NameE = "Landlord did not reply", NameF = "Pas de réponse" }).ID;
+            short houseType = J53_HousingUnitsTests.HouseType(auth, "J54 Townhouse");
+            short noReply = 1;  // seeded: Landlord Did Not Reply
             int primary = TestClients.Create(auth, "Pia", "Jplacement");
             int partner = TestClients.Create(auth, "Pat", "Jplacement");
 
@@ -107,7 +106,7 @@ namespace HIFIS.Tests
             // A unit added while securing another placement; a final attempt ends a placement
             int otherClient = TestClients.Create(auth, "Oli", "Jplacement");
             int other = NewPlacement(auth, houseType, otherClient);
-            short status = TestLookups.Add(new HIFIS_HouseStatusTypes { NameE = "New", NameF = "Neuf" }).ID;
+            short status = 2;  // seeded: Ready
             HousingUnit newUnit = J53_HousingUnitsTests.NewUnit(houseType, status, null, "9 J54 Road", 700m);
             newUnit.ExpectedMoveInDate = DateTime.Today.AddDays(5);
             WCFValidationResult secured = new HousingUnitService().InsertAndSecure(newUnit, otherClient, other, auth);

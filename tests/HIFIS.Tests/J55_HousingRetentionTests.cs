@@ -22,7 +22,7 @@ namespace HIFIS.Tests
         [Fact]
         public void RetentionOfAClientsHousingIsKept()
         {
-            short houseType = J53_HousingUnitsTests.HouseType("J55 Rooming House");
+            short houseType = J53_HousingUnitsTests.HouseType(auth, "J55 Rooming House");
             int clientID = TestClients.Create(auth, "Rita", "Jretention");
             Ok(new ClientService().InsertHousingHistory(new ClientHousingHistory { ClientID = clientID, DateStart = DateTime.Today.AddMonths(-6),
                 HouseDetails = new HousingUnit { HousingTypeID = houseType, Address = new Address { AddressLn1 = "7 J55 Lane", CountryID = 1 } } }, auth));

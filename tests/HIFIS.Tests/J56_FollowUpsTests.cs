@@ -22,7 +22,7 @@ namespace HIFIS.Tests
         [Fact]
         public void FollowUpsOfAPlacementAreKeptUntilTheLast()
         {
-            short evicted = TestLookups.Add(new HIFIS_ReasonLeftHouseTypes { NameE = "Evicted", NameF = "Expulsé" }).ID;
+            short evicted = 1;  // seeded reason for leaving
             int primary = TestClients.Create(auth, "Fay", "Jfollowup");
             int partner = TestClients.Create(auth, "Fox", "Jfollowup");
             HousingPlacement placement = J54_HousingPlacementTests.MovedIn(auth, "J56 Flat", primary, partner);

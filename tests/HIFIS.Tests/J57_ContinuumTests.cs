@@ -19,9 +19,9 @@ namespace HIFIS.Tests
         [Fact]
         public void ContinuumWithCategoriesIsKeptOrderedAndRemoved()
         {
-            short shelter = J53_HousingUnitsTests.HouseType("J57 Shelter");
-            short rooming = J53_HousingUnitsTests.HouseType("J57 Rooming");
-            short owned = J53_HousingUnitsTests.HouseType("J57 Owned");
+            short shelter = J53_HousingUnitsTests.HouseType(auth, "J57 Shelter");
+            short rooming = J53_HousingUnitsTests.HouseType(auth, "J57 Rooming");
+            short owned = J53_HousingUnitsTests.HouseType(auth, "J57 Owned");
 
             WCFValidationResult inserted = Service.Insert(new Continuum { Name = "J57 Continuum", OwnerOrganizationID = 1 }, auth);
             Ok(inserted);

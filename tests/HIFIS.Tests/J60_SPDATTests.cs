@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using HIFIS.DATA.EntityDataModel;
 using HIFIS.DOMAIN.BusinessServices;
 using HIFIS.ENUMS.CommonClasses;
 using Xunit;
@@ -18,22 +17,9 @@ namespace HIFIS.Tests
 
         private static void Ok(WCFValidationResult result) => Assert.True(result.Success, string.Join("; ", result.ValidationMessages));
 
-        /// <summary>A question of the SPDAT question bank (reference data no service creates).</summary>
-        private static int Question(short intakeType, short category, string component, params string[] scoreMeanings)
-        {
-            int id = TestLookups.Add(new HIFIS_SPDAT_AssessmentQuestions { IntakeTypeID = intakeType, CategoryTypeID = category, Component = component,
-                QuestionE = component + "?", QuestionF = component + " ?", ObserveYN = "N" }).AssessmentQuestionID;
-            for (short score = 0; score < scoreMeanings.Length; score++)
-                TestLookups.Add(new HIFIS_SPDAT_AssessmentQuestions_Scores { AssessmentQuestionID = id, ScoreValue = score, DescriptionE = scoreMeanings[score], DescriptionF = scoreMeanings[score] });
-            return id;
-        }
-
         [Fact]
         public void AssessmentIsAnsweredScoredListedAndRemoved()
         {
-            int risks = Question(1, 2, "J60 Risks", "None", "Some", "Many", "Severe");
-            int wellness = Question(1, 4, "J60 Wellness", "Good", "Fair", "Poor");
-            int isolated = Question(1, 3, "J60 Isolated");
             int clientID = TestClients.Create(auth, "Sid", "Jspdat");
 
             WCFValidationResult inserted = Service.Insert(new SPDATIntake { OrganizationID = 1, DateStart = DateTime.Today, PrimaryClientID = clientID,
@@ -46,8 +32,12 @@ namespace HIFIS.Tests
             Assert.Equal("Administrator, HIFIS", intake.CaseworkerName);
             Assert.Equal(0, intake.ScoreSummary.TotalScore);
 
+            // The seeded SPDAT asks one question per section (category), each rated 0-4
             List<SPDATAssessmentQuestion> questions = Service.GetQuestionsByType(1, auth);
-            Assert.Equal(new[] { "None", "Some", "Many", "Severe" }, questions.Single(q => q.AssessmentQuestionID == risks).QuestionScoreMeanings);
+            Assert.Equal(new short?[] { 1, 2, 3, 4 }, questions.Select(q => q.CategoryTypeID).OrderBy(c => c));
+            int risks = questions.Single(q => q.CategoryTypeID == 2).AssessmentQuestionID, isolated = questions.Single(q => q.CategoryTypeID == 3).AssessmentQuestionID,
+                wellness = questions.Single(q => q.CategoryTypeID == 4).AssessmentQuestionID;
+            Assert.Equal(new[] { "None", "Low", "Moderate", "High", "Very high" }, questions.Single(q => q.AssessmentQuestionID == risks).QuestionScoreMeanings);
 
             // Answering the questions scores the assessment, by section
             SPDATQuestionAnswered Answer(int id, short? score, bool? yes) => new SPDATQuestionAnswered { IntakeID = intakeID, AssessmentQuestionID = id,
@@ -81,19 +71,40 @@ namespace HIFIS.Tests
         [Fact]
         public void SingleAdultVISPDATv3IsScoredByItsSections()
         {
-            // The VI-SPDAT v3 for single adults scores its questions (AssessmentQuestionIDs 502-558) section by section.
-            var answers = Enumerable.Range(502, 57).Select(id => new SPDATQuestionAnswered { AssessmentQuestionID = id }).ToDictionary(a => a.AssessmentQuestionID);
+            // The VI-SPDAT v3 for single adults scores the seeded questions its calculation names (AssessmentQuestionIDs 502-558) section by section.
+            int clientID = TestClients.Create(auth, "Val", "Jspdat");
+            WCFValidationResult inserted = Service.Insert(new SPDATIntake { OrganizationID = 1, DateStart = DateTime.Today, PrimaryClientID = clientID,
+                IntakeTypeID = (short)SPDATTypes.spdat_vi_singleAdult_v3, CaseworkerID = 2, ConsentYN = true }, auth);
+            Ok(inserted);
+            SPDATIntake intake = Service.GetIntakeByID((int)(long)inserted.ObjectID, auth);
+            var answers = Service.GetQuestionsByType((short)SPDATTypes.spdat_vi_singleAdult_v3, auth).ToDictionary(q => q.AssessmentQuestionID,
+                q => new SPDATQuestionAnswered { IntakeID = intake.IntakeID, AssessmentQuestionID = q.AssessmentQuestionID, QuestionTypeDetails = q });
             answers[503].ScoreYN = false;                              // 1b answered No: presenting needs
             answers[509].ScoreValue = 6;                               // 2a: history of housing
             answers[513].ScoreYN = true;                               // 2e evicted in the last 90 days: history of housing
             answers[517].ScoreValue = 2; answers[519].ScoreValue = 2;  // substance use adds up to 4
             answers[540].ScoreYN = true;                               // socially isolated
             answers[551].YesNoNATypesID = 1;
-            int clientID = TestClients.Create(auth, "Val", "Jspdat");
+            intake.QuestionsAnswered = answers.Values.ToList();
+            Ok(Service.Update(intake, auth));
 
-            WCFValidationResult result = Service.CalculateSPDAT(answers.Values.ToList(), (short)SPDATTypes.spdat_vi_singleAdult_v3, clientID, auth);
-            var score = (ScoreSummary)result.Result;
+            ScoreSummary score = Service.GetIntakeByID((int)intake.IntakeID, auth).ScoreSummary;
             Assert.Equal((1, 2, 3, 6), (score.PresentingNeedScore, score.HHHScore, score.VulnerabilitiesHousingSupportNeedScore, score.TotalScore));
+        }
+
+        [Theory]
+        [InlineData(SPDATTypes.spdat_vi_youth_v2, 59, 1, 1, 3)]
+        [InlineData(SPDATTypes.spdat_vi_family_v3, 66, 1, 0, 6)]
+        [InlineData(SPDATTypes.spdat_vi_singleAdult_v3, 51, 1, 1, 3)]
+        public void EveryQuestionTheVIScoringsNameIsSeeded(SPDATTypes type, int count, int presentingNeeds, int history, int vulnerabilities)
+        {
+            // Every question answered No: each No that the calculation counts scores (a missing question would make it throw).
+            List<SPDATAssessmentQuestion> questions = Service.GetQuestionsByType((short)type, auth);
+            Assert.Equal(count, questions.Count);
+            var answers = questions.Select(q => new SPDATQuestionAnswered { AssessmentQuestionID = q.AssessmentQuestionID, ScoreYN = false, QuestionTypeDetails = q }).ToList();
+            var score = (ScoreSummary)Service.CalculateSPDAT(answers, (short)type, TestClients.Create(auth, "Noa", "Jspdat"), auth).Result;
+            Assert.Equal((presentingNeeds, history, vulnerabilities, presentingNeeds + history + vulnerabilities),
+                (score.PresentingNeedScore, score.HHHScore, score.VulnerabilitiesHousingSupportNeedScore, score.TotalScore));
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using HIFIS.DATA.EntityDataModel;
 using HIFIS.DOMAIN.BusinessServices;
 using HIFIS.ENUMS.CommonClasses;
 using HIFIS.ENUMS.Labels;
@@ -20,21 +19,9 @@ namespace HIFIS.Tests
 
         private static void Ok(WCFValidationResult result) => Assert.True(result.Success, string.Join("; ", result.ValidationMessages));
 
-        /// <summary>A question of the VAT question bank (reference data no service creates).</summary>
-        private static int Question(short category, string component, params string[] scoreMeanings)
-        {
-            int id = TestLookups.Add(new HIFIS_VAT_AssessmentQuestions { IntakeTypeID = 1, CategoryTypeID = category, Component = component,
-                QuestionE = "J61 " + component, QuestionF = "J61 " + component, ObserveYN = "N" }).AssessmentQuestionID;
-            for (short score = 0; score < scoreMeanings.Length; score++)
-                TestLookups.Add(new HIFIS_VAT_AssessmentQuestions_Scores { AssessmentQuestionID = id, ScoreValue = score, DescriptionE = scoreMeanings[score], DescriptionF = scoreMeanings[score] });
-            return id;
-        }
-
         [Fact]
         public void AssessmentIsAnsweredScoredAndRemoved()
         {
-            int survival = Question(1, "1", "None", "Low", "Moderate", "High");
-            int mentalHealth = Question(6, "6", "None", "Low", "Moderate");
             int clientID = TestClients.Create(auth, "Vic", "Jvat");
 
             WCFValidationResult inserted = Service.Insert(new VATIntake { OrganizationID = 1, ServiceTypeID = 41, DateStart = DateTime.Today,
@@ -46,8 +33,11 @@ namespace HIFIS.Tests
             Assert.Equal("VAT", intake.IntakeTypeName);
             Assert.Equal(clientID, intake.PrimaryClientID);
             Assert.Equal(0, intake.ScoreSummary.TotalScore ?? 0);
+            // The seeded VAT asks one question per component "1"-"10", each rated 0-4
             List<VATAssessmentQuestion> questions = Service.GetQuestionsByType(1, auth);
-            Assert.Equal(new[] { "None", "Low", "Moderate", "High" }, questions.Single(q => q.AssessmentQuestionID == survival).QuestionScoreMeanings);
+            Assert.Equal(Enumerable.Range(1, 10).Select(c => c.ToString()), questions.Select(q => q.Component).OrderBy(int.Parse));
+            int survival = questions.Single(q => q.Component == "1").AssessmentQuestionID, mentalHealth = questions.Single(q => q.Component == "6").AssessmentQuestionID;
+            Assert.Equal(new[] { "No concern", "Low", "Moderate", "High", "Very high" }, questions.Single(q => q.AssessmentQuestionID == survival).QuestionScoreMeanings);
             Assert.Equal(10, Service.GetCategoryTypesList(false, auth).Count);
 
             // Each component's answer is its score; the total adds them up
