@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;
-using HIFIS.DATA.EntityDataModel;
 using HIFIS.DOMAIN.BusinessServices;
 using Xunit;
 using File = HIFIS.CONTRACTS.WCFContracts.DataContracts.File;

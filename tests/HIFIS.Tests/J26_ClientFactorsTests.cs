@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using HIFIS.DATA.EntityDataModel;
 using HIFIS.DOMAIN.BusinessServices;
 using Xunit;
 

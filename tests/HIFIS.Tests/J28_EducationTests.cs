@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;
-using HIFIS.DATA.EntityDataModel;
 using HIFIS.DOMAIN.BusinessServices;
 using Xunit;
 

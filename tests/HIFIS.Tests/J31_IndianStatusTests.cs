@@ -1,6 +1,5 @@
 using System.Linq;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using HIFIS.DATA.EntityDataModel;
 using HIFIS.DOMAIN.BusinessServices;
 using Xunit;
 

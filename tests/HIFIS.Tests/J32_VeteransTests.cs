@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using HIFIS.DATA.EntityDataModel;
 using HIFIS.DOMAIN.BusinessServices;
 using Xunit;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
-using HIFIS.DATA.EntityDataModel;
 using HIFIS.DOMAIN.BusinessServices;
 using HIFIS.DOMAIN.ca.hifis.services;
 using Xunit;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.CONTRACTS.WCFContracts.ServiceContracts;
-using HIFIS.DATA.EntityDataModel;
 using HIFIS.DOMAIN.BusinessServices;
 using HIFIS.ENUMS.CommonClasses;
 using Xunit;
