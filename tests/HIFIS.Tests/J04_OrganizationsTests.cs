@@ -21,7 +21,8 @@ namespace HIFIS.Tests
                 Name = name, ParentOrganizationID = parentID, ClusterID = 1, JoinCluster = true, Active = "Y", AllowConcurrentStays = "N",
                 ServiceProviderTypeID = 40, Telephone1 = "613-555-0100", CanSeeMale = true, CanSeeFemale = true, CanSeeYouth = true,
                 CanSeeChildren = true, ChildhoodAge = 15, YouthAge = 24, SeniorAge = 65, FamilyHeadAgeMin = 16,
-                GendersServed = new List<short> { 1, 2 }, OrgAttributes = new List<short>(), ServicesOffered = new List<short>()
+                GendersServed = new List<short> { 1, 2 }, OrgAttributes = new List<short>(), ServicesOffered = new List<short>(),
+                AddressDetails = new Address { AddressLn1 = "1 " + name + " Street", CountryID = 1, MetaDataSearch = "1 " + name + " street", GeoRegionIDs = new List<short>() }
             }, auth);
             Assert.True(created.Success && created.ObjectID is int, string.Join("; ", created.ValidationMessages));
             return (int)created.ObjectID;
