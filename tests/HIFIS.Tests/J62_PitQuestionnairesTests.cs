@@ -108,7 +108,7 @@ namespace HIFIS.Tests
             // the question market (NHIS): a question put there is imported into the questionnaire once
             var market = new PITMarketQuestion { Guid = Guid.NewGuid(), QlabelE = "Do you have a pet?", QlabelF = "Avez-vous un animal?",
                 QType = "Picklist - One Choice", ListEng = "Yes~No~", ListFr = "Oui~Non~" };
-            Assert.True(new NHISClient().PutQuestionByGUID(market));
+            Assert.True(Service.PutQuestionByGUID(market, auth));
             Assert.Contains(Service.GetQuestionsList(auth), q => q.Guid == market.Guid);
             Assert.Equal("Do you have a pet?", Service.GetQuestionByGUID(market.Guid, auth).QlabelE);
             Ok(Service.ImportQuestionByGUID(market.Guid, questionnaireID, auth));

@@ -159,7 +159,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         internal bool PutQuestionByGUID(PITMarketQuestion question, Authentication authentication)
         {
             var nhis = new NHISService.NHISClient();
-            return false;
+            return nhis.PutQuestionByGUID(question);
 
         }
 
