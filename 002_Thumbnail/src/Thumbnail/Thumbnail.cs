@@ -9,15 +9,17 @@ namespace HIFIS.IMAGE
                 using (System.IO.MemoryStream tMemoryStream = new System.IO.MemoryStream(pImageStream))
                 {
                     tMemoryStream.Seek(0, System.IO.SeekOrigin.Begin);
-                    System.Drawing.Bitmap tImage = new System.Drawing.Bitmap(tMemoryStream);
+                    using (System.Drawing.Bitmap tImage = new System.Drawing.Bitmap(tMemoryStream))
+                    {
                     float ratio;
                     ratio = GetImageRatio(tImage);
                     int nwidth = (int)(pMaxHeight * ratio);
-                    tImage = ResizeImage(tImage, nwidth, pMaxHeight);
+                    using (System.Drawing.Bitmap tResized = ResizeImage(tImage, nwidth, pMaxHeight))
                     using (System.IO.MemoryStream tOutputStream = new System.IO.MemoryStream())
                     {
-                        tImage.Save(tOutputStream, System.Drawing.Imaging.ImageFormat.Jpeg);
+                        tResized.Save(tOutputStream, System.Drawing.Imaging.ImageFormat.Jpeg);
                         return tOutputStream.ToArray();
+                    }
                     }
                 }
             }
