@@ -29,6 +29,7 @@ namespace HIFIS.DOMAIN.Mappers
             
             pWCF.Aka1 = pEF.HIFIS_People.Aka1;
             // calculate age
+            if (pEF.HIFIS_People.DOB.HasValue)
             pWCF.AproximativeAge = (Int16)((DateTime.Today.Year - pEF.HIFIS_People.DOB.Value.Year) - Math.Max(0, Math.Sign(DateTime.Parse("2000-" + pEF.HIFIS_People.DOB.Value.Month.ToString()+"-" + pEF.HIFIS_People.DOB.Value.Day.ToString()).Subtract(DateTime.Parse("2000-" + DateTime.Today.Month.ToString() + "-" + DateTime.Today.Day.ToString())).Days)));
 
             pWCF.FileNumber = pEF.FileNumber;
@@ -48,6 +49,7 @@ namespace HIFIS.DOMAIN.Mappers
             
             pWCF.Aka1 = pEF.Aka1;
             // calculate age
+            if (pEF.DOB.HasValue)
             pWCF.AproximativeAge = (Int16)((DateTime.Today.Year - pEF.DOB.Value.Year) - Math.Max(0, Math.Sign(DateTime.Parse("2000-" + pEF.DOB.Value.Month + "-" + pEF.DOB.Value.Day).Subtract(DateTime.Parse("2000-" + DateTime.Today.Month + "-" + DateTime.Today.Day)).Days)));
             pWCF.FileNumber = pEF.FileNumber;
             pWCF.HasProfilePic = hasProfilePic;
