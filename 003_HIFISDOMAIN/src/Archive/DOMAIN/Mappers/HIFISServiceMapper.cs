@@ -110,6 +110,7 @@ namespace HIFIS.DOMAIN.Mappers
             entity.FromReferrerPlaceID = contract.FromReferrerPlaceID;
             entity.ReasonForServiceTypeID = contract.ReasonForServiceTypeID;
             entity.NumberOfPeople = contract.NumberOfPeople;
+            entity.NextAppointment = contract.NextAppointment;
             entity.Comments = contract.Comments;
             entity.FromReferrerCategID = contract.FromReferrerCategID;
             entity.DateEnd = contract.DateEnd;
