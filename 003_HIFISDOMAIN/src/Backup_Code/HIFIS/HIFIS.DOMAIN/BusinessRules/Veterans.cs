@@ -109,7 +109,7 @@ namespace HIFIS.DOMAIN.BusinessRules {
 
         internal Byte GetArmedForces(int clientID, Authentication authentication)
         {
-            var veteranState = (byte)drClients.GetByID(clientID).VeteranStateID.Value;
+            var veteranState = (byte)drClients.GetByID(clientID).VeteranStateID.GetValueOrDefault();
             if(veteranState == (byte)1)
             {
                 veteranState = 1;
