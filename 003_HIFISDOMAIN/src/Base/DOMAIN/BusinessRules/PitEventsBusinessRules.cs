@@ -221,7 +221,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
 					if (p.Name == "famheadnum")
 					{
-						val = "\u00A0" + val.ToString().PadLeft(4, '1');
+						val = "\u00A0" + val.ToString().PadLeft(4, '0');
 					}
 
 					csvWriter.WriteField(val);
