@@ -129,6 +129,8 @@ namespace HIFIS.DOMAIN.BusinessRules
             var drRoomBedsHistory = new DataRepository<HIFIS_StaysRoomBedsHistory>(UnitOfWork);
             var drClientServices = new DataRepository<HIFIS_Client_Services>(UnitOfWork);
             var drServicesPrograms = new DataRepository<HIFIS_Services_SP_Programs>(UnitOfWork);
+            try
+            {
             var reservation = drReservations.GetByID(resId);
             var service = drServices.GetByID(reservation.ServiceID);
 
@@ -160,6 +162,11 @@ namespace HIFIS.DOMAIN.BusinessRules
                 {
                     Helper.FormatErrorMessageValidationResults(ref validationResult, exc);
                 }
+            }
+            }
+            catch (Exception exc)
+            {
+                Helper.FormatErrorMessageValidationResults(ref validationResult, exc);
             }
 
             return validationResult;
