@@ -85,10 +85,10 @@ namespace HIFIS.DOMAIN.BusinessRules
                         {
                             string querySearchClients = string.Format(@"SELECT TOP " + pMaximumRows.ToString() + @"  *
                                             FROM HIFIS_People AS FT_TBL
-                                            WHERE  FT_TBL.MetaDataSearch LIKE '%' + @Search + '%'
+                                            WHERE FT_TBL.ClusterID = " + authentication.CurrentClusterID + @" AND FT_TBL.MetaDataSearch LIKE '%' + @Search + '%'
                                             AND FT_TBL.PersonID NOT IN (SELECT HIFIS_Clients.PersonID
                                             FROM HIFIS_Clients
-                                            WHERE HIFIS_Clients.IsStealthYN='Y' AND FT_TBL.ClusterID = " + authentication.CurrentClusterID + @")
+                                            WHERE HIFIS_Clients.IsStealthYN='Y')
                                             ORDER BY LastName ASC");
                             var paramSearch = new SqlParameter("@Search", search);
                             _peopleVitalsList = database.SqlQuery<PeopleVitals>(querySearchClients, paramSearch).Where(x => x.ActiveYN.Equals("Y")).ToList();
@@ -148,11 +148,11 @@ namespace HIFIS.DOMAIN.BusinessRules
                     case OrderByPeopleList.DOB:
                         if (pOrderByDirection == OrderByDirection.Ascending)
                         {
-                            wherePeopleRoleTypeQuery = wherePeopleRoleTypeQuery.OrderBy(f => f.DOB + f.LastName + f.FirstName);
+                            wherePeopleRoleTypeQuery = wherePeopleRoleTypeQuery.OrderBy(f => f.DOB).ThenBy(f => f.LastName + f.FirstName);
                         }
                         else
                         {
-                            wherePeopleRoleTypeQuery = wherePeopleRoleTypeQuery.OrderByDescending(f => f.DOB + f.LastName + f.FirstName);
+                            wherePeopleRoleTypeQuery = wherePeopleRoleTypeQuery.OrderByDescending(f => f.DOB).ThenByDescending(f => f.LastName + f.FirstName);
                         }
                         break;
                     case OrderByPeopleList.HomeCommunity:
@@ -248,11 +248,11 @@ namespace HIFIS.DOMAIN.BusinessRules
                 case OrderByPeopleList.DOB:
                     if (pOrderByDirection == OrderByDirection.Ascending)
                     {
-                        _queryResults = _queryResults.OrderBy(f => f.DOB.ToString() + f.LastName + f.FirstName).ToList();
+                        _queryResults = _queryResults.OrderBy(f => f.DOB).ThenBy(f => f.LastName + f.FirstName).ToList();
                     }
                     else
                     {
-                        _queryResults = _queryResults.OrderByDescending(f => f.DOB.ToString() + f.LastName + f.FirstName).ToList();
+                        _queryResults = _queryResults.OrderByDescending(f => f.DOB).ThenByDescending(f => f.LastName + f.FirstName).ToList();
                     }
                     break;
                 case OrderByPeopleList.HomeCommunity:
@@ -268,11 +268,11 @@ namespace HIFIS.DOMAIN.BusinessRules
                 case OrderByPeopleList.EstimatedAge:
                     if (pOrderByDirection == OrderByDirection.Ascending)
                     {
-                        _queryResults = _queryResults.OrderBy(f => f.DOB.ToString() + f.LastName + f.FirstName).ToList();
+                        _queryResults = _queryResults.OrderBy(f => f.DOB).ThenBy(f => f.LastName + f.FirstName).ToList();
                     }
                     else
                     {
-                        _queryResults = _queryResults.OrderByDescending(f => f.DOB.ToString() + f.LastName + f.FirstName).ToList();
+                        _queryResults = _queryResults.OrderByDescending(f => f.DOB).ThenByDescending(f => f.LastName + f.FirstName).ToList();
                     }
                     break;
                 case OrderByPeopleList.PreferredName:
@@ -355,11 +355,11 @@ namespace HIFIS.DOMAIN.BusinessRules
                 case OrderByPeopleList.DOB:
                     if (pOrderByDirection == OrderByDirection.Ascending)
                     {
-                        _queryResults = _queryResults.OrderBy(f => f.DOB.ToString() + f.LastName + f.FirstName).ToList();
+                        _queryResults = _queryResults.OrderBy(f => f.DOB).ThenBy(f => f.LastName + f.FirstName).ToList();
                     }
                     else
                     {
-                        _queryResults = _queryResults.OrderByDescending(f => f.DOB.ToString() + f.LastName + f.FirstName).ToList();
+                        _queryResults = _queryResults.OrderByDescending(f => f.DOB).ThenByDescending(f => f.LastName + f.FirstName).ToList();
                     }
                     break;
                 case OrderByPeopleList.HomeCommunity:
@@ -375,11 +375,11 @@ namespace HIFIS.DOMAIN.BusinessRules
                 case OrderByPeopleList.EstimatedAge:
                     if (pOrderByDirection == OrderByDirection.Ascending)
                     {
-                        _queryResults = _queryResults.OrderBy(f => f.DOB.ToString() + f.LastName + f.FirstName).ToList();
+                        _queryResults = _queryResults.OrderBy(f => f.DOB).ThenBy(f => f.LastName + f.FirstName).ToList();
                     }
                     else
                     {
-                        _queryResults = _queryResults.OrderByDescending(f => f.DOB.ToString() + f.LastName + f.FirstName).ToList();
+                        _queryResults = _queryResults.OrderByDescending(f => f.DOB).ThenByDescending(f => f.LastName + f.FirstName).ToList();
                     }
                     break;
                 case OrderByPeopleList.PreferredName:
@@ -438,7 +438,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                                                     || f.MiddleName != null && f.MiddleName.ToLower().Contains(pString)
                                                     || f.Aka1 != null && f.Aka1.ToLower().Contains(pString)
                                                     || f.Aka2 != null && f.Aka2.ToLower().Contains(pString))
-                                                    && f.HIFIS_People_PeopleRoles.FirstOrDefault().PeopleRoleTypeID == PeopleRoleType
+                                                    && f.HIFIS_People_PeopleRoles.Any(p => p.PeopleRoleTypeID == PeopleRoleType)
                                                     && f.ClusterID == authentication.CurrentClusterID
                                                     , null)
                                                     .Where(x => x.ActiveYN.Equals("Y"))
