@@ -31,6 +31,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         internal void GenerateExportData(bool isAutoExport, Authentication authentication)
         {
             DateTime start_time = DateTime.Now;
+            bool flagInserted = false;
             try
             {
                 if (!isAutoExport)
@@ -39,6 +40,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     {
                         return;
                     }
+                    flagInserted = true;
                 }
                 int? userId = authentication?.userID;
                 UnitOfWork.GetDataContext().Database.CommandTimeout = GetCommandTimeout();
@@ -65,7 +67,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             }
             finally
             {
-                if (!isAutoExport)
+                if (!isAutoExport && flagInserted)
                 {
                     DeleteExportInProgress();
                 }
