@@ -20,7 +20,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             if (HIFISUserCache.GetUserVitals(authentication).CurrentCulture == "en-CA")
                 returnValue = (from res in drReservations.Get()
                                join serv in serviceRepository.Get() on res.ServiceID equals serv.ServiceID
-                               where (serv.HIFIS_Client_Services.FirstOrDefault().ClientID == clientId
+                               where (serv.HIFIS_Client_Services.Any(cs => cs.ClientID == clientId)
                                &&
                                (res.HIFIS_Services.HIFIS_Organizations.PrivacyYN == "N" || res.HIFIS_Services.OrganizationID == authentication.CurrentOrgID
                                ) 
@@ -51,12 +51,13 @@ namespace HIFIS.DOMAIN.BusinessRules
             else
                 returnValue = (from res in drReservations.Get()
                                join serv in serviceRepository.Get() on res.ServiceID equals serv.ServiceID
-                               where (serv.HIFIS_Client_Services.FirstOrDefault().ClientID == clientId
+                               where (serv.HIFIS_Client_Services.Any(cs => cs.ClientID == clientId)
                                &&
                                (res.HIFIS_Services.HIFIS_Organizations.PrivacyYN == "N" || res.HIFIS_Services.OrganizationID == authentication.CurrentOrgID
                                ) 
                                &&
-                               res.HIFIS_StaysRoomBedsHistory.Count != 0)
+                               res.HIFIS_StaysRoomBedsHistory.Count != 0
+                               && res.DateEnd == null)
                                orderby res.DateStart descending
                                select new Stay {
                                    OrganizationName = res.HIFIS_Services.HIFIS_Organizations.Name
