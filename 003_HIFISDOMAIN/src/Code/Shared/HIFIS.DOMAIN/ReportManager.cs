@@ -112,7 +112,9 @@ namespace HIFIS.DOMAIN
                 }
                 catch (Exception e)
                 {
-                    //just continue without creating the folder
+                    //skip writing to the log file when the folder cannot be created
+                    System.Diagnostics.Debug.WriteLine("Report Manager: log folder could not be created, " + e.Message);
+                    return;
                 }
             }
             string fileName = Path.Combine(st, DateTime.Now.ToString("yyyyMMdd") + ".txt");
