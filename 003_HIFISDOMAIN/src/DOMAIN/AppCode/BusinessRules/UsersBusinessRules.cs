@@ -91,9 +91,14 @@ namespace HIFIS.DOMAIN.BusinessRules
 
                     UnitOfWork.SaveChanges();
                 }
+                catch (DbUpdateConcurrencyException)
+                {
+                    throw;
+                }
                 catch (Exception ex)
                 {
                     Helper.FormatErrorMessageValidationResults(ref validationResult, ex);
+                    return validationResult;
                 }
 
                 //If we are copying other template rights then add those in.
@@ -147,9 +152,14 @@ namespace HIFIS.DOMAIN.BusinessRules
 
                     UnitOfWork.SaveChanges();
                 }
+                catch (DbUpdateConcurrencyException)
+                {
+                    throw;
+                }
                 catch (Exception ex)
                 {
                     Helper.FormatErrorMessageValidationResults(ref validationResult, ex);
+                    return validationResult;
                 }
 
                 validationResult.ValidationResultCode = ValidationResultCode.OK;
