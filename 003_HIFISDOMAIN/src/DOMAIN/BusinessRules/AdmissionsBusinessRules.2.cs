@@ -98,7 +98,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
             var res = repo.Get()
                 .Where(s => s.HIFIS_Services.OrganizationID == authentication.CurrentOrgID)
-                .Where(s => s.HIFIS_Services.HIFIS_Client_Services.All(cs => cs.ClientID == clientId))
+                .Where(s => s.HIFIS_Services.HIFIS_Client_Services.Any(cs => cs.ClientID == clientId))
                 .Where(s => s.DateEnd != null) // show only completed latest stays
                 .OrderByDescending(s => s.DateStart)
                 .Select(s => new { ReasonForService = s.HIFIS_Services.ReasonForServiceTypeID, RoomID = s.HIFIS_StaysRoomBedsHistory.FirstOrDefault().RoomID, BedID = s.HIFIS_StaysRoomBedsHistory.FirstOrDefault().BedID })
