@@ -125,6 +125,8 @@ namespace HIFIS.DOMAIN.BusinessRules
                     {
                         service = _Services.Get(s => (s.HIFIS_Client_Services.FirstOrDefault().ClientID == clientID) && s.ServiceTypeID == (int)ServiceTypeEnum.ADMISSIONS && s.OrganizationID == authentication.CurrentOrgID).OrderByDescending(s => s.DateStart).FirstOrDefault();
                     }
+                    if (service != null && service.DateEnd.HasValue)
+                        continue;
 
                     StaysMapper.ToWCF(out Hstay, service, authentication);
                     Hstay.StayDetails.DateBookOut = DateTime.Now;
