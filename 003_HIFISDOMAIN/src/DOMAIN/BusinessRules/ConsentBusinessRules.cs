@@ -154,6 +154,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             if (DataObjectValidator.TryValidate(consent, ref wcfValidationResult))
             {
                 var ef = drConsents.GetByID(consent.ConsentID);
+                DateTime? previousExpiryDate = ef.ExpiryDate;
                 ef = ConsentsMapper.ToEF(ref ef, consent, authentication);
                 if (ef.ConsentTypeID != (int)ConsentType.Statement)
                 {
@@ -189,7 +190,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     }
                     var inheritedConsents = drConsents.Get(c => c.ParentConsentID == ef.ConsentID
                         && c.ConsentTypeID == (short)ConsentType.Inherited
-                        && c.ExpiryDate == ef.ExpiryDate).ToList();
+                        && c.ExpiryDate == previousExpiryDate).ToList();
                     if (inheritedConsents.Count > 0)
                     {
                         drConsents = new DataRepository<HIFIS_Consent>(UnitOfWork);
