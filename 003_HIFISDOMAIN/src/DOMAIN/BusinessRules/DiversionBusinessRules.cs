@@ -54,7 +54,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             DataRepository<HIFIS_Organizations> drOrg = new DataRepository<HIFIS_Organizations>(UnitOfWork);
             var drDiversionst = new DataRepository<HIFIS_Diversions>(UnitOfWork);
             //retrieve diversions of passed in client id
-            List<int> clientDiversions = drDiversionst.Get(c => c.PrimaryClientID == filter.ClientID.Value).Select(d => d.DiversionID).ToList();
+            List<int> clientDiversions = filter.ClientID.HasValue ? drDiversionst.Get(c => c.PrimaryClientID == filter.ClientID.Value).Select(d => d.DiversionID).ToList() : new List<int>();
 
             IQueryable<HIFIS_Diversions> query = null;
             //if the filter frondesk flag is passed in
