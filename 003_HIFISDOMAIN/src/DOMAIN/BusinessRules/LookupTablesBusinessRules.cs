@@ -129,6 +129,11 @@ namespace HIFIS.DOMAIN.BusinessRules
             {
                 LookupTable lookup = GetLookupTable(lookupTableID, true, authentication);
 
+                // build the subscribed values and their sequence from the org being reordered
+                HIFISEntities context = new HIFISEntities();
+                lookup.Lookups = context.Database.SqlQuery<GenericTableLookUp>(string.Format("SELECT a.*, b.* FROM {0} a INNER JOIN {1} b ON a.ID=b.LookupID AND b.OrgID={2}", lookup.TableName, lookup.TableName + "_SP", OrgID)).ToList();
+                lookup.Lookups = lookup.Lookups.OrderBy(l => l.Sequence).ToList();
+
                 if (lookup.Lookups.Any(l => l.Sequence != null)) // if at least one of the subscribed values has a sequence in the existing order
                 {
 
@@ -439,6 +444,9 @@ namespace HIFIS.DOMAIN.BusinessRules
 
             try
             {
+                if (fromServiceProvider == toServiceProvider)
+                    return returnValue;
+
                 HIFISEntities context = new HIFISEntities();
 
                 List<LookupTable> LookupTables = context.Database.SqlQuery<LookupTable>("SELECT LookupTablesID, TableName FROM HIFIS_LookupTables WHERE ExcludeYN='N'").ToList();
