@@ -52,7 +52,8 @@ namespace HIFIS.DOMAIN.BusinessRules
             query = applyEncFilters(query, filter);
 
             pList.FilteredCount = query.Count();
-            query = query.OrderByDescending(e => e.CreatedDate);
+            if (filter == null || Helper.IsEmptyOrNull(filter.OrderColumn) || !filter.OrderDescending.HasValue)
+                query = query.OrderByDescending(e => e.CreatedDate);
             pList.List = query.Skip(pagination.Page).Take(pagination.Take).Select(e => new Encampment()
             {
                 EncampmentID = e.EncampmentID,
@@ -69,7 +70,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         //Get list of map info based on filters
         internal List<EncampmentsMapInfo> GetMapInfoList(EncampmentFilter filters, Authentication authentication)
         {
-            IQueryable<HIFIS_Encampments> query = drEncampments.Get(h => h.HIFIS_Addresses.Latitude != null || h.HIFIS_Addresses.Longitude != null);
+            IQueryable<HIFIS_Encampments> query = drEncampments.Get(h => h.ClusterID == authentication.CurrentClusterID && (h.HIFIS_Addresses.Latitude != null || h.HIFIS_Addresses.Longitude != null));
             query = applyEncFilters(query, filters);
 
             var result = query.Select(u => new
@@ -197,6 +198,8 @@ namespace HIFIS.DOMAIN.BusinessRules
             query = applyEncClientsFilter(query, filter, authentication);
 
             pList.FilteredCount = query.Count();
+            if (filter == null || Helper.IsEmptyOrNull(filter.OrderColumn) || !filter.OrderDescending.HasValue)
+                query = query.OrderBy(e => e.EncampmentsClientID);
             pList.List = query.Skip(pagination.Page).Take(pagination.Take).Select(e => new EncampmentClient()
             {
                 ClientID = e.ClientID,
@@ -441,7 +444,8 @@ namespace HIFIS.DOMAIN.BusinessRules
             query = applySvcFilters(query, filter);
 
             pList.FilteredCount = query.Count();
-            query = query.OrderByDescending(e => e.CreatedDate);
+            if (filter == null || Helper.IsEmptyOrNull(filter.OrderColumn) || !filter.OrderDescending.HasValue)
+                query = query.OrderByDescending(e => e.CreatedDate);
             pList.List = query.Skip(pagination.Page).Take(pagination.Take).Select(s => new OutreachServices()
             {
                 ServiceID = s.ServiceID,
@@ -484,7 +488,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             }
             else if (filters.FromDate.HasValue)
             {
-                query = query.Where(c => c.DateStart >= filters.FromDate.Value || c.DateEnd >= filters.FromDate.Value);
+                query = query.Where(c => c.DateStart >= filters.FromDate.Value || c.DateEnd >= filters.FromDate.Value || c.DateEnd == null);
             }
             else if (filters.ToDate.HasValue)
             {
