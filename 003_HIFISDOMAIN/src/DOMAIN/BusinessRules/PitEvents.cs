@@ -181,7 +181,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     else
                     {
                         WCFValidationResult remove = this.RemovePitTemplate(efNewtemplate.PitTemplateID, authentication);
-                        if (remove.ValidationResultCode == ValidationResultCode.Success) this.CreatePitTemplateFromTemplate(wcf, authentication);
+                        result = remove.ValidationResultCode == ValidationResultCode.Success ? this.CreatePitTemplateFromTemplate(wcf, authentication) : remove;
                     }
                 }
                 catch (Exception ex)
