@@ -291,6 +291,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             List<PitUploadedVolunteer> results = new List<PitUploadedVolunteer>();
             foreach (var wcf in wcfs)
             {
+                int countBefore = results.Count;
                 try
                 {
                     if (wcf.CreateUser)
@@ -343,6 +344,8 @@ namespace HIFIS.DOMAIN.BusinessRules
                 catch (Exception error)
                 {
                     Helper.FormatErrorMessageValidationResults(ref result, error);
+                    if (results.Count == countBefore)
+                        results.Add(new PitUploadedVolunteer(-1, wcf.CreateUser ? wcf.Profile.UserName : wcf.Profile.FullName, wcf.Profile.EmailAddress, (short)WCFObjectState.Failed));
                 }
             }
             return results;
