@@ -104,6 +104,8 @@ namespace HIFIS.DOMAIN.BusinessRules
                             spProgramRepo.Add(ef_spProgram);
                             UnitOfWork.SaveChanges();
                             result.ObjectID = ef_spProgram.HIFIS_ProgramServiceProviderID;
+                            maxBedPerPeriodProgramSPRemainder -= (ef_spProgram.MaxBedsPerPeriod ?? 0);
+                            maxFundingPerPeriodProgramSPRemainder -= (ef_spProgram.MaxFundingPerPeriod ?? 0);
                         }
                     }
                 }
@@ -133,7 +135,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
             foreach (HIFIS_Program_ServiceProviders spProgramValue in spPrograms)
             {
-                if (!(spProgramValue.DateEnd < todaysDate) && spProgramValue.DateEnd != null)
+                if (!(spProgramValue.DateEnd < todaysDate))
                 {
                     maxBedsPerPeriodProgramSPTotals += (spProgramValue.MaxBedsPerPeriod ?? 0);
                     maxFundingPerPeriodProgramSPTotals += (spProgramValue.MaxFundingPerPeriod ?? 0);
