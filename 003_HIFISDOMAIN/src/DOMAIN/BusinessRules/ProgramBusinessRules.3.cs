@@ -42,7 +42,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         ProgramTypeNameE = sp.HIFIS_Program_ServiceProviders.HIFIS_Programs.HIFIS_ProgramTypes.NameE,
                         ProgramTypeNameF = sp.HIFIS_Program_ServiceProviders.HIFIS_Programs.HIFIS_ProgramTypes.NameF,
                         sp.HIFIS_Program_ServiceProviders.HIFIS_Programs.Name,
-                        sp.HIFIS_Program_ServiceProviders.HIFIS_Organizations,
+                        sp.HIFIS_Program_ServiceProviders.HIFIS_Programs.HIFIS_Organizations,
                         OwnerPrivacy = sp.HIFIS_Program_ServiceProviders.HIFIS_Programs.HIFIS_Organizations.PrivacyYN,
                         OwnerUserRelated = sp.HIFIS_Program_ServiceProviders.HIFIS_Programs.HIFIS_Organizations.HIFIS_User_Organization.Any(y => y.UserId == authentication.userID && y.OrganizationID == sp.HIFIS_Program_ServiceProviders.HIFIS_Programs.HIFIS_Organizations.OrganizationID),
                         sp.HIFIS_Program_ServiceProviders.HIFIS_Programs.OwnerOrgID,
