@@ -507,6 +507,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                                                                      Stratum = r.Stratum,
                                                                      ResourceType = r.ResourceType,
                                                                      Reports = r.Reports
+                                                                                    .Where(ro => ro.DBVersion <= nHIFISDBVersionNumber)
                                                                                     .OrderByDescending(ro => ro.DBVersion)
                                                                                     .ThenByDescending(ro => ro.VersionNumber)
                                                                                     .ToList(),
@@ -555,11 +556,12 @@ namespace HIFIS.DOMAIN.BusinessRules
                                                             ForcedUpdateYN = r.ForcedUpdateYN,
                                                             Stratum = r.Stratum,
                                                             ResourceType = r.ResourceType,
-                                                            Reports = r.Reports.OrderByDescending(rro => rro.DBVersion).ThenByDescending(rro => rro.VersionNumber).ToList(),
+                                                            Reports = r.Reports.Where(rro => rro.DBVersion <= nHIFISDBVersionNumber).OrderByDescending(rro => rro.DBVersion).ThenByDescending(rro => rro.VersionNumber).ToList(),
                                                             CreatedDate = r.CreatedDate
                                                         }
                                                     ).Where(re => re.ResourceType == "R"
                                                         && re.Stratum == 1
+                                                        && re.Reports.Count > 0
                                                         && re.Reports.All(ra =>  !reportCollection.HIFISReportList
                                                                                     .Select(rc => rc.GUID ).Contains(ra.GUID))
                                                                                     ).ToList();
@@ -817,6 +819,11 @@ namespace HIFIS.DOMAIN.BusinessRules
             }
 
             HIFIS_Reports oldmodel = drReports.GetByID(reportID);
+            if (report == null || oldmodel == null)
+            {
+                Result.ValidationResultCode = ValidationResultCode.Error;
+                return Result;
+            }
 
             NHISClient nhis = new NHISClient();
             List<ResourceContract> reportList = nhis.GetReportsList()
@@ -830,15 +837,22 @@ namespace HIFIS.DOMAIN.BusinessRules
                                                             Stratum = r.Stratum,
                                                             ResourceType = r.ResourceType,
                                                             Reports = r.Reports
-                                                                         .Where(re => re.DBVersion == r.Reports
-                                                                            .Aggregate((a, b) => a.DBVersion <= b.DBVersion ? b : a).DBVersion && (re.VersionNumber == r.Reports
-                                                                            .Aggregate((a, b) => a.VersionNumber <= b.VersionNumber ? b : a).VersionNumber)).ToList(),
+                                                                         .Where(re => re.DBVersion <= nHIFISDBVersionNumber)   // the latest version this database can take
+                                                                         .OrderByDescending(re => re.DBVersion)
+                                                                         .ThenByDescending(re => re.VersionNumber)
+                                                                         .Take(1).ToList(),
                                                             CreatedDate = r.CreatedDate
                                                         }
                                                         ).Where(re => re.Reports.Any(ra => ra.GUID == oldmodel.GUID 
                                                                             && ra.DBVersion <= nHIFISDBVersionNumber
                                                                             && Convert.ToDouble(ra.DBVersion) + Convert.ToDouble(ra.VersionNumber) / 10 > Convert.ToDouble(oldmodel.DBVersion) + Convert.ToDouble(oldmodel.VersionNumber) / 10
                                                                             && ra.ActiveYN == "Y")).ToList(); // not upgrade from itself, from higher version number
+
+            if (reportList.Count == 0 || reportList[0].Reports.Count == 0)
+            {
+                Result.ValidationResultCode = ValidationResultCode.Error;
+                return Result;
+            }
 
             // update report metadata
             report.CreatedDate = reportList[0].Reports[0].CreatedDate;
@@ -903,14 +917,21 @@ namespace HIFIS.DOMAIN.BusinessRules
                                                         Stratum = r.Stratum,
                                                         ResourceType = r.ResourceType,
                                                         Reports = r.Reports
-                                                                     .Where(re => re.DBVersion == r.Reports
-                                                                        .Aggregate((a, b) => a.DBVersion <= b.DBVersion ? b : a).DBVersion 
-                                                                            && (re.VersionNumber == r.Reports.Aggregate((a, b) => a.VersionNumber <= b.VersionNumber ? b : a).VersionNumber)).ToList(),
+                                                                     .Where(re => re.DBVersion <= nHIFISDBVersionNumber)   // the latest version this database can take
+                                                                     .OrderByDescending(re => re.DBVersion)
+                                                                     .ThenByDescending(re => re.VersionNumber)
+                                                                     .Take(1).ToList(),
                                                         CreatedDate = r.CreatedDate
                                                     }
                                                     ).Where(re => re.Reports.Any(ra => ra.GUID == guid 
                                                                                     && ra.DBVersion <= nHIFISDBVersionNumber
                                                                                     && ra.ActiveYN == "Y")).ToList();
+
+            if (reportList.Count == 0 || reportList[0].Reports.Count == 0)
+            {
+                Result.ValidationResultCode = ValidationResultCode.Error;
+                return Result;
+            }
 
             report.GUID = guid;
             report.CreatedDate = reportList[0].Reports[0].CreatedDate;
