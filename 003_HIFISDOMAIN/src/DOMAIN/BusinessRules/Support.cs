@@ -98,7 +98,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         {
             var services = new DataRepository<HIFIS_Services>(UnitOfWork)
                 .Get()
-                .Where(c => c.HIFIS_Client_Services.FirstOrDefault().ClientID == clientID)
+                .Where(c => c.HIFIS_Client_Services.Any(cs => cs.ClientID == clientID))
                 .GroupBy(s => s.ServiceTypeID).Select(s => new { id = s.FirstOrDefault().HIFIS_ServiceTypes.ID })
                 .ToList();
             var list = new List<int>();
