@@ -22,10 +22,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         internal void CreatePiTDataSet(int EventID, PiTDataSetType dataSetType, Authentication authentication)
         {
             UnitOfWork.GetDataContext().Database.CommandTimeout = Helper.GetCommandTimeout();
-            List<PiTEvent> EventList = GenerateEventList(EventID);
             exportProgress[EventID] = "1";
-            string community = EventList.FirstOrDefault().community ?? "";
-            community = community.IsEmptyOrNull() ? "Unknown" : community.Replace(" ", "");
             string dataType = "";
             switch (dataSetType)
             {
@@ -62,6 +59,9 @@ namespace HIFIS.DOMAIN.BusinessRules
                 siteID = "";
             }
 
+            List<PiTEvent> EventList = GenerateEventList(EventID);
+            string community = EventList.FirstOrDefault().community ?? "";
+            community = community.IsEmptyOrNull() ? "Unknown" : community.Replace(" ", "");
             string STAGING_NAME = Path.Combine(EXPORT_FOLDER, String.Format("PiTExport_{0}_{1}_{2}_{3}", siteID, dataType, community, DateTime.Now.ToString("dd-MM-yyyy")));
             string ZIP_NAME = STAGING_NAME + ".zip";
 
