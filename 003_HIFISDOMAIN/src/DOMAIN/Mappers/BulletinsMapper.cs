@@ -69,7 +69,8 @@ namespace HIFIS.DOMAIN.Mappers
 
             //Age
 
-            client.AproximativeAge = Convert.ToInt16((DateTime.Now.Subtract((DateTime)pEF.HIFIS_People.DOB).Days / 365));
+            if (pEF.HIFIS_People.DOB != null)
+                client.AproximativeAge = Convert.ToInt16((DateTime.Now.Subtract((DateTime)pEF.HIFIS_People.DOB).Days / 365));
             client.FileNumber = pEF.FileNumber;
 
             //Gender
