@@ -277,18 +277,15 @@ namespace HIFIS.DOMAIN.Mappers
 
         public static HIFIS_LegalEvents ToEF(ClientLegalEvents WCF, Authentication authentication, HIFIS_LegalEvents ef)
         {
-            HIFIS_LegalEvents legal = new HIFIS_LegalEvents
-            {
-                LegalEventID = WCF.LegalEventID,
-                Charge = WCF.Charge,
-                ChargeNumber = WCF.ChargeNumber,
-                ChargeType = WCF.ChargeType,
-                DateOffence = WCF.DateOffence,
-                DateCharge = WCF.DateCharge,
-                PardonedYN = BaseTableMapper.YNBoolean(WCF.PardonedYN),
-                ConvictedYN = BaseTableMapper.YNBoolean(WCF.ConvictedYN),
-                Comments = WCF.Comments
-            };
+            HIFIS_LegalEvents legal = ef;
+            legal.Charge = WCF.Charge;
+            legal.ChargeNumber = WCF.ChargeNumber;
+            legal.ChargeType = WCF.ChargeType;
+            legal.DateOffence = WCF.DateOffence;
+            legal.DateCharge = WCF.DateCharge;
+            legal.PardonedYN = BaseTableMapper.YNBoolean(WCF.PardonedYN);
+            legal.ConvictedYN = BaseTableMapper.YNBoolean(WCF.ConvictedYN);
+            legal.Comments = WCF.Comments;
             BaseTableMapper.ToEF(legal, WCF, authentication);
             return legal;
         }
