@@ -23,7 +23,7 @@ namespace HIFIS.DOMAIN.Mappers
             wcf.PrimaryClientID = ef.PrimaryClientID.Value;
             wcf.PrimaryClientFirstName = ef.HIFIS_Clients.HIFIS_People.FirstName;
             wcf.PrimaryClientLastName = ef.HIFIS_Clients.HIFIS_People.LastName;
-            wcf.PrimaryClientDOB = ef.HIFIS_Clients.HIFIS_People.DOB.Value;
+            wcf.PrimaryClientDOB = ef.HIFIS_Clients.HIFIS_People.DOB;
             wcf.ClientsFamily = ef.HIFIS_Clients_Diversions.Select(cs => ClientMapper.ToWCFMini(cs.HIFIS_Clients, authentication)).ToList();
 
             wcf.FromReferrerPlaceID = ef.HIFIS_Services.FromReferrerPlaceID;
@@ -230,6 +230,7 @@ namespace HIFIS.DOMAIN.Mappers
                     });
                     BaseTableMapper.ToEF(ef.HIFIS_Services.HIFIS_Client_Services, wcf, authentication);
                 }
+                if (!wcf.ClientsFamilyIDs.Any(c => c == ef.PrimaryClientID))
                 ef.HIFIS_Services.HIFIS_Client_Services.Add(new DATA.EntityDataModel.HIFIS_Client_Services()
                 {
                     ClientID = (int)ef.PrimaryClientID,
