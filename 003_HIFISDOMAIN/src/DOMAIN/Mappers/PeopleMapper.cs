@@ -78,6 +78,7 @@ namespace HIFIS.DOMAIN.Mappers
             if (wcf.RolesID.Count() == 0)
             {
                 wcf.RolesID.Add(15); // setting the Unkown as role for a new person when none have been selected
+                ef.HIFIS_People_PeopleRoles.Add(new HIFIS_People_PeopleRoles { PeopleRoleTypeID = 15, PersonID = wcf.PersonID, DateStart = DateTime.Now });
             }
             else
             {
@@ -109,6 +110,7 @@ namespace HIFIS.DOMAIN.Mappers
             if (wcf.RolesID.Count() == 0)
             {
                 wcf.RolesID.Add(15); // setting the Unkown as role for a new person when none have been selected
+                ef.HIFIS_People_PeopleRoles.Add(new HIFIS_People_PeopleRoles { PeopleRoleTypeID = 15, PersonID = wcf.PersonID, DateStart = DateTime.Now });
             }
             else
             {
