@@ -537,7 +537,9 @@ namespace HIFIS.DOMAIN.BusinessRules
                 try
                 {
                     pLifeEvent = Mappers.ClientFactorsListMapper.ToEF(pWCF, pLifeEvent, authentication);
-                    if (pWCF.Legal != null)
+                    if (pWCF.Legal != null && !pLifeEvent.HIFIS_LegalEvents.Any(le => le.LegalEventID == pWCF.Legal.LegalEventID))
+                        pLifeEvent.HIFIS_LegalEvents.Add(Mappers.ClientFactorsListMapper.ToEF(pWCF.Legal, authentication));
+                    else if (pWCF.Legal != null)
                     {
                         HIFIS_LegalEvents legalEvent = pLifeEvent.HIFIS_LegalEvents.Where(le => le.LegalEventID == pWCF.Legal.LegalEventID).FirstOrDefault();
                         legalEvent.Charge = pWCF.Legal.Charge;
@@ -550,14 +552,18 @@ namespace HIFIS.DOMAIN.BusinessRules
                         if (pWCF.Legal.ConvictedYN) legalEvent.ConvictedYN = "Y"; else legalEvent.ConvictedYN = "N";
                         drLegalEvents.Update(legalEvent);
                     }
-                    if (pWCF.Probation != null)
+                    if (pWCF.Probation != null && !pLifeEvent.HIFIS_ProbationEvents.Any(pe => pe.ProbationEventID == pWCF.Probation.ProbationEventID))
+                        pLifeEvent.HIFIS_ProbationEvents.Add(Mappers.ClientFactorsListMapper.ToEF(pWCF.Probation, authentication));
+                    else if (pWCF.Probation != null)
                     {
                         HIFIS_ProbationEvents probationEvent = pLifeEvent.HIFIS_ProbationEvents.Where(pe => pe.ProbationEventID == pWCF.Probation.ProbationEventID).FirstOrDefault();
                         probationEvent.ProbationOfficerID = pWCF.Probation.ProbationOfficerID;
                         probationEvent.Comments = pWCF.Probation.Comments;
                         drProbationEvents.Update(probationEvent);
                     }
-                    if (pWCF.Bail != null)
+                    if (pWCF.Bail != null && !pLifeEvent.HIFIS_BailEvents.Any(be => be.BailEventID == pWCF.Bail.BailEventID))
+                        pLifeEvent.HIFIS_BailEvents.Add(Mappers.ClientFactorsListMapper.ToEF(pWCF.Bail, authentication));
+                    else if (pWCF.Bail != null)
                     {
                         HIFIS_BailEvents bailEvent = pLifeEvent.HIFIS_BailEvents.Where(be => be.BailEventID == pWCF.Bail.BailEventID).FirstOrDefault();
                         bailEvent.RiskTypeID = pWCF.Bail.RiskTypeID;
@@ -565,7 +571,9 @@ namespace HIFIS.DOMAIN.BusinessRules
                         bailEvent.Comments = pWCF.Bail.Comments;
                         drBailEvents.Update(bailEvent);
                     }
-                    if (pWCF.Gang != null)
+                    if (pWCF.Gang != null && !pLifeEvent.HIFIS_GangAffiliation.Any(ga => ga.GangAffiliationID == pWCF.Gang.GangAffiliationID))
+                        pLifeEvent.HIFIS_GangAffiliation.Add(Mappers.ClientFactorsListMapper.ToEF(pWCF.Gang, authentication));
+                    else if (pWCF.Gang != null)
                     {
                         HIFIS_GangAffiliation gangEvent = pLifeEvent.HIFIS_GangAffiliation.Where(ga => ga.GangAffiliationID == pWCF.Gang.GangAffiliationID).FirstOrDefault();
                         gangEvent.GangName = pWCF.Gang.GangName;
