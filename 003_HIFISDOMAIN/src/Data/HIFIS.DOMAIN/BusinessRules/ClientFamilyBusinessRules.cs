@@ -87,8 +87,9 @@ namespace HIFIS.DOMAIN.BusinessRules
                     client.FirstOrDefault().ClientStateTypeID == (short)ClientStateType.Historical)
                 {
                    
-                    if (authentication.AppSettings.EnforceConsent() && client.FirstOrDefault().HIFIS_Consent.Count(s => s.ConsentTypeID == (short)ConsentType.Client) > 0
-                        || client.FirstOrDefault().HIFIS_Consent.Count(s => s.ConsentTypeID != (short)ConsentType.Client) == 0)
+                    if ((authentication.AppSettings.EnforceConsent() && client.FirstOrDefault().HIFIS_Consent.Count(s => s.ConsentTypeID == (short)ConsentType.Client) > 0)
+                        || client.FirstOrDefault().HIFIS_Consent.Count(s => s.ConsentTypeID != (short)ConsentType.Client) == 0
+                        || !authentication.AppSettings.EnforceConsent())
                     {
                         var clientConsent = new ClientVitals
                         {
