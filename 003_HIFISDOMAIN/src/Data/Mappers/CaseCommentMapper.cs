@@ -107,6 +107,7 @@ namespace HIFIS.DOMAIN.Mappers
                 new HIFIS_SessionComments();
               
             sessionComments.SessionID = wcf.SessionID;
+            BaseTableMapper.ToEF(sessionComments, wcf, authentication);
 
             ef.HIFIS_SessionComments.Add(sessionComments);
 
