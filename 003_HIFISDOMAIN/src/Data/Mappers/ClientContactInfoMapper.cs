@@ -44,6 +44,7 @@ namespace HIFIS.DOMAIN.Mappers
             x.DigitalContactTypeID = EFAdditionalContactInfo.DigitalContactTypeID;
             x.DigitalContactValue = EFAdditionalContactInfo.DigitalContactValue;
             x.DigitalContactID = EFAdditionalContactInfo.DigitalContactID;
+            x.DigitalContactExt = EFAdditionalContactInfo.DigitalContactExt;
             BaseTableMapper.ToWCF(x, EFAdditionalContactInfo);
 
             return x;
