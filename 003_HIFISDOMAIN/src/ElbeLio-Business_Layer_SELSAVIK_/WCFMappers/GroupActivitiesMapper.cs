@@ -19,6 +19,7 @@ namespace HIFIS.DOMAIN.Mappers
                     ServiceTypeID = 42, /* Fix - hardcoded in so display still works*/
                     DateStart = wcf.DateStart, 
                     DateEnd = wcf.DateEnd,
+                    Comments = wcf.Comments,
                     ReasonForServiceTypeID = wcf.ReasonForServiceTypeID
                 };
             ef.FromReferrerPlaceID = ((wcf.ReferredFromID == 0) ? null : wcf.ReferredFromID);
@@ -68,7 +69,7 @@ namespace HIFIS.DOMAIN.Mappers
             UserProfile profile = HIFISUserCache.GetUserVitals(authentication);
             NewService.ServiceTypeID = 42; /* Fix - hardcoded in so display still works*/
             NewService.DateStart = date.Date + sef.DateStart.TimeOfDay;
-            NewService.DateEnd = sef.DateEnd;
+            NewService.DateEnd = sef.DateEnd + (NewService.DateStart - sef.DateStart);
             NewService.ReasonForServiceTypeID = sef.ReasonForServiceTypeID;
             NewService.FromReferrerPlaceID = ((sef.FromReferrerPlaceID == 0) ? null : sef.FromReferrerPlaceID);
             NewService.ToReferrerPlaceID = ((sef.ToReferrerPlaceID == 0) ? null : sef.ToReferrerPlaceID);
@@ -180,8 +181,8 @@ namespace HIFIS.DOMAIN.Mappers
                         ef.HIFIS_Clients.HIFIS_People.HIFIS_GenderTypes.NameF,
                         authentication
                     ),
-                DOB = ef.HIFIS_Clients.HIFIS_People.DOB.Value,
-                Age = ef.HIFIS_Clients.HIFIS_People.CurrentAge.Value
+                DOB = ef.HIFIS_Clients.HIFIS_People.DOB,
+                Age = ef.HIFIS_Clients.HIFIS_People.CurrentAge
             };
 
             BaseTableMapper.ToWCF(wcf, ef);
