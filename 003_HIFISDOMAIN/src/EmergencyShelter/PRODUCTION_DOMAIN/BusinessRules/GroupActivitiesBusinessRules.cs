@@ -385,7 +385,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     ef = GroupActivitiesMapper.ToEF(ef, wcf, authentication);
                     HIFIS_Services service = drServices.GetByID(wcf.ServiceID);
                     service = GroupActivitiesMapper.ToEF(service, wcf, authentication);
-                    if (service.AddressID.HasValue)
+                    if (service.AddressID.HasValue && wcf.OutReachAddress != null)
                     {
                         service.HIFIS_Addresses = drAddress.GetByID(service.AddressID);
                         if (wcf.OutReachAddress.Latitude == null && wcf.OutReachAddress.Longitude == null && (wcf.OutReachAddress.GeoRegionIDs == null || wcf.OutReachAddress.GeoRegionIDs.Count <= 0))
