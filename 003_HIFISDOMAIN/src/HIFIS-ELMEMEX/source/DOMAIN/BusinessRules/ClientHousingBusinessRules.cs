@@ -238,7 +238,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             }
             else if (filter.FromDate != null)
             {
-                query = query.Where(c => c.DateStart >= filter.FromDate.Value || c.DateEnd >= filter.FromDate.Value);
+                query = query.Where(c => c.DateStart >= filter.FromDate.Value || c.DateEnd >= filter.FromDate.Value || c.DateEnd == null);
             }
             else if (filter.ToDate != null)
             {
@@ -391,13 +391,13 @@ namespace HIFIS.DOMAIN.BusinessRules
         /// <returns></returns>
         internal List<HIFIS_Addresses> FindAddresses(AddressContract pWCF, Authentication authentication)
         {
-            IQueryable<HIFIS_Addresses> query = drAddresses.Get(null, null, null).Where(a => a.ProvinceID != null && pWCF.ProvinceID != null && a.ProvinceID == pWCF.ProvinceID
-                                            && a.CityID != null && pWCF.CityID != null && a.CityID == pWCF.CityID && a.CountryID == pWCF.CountryID
-                                            && !string.IsNullOrEmpty(a.AddressLn1) && a.AddressLn1.ToUpper().Contains(pWCF.AddressLn1.ToUpper())
-                                            && !string.IsNullOrEmpty(a.InternationalCityName) && a.InternationalCityName.ToUpper().Contains(pWCF.InternationalCityName.ToUpper())
-                                            && !string.IsNullOrEmpty(a.InternationalPostalCode) && a.InternationalPostalCode.ToUpper().Contains(pWCF.InternationalPostalCode.ToUpper())
-                                            && !string.IsNullOrEmpty(a.InternationalProvinceName) && a.InternationalProvinceName.ToUpper().Contains(pWCF.InternationalProvinceName.ToUpper())
-                                            && !string.IsNullOrEmpty(a.PostalCode) && a.PostalCode.ToUpper().Contains(pWCF.PostalCode.ToUpper()));
+            IQueryable<HIFIS_Addresses> query = drAddresses.Get(null, null, null).Where(a => (pWCF.ProvinceID == null || a.ProvinceID == pWCF.ProvinceID)
+                                            && (pWCF.CityID == null || a.CityID == pWCF.CityID) && a.CountryID == pWCF.CountryID
+                                            && (string.IsNullOrEmpty(pWCF.AddressLn1) || (!string.IsNullOrEmpty(a.AddressLn1) && a.AddressLn1.ToUpper().Contains(pWCF.AddressLn1.ToUpper())))
+                                            && (string.IsNullOrEmpty(pWCF.InternationalCityName) || (!string.IsNullOrEmpty(a.InternationalCityName) && a.InternationalCityName.ToUpper().Contains(pWCF.InternationalCityName.ToUpper())))
+                                            && (string.IsNullOrEmpty(pWCF.InternationalPostalCode) || (!string.IsNullOrEmpty(a.InternationalPostalCode) && a.InternationalPostalCode.ToUpper().Contains(pWCF.InternationalPostalCode.ToUpper())))
+                                            && (string.IsNullOrEmpty(pWCF.InternationalProvinceName) || (!string.IsNullOrEmpty(a.InternationalProvinceName) && a.InternationalProvinceName.ToUpper().Contains(pWCF.InternationalProvinceName.ToUpper())))
+                                            && (string.IsNullOrEmpty(pWCF.PostalCode) || (!string.IsNullOrEmpty(a.PostalCode) && a.PostalCode.ToUpper().Contains(pWCF.PostalCode.ToUpper()))));
             return query.ToList();
         }
 
@@ -519,6 +519,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 {
                     SharedMapper.ToEF(ref address, pWCF.Address, authentication);
                     drAddresses.Add(address);
+                    clientAddress.HIFIS_Addresses = address;
                 }
                 else
                 {
@@ -613,7 +614,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         {
             var housingHistory = drClientHouses.Get(null, null, null)?
                 .Where(ch => ch.ClientID == pClientID)
-                .Where(ch => ch.DateStart < date && ch.DateEnd > date)
+                .Where(ch => ch.DateStart < date && (ch.DateEnd > date || ch.DateEnd == null))
                 .FirstOrDefault();
             if (housingHistory == null)
                 return null;
@@ -696,7 +697,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         {
             HIFIS_Clients_Houses EF = drClientHouses.GetByID(clientHousingID);
             ClientHousingHistory WCF = ClientMapper.ToWCF(EF, authentication);
-            WCF.MostRecentHistory = (drClientHouses.Get(null, null, null).OrderByDescending(HH => HH.DateStart).FirstOrDefault().ClientHouseID == EF.ClientHouseID);
+            WCF.MostRecentHistory = (drClientHouses.Get(null, null, null).Where(HH => HH.ClientID == EF.ClientID).OrderByDescending(HH => HH.DateStart).FirstOrDefault().ClientHouseID == EF.ClientHouseID);
             return WCF;
         }
 
