@@ -209,7 +209,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         {
                             reservation.ReservationStatusID = (short)ReservationStatusTypes.Arrived;
                             CloseReservationToStay(reservation);
-                            reservationID = stay.StayID;
+                            reservationID = reservation.ReservationID;
                             stay.StayID = 0;
                             stay.ServiceID = 0;
                             stay.ServiceTypeID = 1; //set Stay before inserting.
