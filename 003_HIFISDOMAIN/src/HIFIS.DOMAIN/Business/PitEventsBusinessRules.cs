@@ -161,7 +161,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
                             csv.WriteField(lookup == null ? "N/A" : (lookup.LegacyID == null ? lookup.ID.ToString() : lookup.LegacyID.ToString()));
                             csv.WriteField(lookup != null ? isEnglish ? lookup.NameE : lookup.NameF : "*Missing Lookup Value*");
-                            var matchingLookupSubsetLookup = LookupCsvLines.FirstOrDefault(pl => lookup != null && (pl.LegacyID == lookup.LegacyID));
+                            var matchingLookupSubsetLookup = LookupCsvLines.FirstOrDefault(pl => lookup != null && (lookup.LegacyID == null ? (pl.LegacyID == null && pl.ID == lookup.ID) : (pl.LegacyID == lookup.LegacyID)));
 
                             csv.WriteField(matchingLookupSubsetLookup?.Subset);
                             csv.WriteField("-  -");
@@ -212,7 +212,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         {
                             object item = prop.GetValue(sv, null) ?? "";
                             if (prop.Name == "surveynum") item = ("\u00A0" + item.ToString().PadLeft(4, '0'));
-                            if (prop.Name == "famheadnum") item = ("\u00A0" + item.ToString().PadLeft(4, '1'));
+                            if (prop.Name == "famheadnum") item = ("\u00A0" + item.ToString().PadLeft(4, '0'));
                             csv.WriteField(item);
                         }
                         csv.NextRecord();
@@ -253,7 +253,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         {
                             object item = prop.GetValue(sv, null) ?? "";
                             if (prop.Name == "surveynum") item = ("\u00A0" + item.ToString().PadLeft(4, '0'));
-                            if (prop.Name == "famheadnum") item = ("\u00A0" + item.ToString().PadLeft(4, '1'));
+                            if (prop.Name == "famheadnum") item = ("\u00A0" + item.ToString().PadLeft(4, '0'));
                             csv.WriteField(item);
                         }
                         csv.NextRecord();
