@@ -90,7 +90,11 @@ namespace HIFIS.DOMAIN.BusinessRules
                 if (ef == null)
                 {
                     InsertConfirmedAttestation(clientID, authentication, ref result);
-                    return result;
+                    ef = GetCurrentOrgAttestation(clientID, authentication);
+                    if (ef == null)
+                    {
+                        return result;
+                    }
                 }
                 if (!ef.ActiveYN.ToUpper().Equals("Y"))
                 {
