@@ -44,7 +44,8 @@ namespace HIFIS.DOMAIN.BusinessRules
 
             foreach (var admission in admList)
             {
-                admission.deAdmission.ClientID = EncryptClientID(admission.LastName, admission.FirstName, StringifyDOB((DateTime)admission.DOB));
+                if (admission.DOB.HasValue)
+                    admission.deAdmission.ClientID = EncryptClientID(admission.LastName, admission.FirstName, StringifyDOB((DateTime)admission.DOB));
                 if (admission.FamHeadInfo != null && admission.FamHeadInfo.DateOfBirth.HasValue)
                     admission.deAdmission.FamilyHeadUniqueIdentifier = EncryptClientID(admission.FamHeadInfo.LastName, admission.FamHeadInfo.FirstName, StringifyDOB((DateTime)admission.FamHeadInfo.DateOfBirth));
 
