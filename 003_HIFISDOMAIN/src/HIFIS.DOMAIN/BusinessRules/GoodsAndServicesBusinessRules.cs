@@ -96,7 +96,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     HIFIS_Services serviceEF = drServices.GetByID(serviceId);
 
                     serviceEF = GoodsAndServicesMapper.ToEF(serviceEF, wcf, authentication);
-                    if (serviceEF.AddressID != null)
+                    if (serviceEF.AddressID != null && wcf.OutReachAddress != null)
                     {
                         serviceEF.HIFIS_Addresses = drAddress.GetByID(serviceEF.AddressID);
 
