@@ -736,7 +736,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             }
             else if (filter.FromDate != null)
             {
-                query = query.Where(c => c.DateStart >= filter.FromDate.Value || c.DateEnd >= filter.FromDate.Value);
+                query = query.Where(c => c.DateStart >= filter.FromDate.Value || c.DateEnd >= filter.FromDate.Value || c.DateEnd == null);
             }
             else if (filter.ToDate != null)
             {
