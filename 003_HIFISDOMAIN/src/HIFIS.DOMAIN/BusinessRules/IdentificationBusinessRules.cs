@@ -199,6 +199,9 @@ namespace HIFIS.DOMAIN.BusinessRules
 
                     }
                     UnitOfWork.SaveChanges();
+
+                    validationResult.ValidationResultCode = ValidationResultCode.Success;
+                    validationResult.ObjectID = ef.PeopleIdentificationID;
                 }
                 catch (Exception e)
                 {
