@@ -602,7 +602,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
         internal List<ListItem> GetQuestionnairesList(int clientID, bool incompleteOnly, Authentication authentication)
         {
-            IEnumerable<HIFIS_Questionnaires> ef = incompleteOnly ? this.drQuestionnarires.Get(q => !q.HIFIS_ClientQuestionnaires.Where(cq => cq.ClientID == clientID).Any() && q.ActiveYN == "Y").OrderBy(q => q.Name)
+            IEnumerable<HIFIS_Questionnaires> ef = incompleteOnly ? this.drQuestionnarires.Get(q => !q.HIFIS_ClientQuestionnaires.Where(cq => cq.ClientID == clientID).Any() && q.ActiveYN == "Y" && q.HIFIS_Questionnaires_SP.Any(w => w.OrganizationID == authentication.CurrentOrgID)).OrderBy(q => q.Name)
                                     : this.drQuestionnarires.Get(q => q.HIFIS_Questionnaires_SP.Any(w => w.OrganizationID == authentication.CurrentOrgID
                                      && q.ActiveYN == "Y")).OrderBy(q => q.Name);
 
