@@ -91,7 +91,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     // update it with the given wcf service
                     entity = ServicesMapper.ToEF_Service(entity, service, authentication);
 
-                    entity.HIFIS_Services_SP_Programs.Clear(); //wipes out existing programs so the mapped ones are set up anew
+                    UpdateAssociatedPrograms(service, authentication); //adds new programs and removes those no longer listed
 
                     // save the service back to the database
                     serviceRepository.Update(entity);
@@ -116,10 +116,11 @@ namespace HIFIS.DOMAIN.BusinessRules
             var serviceClients = service.Clients.ToDictionary(c => c.ClientID);
 
             //delete and recreate the new one
-            HIFIS_Client_Services primaryClient = clients.Where(c => c.Value.PrimaryClientYN == "Y").FirstOrDefault().Value;
-            if(primaryClient.ClientID != service.PrimaryClientID)
+            HIFIS_Client_Services primaryClient = clients.Values.FirstOrDefault(c => c.PrimaryClientYN == "Y");
+            if((primaryClient == null ? 0 : primaryClient.ClientID) != service.PrimaryClientID)
             {
-                repository.Remove(primaryClient);
+                if(primaryClient != null)
+                    repository.Remove(primaryClient);
                 repository.Add(ServicesMapper.ToEF_Client_Service(new HIFIS_Client_Services(), service.PrimaryClientID, service, authentication));
             }
 
