@@ -11,7 +11,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
         public Smtp()
         {
-            _smtpClient = new SmtpClient(SmtpHost);
+            _smtpClient = new SmtpClient(SmtpHost, SmtpPort);
             _smtpClient.Credentials = new NetworkCredential(SmtpUserName, SmtpPassword);
         }
 
@@ -80,7 +80,10 @@ namespace HIFIS.DOMAIN.BusinessRules
             get
             {
                 int port = 25; // assigning here as default
-                int.TryParse(ReadSettings("SmtpPort"), out port);
+                if (!int.TryParse(ReadSettings("SmtpPort"), out port))
+                {
+                    port = 25;
+                }
                 return port;
             }
         }
