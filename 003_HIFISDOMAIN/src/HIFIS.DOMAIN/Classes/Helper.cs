@@ -58,7 +58,7 @@ namespace HIFIS.DOMAIN.Classes
             Continuum continuum = contService.GetReachingHomeContinuum(authentication);
 
             ContinuumCategory category = continuum.Categories.Where(cat => cat.HousingTypes.ContainsKey((short)housingTypeID)).FirstOrDefault();
-            switch (category.Sequence)
+            switch (category?.Sequence)
             {
                 case 1:
                     return (int)ClientHousingStatusTypes.Homeless;
@@ -150,7 +150,8 @@ namespace HIFIS.DOMAIN.Classes
 
                     if (user_Org_Right.TemplateRightsID != null)
                     {
-                        if (user_Org_Right.HIFIS_Template_Rights.First().HIFIS_User_Organization_Rights.HIFIS_User_Rights.Any(x => x.RightID == RightID && x.AllowedYN == "Y"))
+                        var templateRights = user_Org_Right.HIFIS_Template_Rights.Count() == 0 ? user_Org_Right.HIFIS_Template_Rights1 : user_Org_Right.HIFIS_Template_Rights.First();
+                        if (templateRights.HIFIS_User_Organization_Rights.HIFIS_User_Rights.Any(x => x.RightID == RightID && x.AllowedYN == "Y"))
                         {
                             rValue.Add(OrgID);
                         }
