@@ -252,6 +252,12 @@ namespace HIFIS.DOMAIN.Mappers
             {
                 //Add undeclared if none were provided
                 wcf.ClientRacialIdentitiesTypeID.Add(1);
+                entity.HIFIS_Client_RacialIdentities.Add(new HIFIS_Client_RacialIdentities()
+                {
+                    ClientRacialIdentityTypeID = 1,
+                    ClientID = wcf.ClientID,
+                    DateStart = DateTime.Now
+                });
             }
             else
             {
@@ -289,6 +295,7 @@ namespace HIFIS.DOMAIN.Mappers
 			entity.CitizenshipTypeID = pWCF.CitizenshipTypeID;
 			entity.VeteranStateID = pWCF.VeteranStateID;
 			entity.ProvinceOfBirth = pWCF.ProvinceOfBirth;
+			entity.ProvinceFreeText = pWCF.ProvinceFreeText;
 			entity.CountryOfBirth = pWCF.CountryOfBirth;
 			entity.CityOfBirth = pWCF.CityOfBirth;
 			entity.CityFreeText = pWCF.CityFreeText;
@@ -298,6 +305,12 @@ namespace HIFIS.DOMAIN.Mappers
 			{
 				//Add undeclared if none were provided
 				pWCF.ClientRacialIdentitiesTypeID.Add(1);
+				entity.HIFIS_Client_RacialIdentities.Add(new HIFIS_Client_RacialIdentities()
+				{
+					ClientRacialIdentityTypeID = 1,
+					ClientID = pWCF.ClientID,
+					DateStart = DateTime.Now
+				});
 			}
 			else
 			{
@@ -384,7 +397,7 @@ namespace HIFIS.DOMAIN.Mappers
                 wcf.GenderTypeID = pEF.HIFIS_People.GenderTypeID;
                 wcf.ClusterID = pEF.HIFIS_People.ClusterID;
                 wcf.ClientStateTypeID = pEF.ClientStateTypeID;
-                wcf.IsInFamily = pEF.HIFIS_People.HIFIS_People_Groups.Any(l => l.HIFIS_GroupRoleTypes.GroupTypeID == 1);
+                wcf.IsInFamily = pEF.HIFIS_People.HIFIS_People_Groups.Any(l => l.HIFIS_GroupRoleTypes.GroupTypeID == 1 && l.DateEnd == null);
                 wcf.DOD = pEF.DateOfDeath;
                 wcf.DODApproxYN = BaseTableMapper.YNBoolean(pEF.DeathDateAproxYN);
                 wcf.CauseOfDeathTypeID = pEF.CauseOfDeathID;
@@ -643,7 +656,7 @@ namespace HIFIS.DOMAIN.Mappers
             }
             wcf.PeopleGroupID = pEF.PeopleGroupID;
             wcf.PersonID = pEF.PersonID;
-            wcf.PeopleRelationshipTypeID = pEF.PeopleRelationshipTypeID.Value;
+            wcf.PeopleRelationshipTypeID = pEF.PeopleRelationshipTypeID.GetValueOrDefault();
             wcf.DateEnd = pEF.DateEnd;
             wcf.DateStart = pEF.DateStart;
             wcf.EmergencyContactYN = pEF.EmergencyContactYN;
@@ -702,6 +715,7 @@ namespace HIFIS.DOMAIN.Mappers
                 pWCF.Aka2 = pEF.Aka2;
                 pWCF.DOB = pEF.DOB;
                 pWCF.DOBDateFirmYNbool = BaseTableMapper.YNBoolean(pEF.DOBDateFirmYN);
+                if (pEF.DOB.HasValue)
                 pWCF.AproximativeAge = (short?)(DateTime.Today.Year - pEF.DOB.Value.Year - Math.Max(0, Math.Sign((DateTime.Parse("2000-" + pEF.DOB.Value.Month + "-" + pEF.DOB.Value.Day) - DateTime.Parse("2000-" + DateTime.Today.Month + "-" + DateTime.Today.Day)).Days)));
 
                 if (pg != null)
