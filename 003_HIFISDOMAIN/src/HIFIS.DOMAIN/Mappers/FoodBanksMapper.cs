@@ -250,7 +250,7 @@ namespace HIFIS.DOMAIN.Mappers
             FoodBankItemDetails wcf = new FoodBankItemDetails()
             {
                 FoodBankItemID = ef.FoodBankItemID,
-                NameE = BaseTableMapper.LanguagePicker(ef.NameE, ef.NameF, authentication),
+                NameE = ef.NameE,
                 NameF = ef.NameF,
                 DaysCovered = ef.DaysCovered,
                 UnitCost = ef.UnitCost,
