@@ -180,7 +180,8 @@ namespace HIFIS.DOMAIN.Mappers
                 ef.HIFIS_Client_Services.Add(new HIFIS_Client_Services { ClientID = i, PrimaryClientYN = i == wcf.PrimaryClientID ? "Y" : "N" });
             }
 
-            ef.HIFIS_Client_Services.Add(new HIFIS_Client_Services { ClientID = (int)wcf.PrimaryClientID, PrimaryClientYN = "Y" });
+            if (!wcf.ClientsFamilyIDs.Contains((int)wcf.PrimaryClientID))
+                ef.HIFIS_Client_Services.Add(new HIFIS_Client_Services { ClientID = (int)wcf.PrimaryClientID, PrimaryClientYN = "Y" });
 
             //Map from BaseDataContract
             BaseTableMapper.ToEF(ef, wcf, authentication);
