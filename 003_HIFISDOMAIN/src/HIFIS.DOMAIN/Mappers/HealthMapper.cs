@@ -164,7 +164,7 @@ namespace HIFIS.DOMAIN.Mappers
                 {
                     if (dispensing.RecurrenceTypeID == ef.RecurrenceTypeID)
                     {
-                        numberOfPillsTotal = numberOfPillsTotal + dispensing.NumberOfPills.Value;
+                        numberOfPillsTotal = numberOfPillsTotal + dispensing.NumberOfPills.GetValueOrDefault();
                     }
                 }
                 wcf.NumberOfPillsTakenToday = (short?)(numberOfPillsTotal * -1);
