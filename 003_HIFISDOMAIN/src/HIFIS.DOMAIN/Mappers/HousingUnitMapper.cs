@@ -114,6 +114,7 @@ namespace HIFIS.DOMAIN.Mappers
 
         public static ListItem ToListItem(HIFIS_Houses ef, Authentication authentication)
         {
+            if (ef.HIFIS_Addresses == null) return new ListItem { Value = ef.HouseID, Label = null };
             string addressline = ef.HIFIS_Addresses.Building == null ? null : ef.HIFIS_Addresses.Building + ", ";
             addressline += ef.HIFIS_Addresses.AddressLn1;
             addressline += ef.HIFIS_Addresses.AddressLn2 == null ? null : ", " + ef.HIFIS_Addresses.AddressLn2;
