@@ -113,7 +113,7 @@ namespace HIFIS.DOMAIN.Mappers
                 HIFIS_User_Messages = new List<HIFIS_User_Messages>()
             };
             wcf.Recipients = wcf.Recipients.Distinct().ToList();
-            wcf.Recipients.ForEach(r => ef.HIFIS_User_Messages.Add(ToEF(r, authentication)));
+            wcf.Recipients.Select(r => ToEF(r, authentication)).Where(um => um != null).ToList().ForEach(um => ef.HIFIS_User_Messages.Add(um));
             ef.HIFIS_User_Messages.ToList().ForEach(um => um.MessageID = ef.MessageID);
             BaseTableMapper.ToEF(ef, wcf, authentication);
             return ef;
@@ -133,7 +133,7 @@ namespace HIFIS.DOMAIN.Mappers
                 HIFIS_User_Messages = new List<HIFIS_User_Messages>()
             };
             wcf.Recipients = wcf.Recipients.Distinct().ToList();
-            wcf.Recipients.ForEach(r => ef.HIFIS_User_Messages.Add(AutoExportToEF(r)));
+            wcf.Recipients.Select(r => AutoExportToEF(r)).Where(um => um != null).ToList().ForEach(um => ef.HIFIS_User_Messages.Add(um));
             // For auto-export to work, need to hardcode the current user (1) as the creator and updater before inserting
             ef.CreatedBy = 1;
             ef.CreatedDate = DateTime.Now;
