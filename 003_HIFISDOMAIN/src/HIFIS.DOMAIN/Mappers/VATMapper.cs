@@ -175,6 +175,7 @@ namespace HIFIS.DOMAIN.Mappers
                 ef.HIFIS_Documents.DocumentTypeID = contract.Attachment.DocumentTypeID;
                 ef.HIFIS_Documents.PersonID = contract.Attachment.PersonID;
                 ef.HIFIS_Documents.MIMEType = contract.Attachment.DocumentContent.MimeType;
+                ef.HIFIS_Documents.Name = contract.Attachment.DocumentContent.Name;
                 ef.HIFIS_Documents.Description = contract.Attachment.Description;
             }
             if (contract.DocumentID != null)
