@@ -171,6 +171,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         wcfgroup.GroupHeadPersonID = GetClient(wcf.ClientID).PersonID;
                         HIFIS_Groups group = DOMAIN.Mappers.ClientEmergencyContactMapper.ToEF(wcfgroup, authentication);
                         drGroups.Add(group);
+                        UnitOfWork.SaveChanges();
                         groupID = group.GroupID;
                     }
                 }
@@ -202,10 +203,11 @@ namespace HIFIS.DOMAIN.BusinessRules
                     comments = DOMAIN.Mappers.ClientEmergencyContactMapper.ToEF(comments, WcfComment, authentication);
                        
                     drGroupsComments.Add(comments);
+                    contact.HIFIS_PeopleGroupsComments.Add(comments);
 
                 }
 
-                //Update the changes at once (atomic transaction)
+                //Update the remaining changes at once
                 UnitOfWork.SaveChanges();
             }
             return validationResult;
