@@ -403,15 +403,17 @@ namespace HIFIS.DOMAIN.BusinessRules {
                     HIFIS_PeopleIdentification piNew = Helper.MergeMapper(pi, clients);
 
                     if (drPeopleIdentificationAttachments.Get().Where(p => p.HIFIS_PeopleIdentification.PersonID == clients.ToPersonID && p.DefaultYN == "Y").Any()) {
-                        var pia = drPeopleIdentificationAttachments.Get().Where(p => p.HIFIS_PeopleIdentification.PersonID == clients.FromPersonID).FirstOrDefault();
-                        
-                        Mapper.CreateMap<HIFIS_PeopleIdentificationAttachments, HIFIS_PeopleIdentificationAttachments>();
-                        HIFIS_PeopleIdentificationAttachments piaNew = Mapper.Map<HIFIS_PeopleIdentificationAttachments>(pia);
-                        piaNew.DefaultYN = "N";
+                        var pia = drPeopleIdentificationAttachments.Get().Where(p => p.HIFIS_PeopleIdentification.PersonID == clients.FromPersonID).ToList().Where(p => p.HIFIS_PeopleIdentification == pi).FirstOrDefault();
                         
                         piNew.IdentificationTypeID = (short)19;
 
-                        drPeopleIdentificationAttachments.Update(pia, piaNew);
+                        if (pia != null) {
+                            Mapper.CreateMap<HIFIS_PeopleIdentificationAttachments, HIFIS_PeopleIdentificationAttachments>();
+                            HIFIS_PeopleIdentificationAttachments piaNew = Mapper.Map<HIFIS_PeopleIdentificationAttachments>(pia);
+                            piaNew.DefaultYN = "N";
+
+                            drPeopleIdentificationAttachments.Update(pia, piaNew);
+                        }
                     }
 
                     drPeopleIdentification.Update(pi, piNew);
