@@ -88,7 +88,7 @@ namespace HIFIS.Tests
             Assert.True(shelter.TotalBedsCount >= 2 && shelter.ReservedBeds == 0);
 
             // the housing history with its stays, and the client list of the cluster
-            Assert.Contains(Service.GetHousingHistoryData(filter, true, auth), h => h.StayID == stay.StayID);
+            Assert.Contains(Service.GetHousingHistoryData(filter, false, auth), h => h.StayID == stay.StayID);
             ClientListByNameInfo listed = Assert.Single(Service.GetClientListByName(filter, auth, true), c => c.ClientID == clientID);
             Assert.Equal("**********", listed.LastName);
         }

@@ -28,7 +28,7 @@ namespace HIFIS.DOMAIN.BusinessServices
 				ToDate = filter.DateEnd,
 				OrderColumn = "DateStart",
 				OrderDescending = true,
-				includeStays = hideStays
+				includeStays = !hideStays
 			};
 			ClientService cs = new ClientService();
 			clientHousingHistory = cs.GetPagedList(clientFilter, new Pagination { Take = int.MaxValue, Page = 0 }, authentication).List;
@@ -166,7 +166,7 @@ namespace HIFIS.DOMAIN.BusinessServices
 		{
 			var db = new HIFISEntities();
 			var result = db.HIFIS_ClientQuestionnaires
-				.Where(si => si.HIFIS_Organizations.PrivacyYN == "N" || si.HIFIS_Organizations.OrganizationID == filter.OrganizationID)
+				.Where(si => si.HIFIS_Organizations.PrivacyYN == "N" || si.HIFIS_Organizations.OrganizationID == authentication.CurrentOrgID)
 				.Where(si => si.HIFIS_Questionnaires.QuestionnaireID == filter.QuestionnaireID);
 			if (filter.ClientID.HasValue)
 				result = result.Where(q => q.ClientID == filter.ClientID);
