@@ -79,7 +79,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             foreach (ClientContactInfoList pContactInfo in pClientAdditionalContactInfo)
             {
                 // check our wcf is valid
-                if (DataObjectValidator.TryValidate(pClientAdditionalContactInfo, ref result))
+                if (DataObjectValidator.TryValidate(pContactInfo, ref result))
                 {
                     try
                     {
