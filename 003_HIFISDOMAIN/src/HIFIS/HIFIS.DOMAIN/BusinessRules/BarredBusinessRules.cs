@@ -272,6 +272,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 query = query.Where(x => x.DateEnd <= filters.ToDate);
             }
             //Selection of ordering
+            bool EN = HIFISUserCache.GetUserVitals(authentication).CurrentCulture == "en-CA";
             if (!Classes.Helper.IsEmptyOrNull(filters.OrderColumn))
             {
                 if ((bool)filters.OrderDescending)
@@ -282,19 +283,19 @@ namespace HIFIS.DOMAIN.BusinessRules
                             query = query.OrderByDescending(x => x.HIFIS_Clients.HIFIS_People.LastName + ", " + x.HIFIS_Clients.HIFIS_People.FirstName);
                             break;
                         case "ServiceProviders":
-                            query = query.OrderByDescending(x => x.HIFIS_Organizations_Client_Barred_Periods.OrderByDescending(y => y.HIFIS_Organizations.Name));
+                            query = query.OrderByDescending(x => x.HIFIS_Organizations_Client_Barred_Periods.Max(y => y.HIFIS_Organizations.Name));
                             break;
                         case "Modules":
-                            query = query.OrderByDescending(x => x.HIFIS_Barred_Modules.OrderByDescending(y => HIFISUserCache.GetUserVitals(authentication).CurrentCulture == "en-CA" ? y.HIFIS_ServiceRestrictionsModuleTypes.NameE : y.HIFIS_ServiceRestrictionsModuleTypes.NameF));
+                            query = query.OrderByDescending(x => x.HIFIS_Barred_Modules.Max(y => EN ? y.HIFIS_ServiceRestrictionsModuleTypes.NameE : y.HIFIS_ServiceRestrictionsModuleTypes.NameF));
                             break;
                         case "StartDate":
-                            query = query.OrderByDescending(x => x.DateStart.ToString());
+                            query = query.OrderByDescending(x => x.DateStart);
                             break;
                         case "EndDate":
-                            query = query.OrderByDescending(x => x.DateEnd.ToString());
+                            query = query.OrderByDescending(x => x.DateEnd);
                             break;
                         case "ReasonServiceRestricted":
-                            query = query.OrderByDescending(x => HIFISUserCache.GetUserVitals(authentication).CurrentCulture == "en-CA" ? x.HIFIS_ReasonBarredTypes.NameE : x.HIFIS_ReasonBarredTypes.NameF);
+                            query = query.OrderByDescending(x => EN ? x.HIFIS_ReasonBarredTypes.NameE : x.HIFIS_ReasonBarredTypes.NameF);
                             break;
                         default:
                             query = query.OrderByDescending(x => x.HIFIS_Clients.HIFIS_People.LastName + ", " + x.HIFIS_Clients.HIFIS_People.FirstName);
@@ -309,19 +310,19 @@ namespace HIFIS.DOMAIN.BusinessRules
                             query = query.OrderBy(x => x.HIFIS_Clients.HIFIS_People.LastName + ", " + x.HIFIS_Clients.HIFIS_People.FirstName);
                             break;
                         case "ServiceProviders":
-                            query = query.OrderBy(x => x.HIFIS_Organizations_Client_Barred_Periods.OrderBy(y => y.HIFIS_Organizations.Name));
+                            query = query.OrderBy(x => x.HIFIS_Organizations_Client_Barred_Periods.Min(y => y.HIFIS_Organizations.Name));
                             break;
                         case "Modules":
-                            query = query.OrderBy(x => x.HIFIS_Barred_Modules.OrderBy(y => HIFISUserCache.GetUserVitals(authentication).CurrentCulture == "en-CA" ? y.HIFIS_ServiceRestrictionsModuleTypes.NameE : y.HIFIS_ServiceRestrictionsModuleTypes.NameF));
+                            query = query.OrderBy(x => x.HIFIS_Barred_Modules.Min(y => EN ? y.HIFIS_ServiceRestrictionsModuleTypes.NameE : y.HIFIS_ServiceRestrictionsModuleTypes.NameF));
                             break;
                         case "StartDate":
-                            query = query.OrderBy(x => x.DateStart.ToString());
+                            query = query.OrderBy(x => x.DateStart);
                             break;
                         case "EndDate":
-                            query = query.OrderBy(x => x.DateEnd.ToString());
+                            query = query.OrderBy(x => x.DateEnd);
                             break;
                         case "ReasonServiceRestricted":
-                            query = query.OrderBy(x => HIFISUserCache.GetUserVitals(authentication).CurrentCulture == "en-CA" ? x.HIFIS_ReasonBarredTypes.NameE : x.HIFIS_ReasonBarredTypes.NameF);
+                            query = query.OrderBy(x => EN ? x.HIFIS_ReasonBarredTypes.NameE : x.HIFIS_ReasonBarredTypes.NameF);
                             break;
                         default:
                             query = query.OrderBy(x => x.HIFIS_Clients.HIFIS_People.LastName + ", " + x.HIFIS_Clients.HIFIS_People.FirstName);
