@@ -376,13 +376,13 @@ namespace HIFIS.DOMAIN.BusinessRules
                                     csv.WriteField("");
                                 }
                                 //local multiselect answers
-                                if (multiLocal != null)
+                                if (QuestionMultiLookups != null)
 
                                 {
-                                    foreach (QuestionMultiSelectLookups qmv in QuestionMultiLookups.Where(qmv => qmv.QuestionCat == 3)
+                                    foreach (QuestionMultiSelectLookups qmv in QuestionMultiLookups.Where(qmv => qmv.QuestionCat == 3 && LocalQuestionsList.Any(q => q.qnumber.Contains(qmv.QuestionNo.ToString())))
                                                                                                    .OrderBy(q => q.QuestionNo))
                                     {
-                                        WriteCsvMultiSelectValues(csv, qmv.MultiValues, multiLocal.SelectedValues);
+                                        WriteCsvMultiSelectValues(csv, qmv.MultiValues, multiLocal != null ? multiLocal.SelectedValues : new List<int?>());
                                     }
                                 }
 
