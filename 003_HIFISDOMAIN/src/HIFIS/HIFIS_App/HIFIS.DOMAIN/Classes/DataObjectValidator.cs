@@ -2,6 +2,7 @@ using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.ENUMS;
 using HIFIS.ENUMS.CommonClasses;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
@@ -14,6 +15,7 @@ namespace HIFIS.DOMAIN.Classes
     /// </summary>
     public static class DataObjectValidator
     {
+        private static readonly ConcurrentDictionary<Type, bool> RegisteredTypes = new ConcurrentDictionary<Type, bool>();
         /// <summary>
         /// Validate the specified pDataObject against it's MetadataTypeAttribute's associated metadata class properties
         /// </summary>
@@ -25,7 +27,7 @@ namespace HIFIS.DOMAIN.Classes
             var attributes = pDataObject.GetType().GetCustomAttributes(typeof(MetadataTypeAttribute), true);
             var associatedType = attributes.OfType<MetadataTypeAttribute>().ToArray();
 
-            if ( associatedType.Length > 0 )
+            if ( associatedType.Length > 0 && RegisteredTypes.TryAdd(pDataObject.GetType(), true) )
             {
                 var metaAttribute = associatedType.FirstOrDefault();
                 TypeDescriptor.AddProviderTransparent( new AssociatedMetadataTypeTypeDescriptionProvider(pDataObject.GetType(), metaAttribute.MetadataClassType), pDataObject.GetType() );
