@@ -51,14 +51,23 @@ namespace HIFIS.DOMAIN.BusinessRules.Clients
             try
             {
                 List<HIFIS_Comments> commentsList = _repository.Get()
-                    .Where(c => ( c.CommentsID == commentID || c.ParentCommentsID == commentID ) && c.CommentTypeID == 1)
-                    .OrderByDescending(c => c.CreatedDate).ToList();
+                    .Where(c => c.CommentsID == commentID && c.CommentTypeID == 1)
+                    .ToList();
+
+                for (int i = 0; i < commentsList.Count; i++)
+                {
+                    int parentID = commentsList[i].CommentsID;
+                    commentsList.AddRange(_repository.Get()
+                        .Where(c => c.ParentCommentsID == parentID && c.CommentTypeID == 1)
+                        .OrderByDescending(c => c.CreatedDate).ToList());
+                }
+                commentsList.Reverse();
 
                 foreach (HIFIS_Comments comment in commentsList)
                 {
                     _repository.Remove(comment);
-                    this.UnitOfWork.SaveChanges();
                 }
+                this.UnitOfWork.SaveChanges();
 
                 valResults.ObjectID = commentID;
             }
