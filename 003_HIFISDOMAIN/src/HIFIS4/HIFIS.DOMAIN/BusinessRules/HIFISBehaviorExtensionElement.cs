@@ -100,8 +100,8 @@ namespace HIFIS.DOMAIN.BusinessRules
                     else if (!exemptCalls.Contains(operationName))
                     {
                         //Catch requests for WSDL
-                        string addr = OperationContext.Current.IncomingMessageHeaders.To.ToString();
-                        if (addr.EndsWith("mex")) { return null; }
+                        string contract = OperationContext.Current.EndpointDispatcher.ContractName;
+                        if (contract == "IMetadataExchange") { return null; }
                         throw new FaultException(new FaultReason(HIFIS.ENUMS.Labels.Labels.msgNoAuthentication), new FaultCode("AuthenticationError"));
                     }
                 }
