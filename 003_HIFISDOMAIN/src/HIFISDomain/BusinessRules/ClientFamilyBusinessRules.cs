@@ -60,7 +60,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 grp.DateStart = System.DateTime.Now; //Starting family as of today
                 grp.GroupCode = string.Empty;
                 grp.GroupHeadPersonID = personID;
-                grp.GroupHeadClientID = pID;
+                grp.GroupHeadClientID = section == "people" ? person.HIFIS_Clients.FirstOrDefault()?.ClientID : pID;
                 grp.GroupTypeID = (short) HIFIS.ENUMS.CommonClasses.GroupTypes.Family;
                 grp.LastUpdatedBy = HIFISUserCache.GetUserVitals(authentication).UserID;
                 //Create people group details
