@@ -248,7 +248,8 @@ namespace HIFIS.DOMAIN.BusinessRules
         internal WCFValidationResult UpdateFollowUp(FollowUp wcf, Authentication authentication)
         {
             var validationResult = new WCFValidationResult(false);
-            if(wcf.OrganizationID == authentication.CurrentOrgID)
+            var storedFollowUp = drFollowUps.GetByID(wcf.FollowUpID);
+            if(storedFollowUp != null && storedFollowUp.ToWCF(authentication).OrganizationID == authentication.CurrentOrgID && wcf.OrganizationID == authentication.CurrentOrgID)
             {
                 if (DataObjectValidator.TryValidate(wcf, ref validationResult))
                 {
