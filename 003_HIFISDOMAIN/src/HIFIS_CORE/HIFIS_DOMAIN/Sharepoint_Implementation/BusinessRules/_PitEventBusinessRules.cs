@@ -94,6 +94,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
             //Get ref data
             var drRef = drServiceProviderTypes.Get().ToList();
+            var servicesOffered = new DataRepository<HIFIS_ServicesOfferedTypes>(UnitOfWork).Get().ToList();
 
             //create first csv (Event)
 
@@ -148,7 +149,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         cw.WriteField(org.ProviderType);
                         cw.WriteField(drRef.Where(s => s.LegacyID == org.ProviderType).Select(s => isEnglish ? s.NameE : s.NameF).FirstOrDefault());
                         cw.WriteField(org.ServiceOfferedType ?? 0);
-                        cw.WriteField(drRef.Where(s => s.LegacyID == org.ProviderType).Select(s => isEnglish ? s.NameE : s.NameF).FirstOrDefault());
+                        cw.WriteField(servicesOffered.Where(s => s.ID == org.ServiceOfferedType).Select(s => isEnglish ? s.NameE : s.NameF).FirstOrDefault());
                         cw.WriteField(org.CityName);
                         cw.WriteField(org.BedCount);
                         cw.WriteField((char)org.BedType);
