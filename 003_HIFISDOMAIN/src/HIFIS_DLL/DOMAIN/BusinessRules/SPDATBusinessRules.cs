@@ -219,7 +219,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     {
                         spdatIntakes = applyFilters(this.drSPDATIntake.Get()
                                                 .Where(s => s.HIFIS_Services.OrganizationID == authentication.CurrentOrgID
-                                                            && (s.IntakeType == 4 || s.IntakeType == 6)), filters)
+                                                            && (s.IntakeType == 4 || s.IntakeType == 6 || s.IntakeType == 15)), filters)
 
                                                 .AsEnumerable()
                                                 .Select(i => SPDATMapper.ToWCFMeta(i, authentication)).ToList<SPDATIntake>();
@@ -228,7 +228,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     {
                         spdatIntakes = applyFilters(this.drSPDATIntake.Get()
                                                 .Where(s => s.HIFIS_Services.OrganizationID == authentication.CurrentOrgID
-                                                            && (s.IntakeType == 10)), filters)
+                                                            && (s.IntakeType == 10 || s.IntakeType == 14)), filters)
 
                                                 .AsEnumerable()
                                                 .Select(i => SPDATMapper.ToWCFMeta(i, authentication)).ToList<SPDATIntake>();
@@ -264,7 +264,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     else if (SPDATType == SPDATTypes.SPDATVI)
                     {
                         spdatIntakes = applyFilters(this.drSPDATIntake.Get()
-                                                .Where(s => s.IntakeType == 3 || s.IntakeType == 5 || s.IntakeType == 4 || s.IntakeType == 6 || s.IntakeType == 10), filters)
+                                                .Where(s => s.IntakeType == 3 || s.IntakeType == 5 || s.IntakeType == 4 || s.IntakeType == 6 || s.IntakeType == 10 || s.IntakeType == 14 || s.IntakeType == 16 || s.IntakeType == 15), filters)
 
                                                 .AsEnumerable()
                                                 .Select(i => SPDATMapper.ToWCFMeta(i, authentication)).ToList<SPDATIntake>();
@@ -272,7 +272,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     else if (SPDATType == SPDATTypes.SPDATVIFamily)
                     {
                         spdatIntakes = applyFilters(this.drSPDATIntake.Get()
-                                                .Where(s => s.IntakeType == 4 || s.IntakeType == 6), filters)
+                                                .Where(s => s.IntakeType == 4 || s.IntakeType == 6 || s.IntakeType == 15), filters)
 
                                                 .AsEnumerable()
                                                 .Select(i => SPDATMapper.ToWCFMeta(i, authentication)).ToList<SPDATIntake>();
@@ -280,7 +280,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     else if (SPDATType == SPDATTypes.SPDATVIYouth)
                     {
                         spdatIntakes = applyFilters(this.drSPDATIntake.Get()
-                                                .Where(s => s.IntakeType == 10), filters)
+                                                .Where(s => s.IntakeType == 10 || s.IntakeType == 14), filters)
 
                                                 .AsEnumerable()
                                                 .Select(i => SPDATMapper.ToWCFMeta(i, authentication)).ToList<SPDATIntake>();
