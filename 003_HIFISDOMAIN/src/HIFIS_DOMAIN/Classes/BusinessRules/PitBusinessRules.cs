@@ -174,6 +174,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 				catch (Exception ex)
 				{
 					Classes.Helper.FormatErrorMessageValidationResults(ref response, ex);
+					return response;
 				}
 				try
 				{
