@@ -94,7 +94,7 @@ namespace HIFIS.DOMAIN.Mappers
             recent_room = stay.HIFIS_StaysRoomBedsHistory.OrderByDescending(rh => rh.CreatedDate).FirstOrDefault();
 
             contract.Accommodation.ServiceID = entity.ServiceID;
-            contract.Accommodation.ClientID = entity.HIFIS_Client_Services.SingleOrDefault().ClientID;
+            contract.Accommodation.ClientID = entity.HIFIS_Client_Services.OrderByDescending(cs => cs.PrimaryClientYN == "Y").FirstOrDefault().ClientID;
             contract.Accommodation.ServiceProviderID = (int)entity.OrganizationID;
             contract.Accommodation.RoomID = recent_room.RoomID;
             contract.Accommodation.BedID = recent_room.BedID.Value;
