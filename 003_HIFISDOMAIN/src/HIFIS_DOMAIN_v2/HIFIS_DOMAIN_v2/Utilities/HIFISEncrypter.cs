@@ -21,16 +21,20 @@ namespace HIFIS.DOMAIN.Utilities
 
         static string _previously_generated_private_key { get; set; }
         static string _public_key { get; set; }
+        private static readonly object _key_lock = new object();
 
         private static string previously_generated_private_key
         {
             get
             {
+                lock (_key_lock)
+                {
                 if (_previously_generated_private_key == null || _previously_generated_private_key == string.Empty)
                 {
                     _previously_generated_private_key = GetKey();
                 }
                 return _previously_generated_private_key;
+                }
             }
         }
 
@@ -39,6 +43,8 @@ namespace HIFIS.DOMAIN.Utilities
         {
             get
             {
+                lock (_key_lock)
+                {
                 if (_public_key == null || _public_key == string.Empty)
                 {
                     if (_previously_generated_private_key == null || _previously_generated_private_key == string.Empty)
@@ -57,6 +63,7 @@ namespace HIFIS.DOMAIN.Utilities
                     _public_key = sb.ToString();
                 }
                 return _public_key;
+                }
             }
         }
 
