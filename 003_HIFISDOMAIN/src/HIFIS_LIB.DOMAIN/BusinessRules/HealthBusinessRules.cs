@@ -48,7 +48,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         /// <returns> List of Health for Drop Dow </returns>
         internal List<ListItem> GetListDropdownHealth(int clientID,Authentication authentication)
         {
-            var newDropdownHealth = GetClient(clientID).HIFIS_HealthIssues.Select(s => new ListItem
+            var newDropdownHealth = GetClient(clientID).HIFIS_HealthIssues.Where(s => s.OwnerOrgID == null || s.OwnerOrgID == authentication.CurrentOrgID || s.ShareYN == null || s.ShareYN == "Y").Select(s => new ListItem
             {
                 Value = s.HealthIssueID,
                 Label = BaseTableMapper.LanguagePicker(s.HIFIS_HealthIssueTypes.NameE, s.HIFIS_HealthIssueTypes.NameF,authentication)
