@@ -172,11 +172,11 @@ namespace HIFIS.DOMAIN.BusinessRules
             WCFValidationResult validationResult = new WCFValidationResult(false);
             HIFIS_Bulletins tempbulletin = new HIFIS_Bulletins();
 
-            if (BulletinID != 0)
+            if (DataObjectValidator.TryValidate(bulletin, ref validationResult))
             {
 
                 tempbulletin = drBulletins.Get(f => f.BulletinID.Equals(BulletinID)).FirstOrDefault();
-                if (DataObjectValidator.TryValidate(bulletin, ref validationResult))
+                if (BulletinID != 0)
                 {
                     try
                     {
