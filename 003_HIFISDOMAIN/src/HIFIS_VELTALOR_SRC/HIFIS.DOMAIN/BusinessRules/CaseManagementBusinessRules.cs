@@ -74,10 +74,10 @@ namespace HIFIS.DOMAIN.BusinessRules
                 List = new List<Case>()
             };
 
+            query = applyVWFilters(query, filter, authentication.CurrentOrgID);
+
             filter.OrganizationID = null;
             filter.ClientID = null;
-
-            query = applyVWFilters(query, filter);
 
             pagedList.FilteredCount = query.Count();
 
@@ -304,11 +304,11 @@ namespace HIFIS.DOMAIN.BusinessRules
         /// <summary>
         /// private function taking in a view and filtering to provide paged list
         /// </summary>
-        private IQueryable<vw_ClientCases> applyVWFilters(IQueryable<vw_ClientCases> query, CaseFilter filters){
+        private IQueryable<vw_ClientCases> applyVWFilters(IQueryable<vw_ClientCases> query, CaseFilter filters, int currentOrgID){
 
             if (filters == null) return query;
             //check if filtered by org
-            if (filters.ClientID != null) query = query.Where(c => c.PrivacyYN == "N" || c.OrganizationID == filters.OrganizationID);
+            if (filters.ClientID != null) query = query.Where(c => c.PrivacyYN == "N" || c.OrganizationID == currentOrgID);
 
             
 
@@ -359,10 +359,14 @@ namespace HIFIS.DOMAIN.BusinessRules
                 {
                     query = Helper.OrderByDescending(query, filters.OrderColumn);
                 }
-                else if (filters.OrderDescending.HasValue && filters.OrderDescending.Value == false)
+                else
                 {
                     query = Helper.OrderBy(query, filters.OrderColumn);
                 }
+            }
+            else
+            {
+                query = query.OrderBy(c => c.CaseID);
             }
 
             return query;
