@@ -265,12 +265,12 @@ namespace HIFIS.DOMAIN.BusinessRules
                         alreadyDispensed = false;
 
                         var DrugsDispensedToday = medications.HIFIS_Dispensing.ToList()
-                           .Where(md => (md.MedicationID == wcf.MedicationID) && (md.DateOfDispensing == DateTime.Now.Date
+                           .Where(md => (md.MedicationID == wcf.MedicationID) && (md.DateOfDispensing == dispensingDate.Date
                            && (int?)md.RecurrenceTypeID != 7 && (int?)md.DispensingTypeID == 9));
                         //v1.0.11
                         int totalPillsize = 0;
                         foreach (var getpilscount in DrugsDispensedToday)
-                            totalPillsize = totalPillsize + (getpilscount.NumberOfPills.Value);
+                            totalPillsize = totalPillsize + (getpilscount.NumberOfPills.GetValueOrDefault());
                         totalPills = (short)(-1 * totalPillsize);
                     }
                     if (alreadyDispensed == true)
