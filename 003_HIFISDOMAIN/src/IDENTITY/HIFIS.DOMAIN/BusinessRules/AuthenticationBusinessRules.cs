@@ -62,8 +62,8 @@ namespace HIFIS.DOMAIN.BusinessRules
             {
                 _autoUnlockTimeout = int.Parse(unlockTimeout);
                 config.Remove("autoUnlockTimeout");
-                base.Initialize(name, config);
             }
+            base.Initialize(name, config);
         }
 
         /// <summary>
