@@ -59,7 +59,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 HousingTypeName = BaseTableMapper.LanguagePicker(hu.HouseType.NameE,hu.HouseType.NameF,authentication),
                 Rent = hu.Rent,
                 OrgID = hu.OrgID,
-                CurrentStatus = new HousingUnitStatus
+                CurrentStatus = hu.Status == null ? new HousingUnitStatus() : new HousingUnitStatus
                 {
                     HousingStatusName = BaseTableMapper.LanguagePicker(hu.Status.NameE, hu.Status.NameF, authentication),
                     StatusDate = hu.Status.Date
@@ -134,7 +134,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
                     wcf.Rent = hu.Rent;
 
-                    wcf.CurrentStatus = new HousingUnitStatus()
+                    wcf.CurrentStatus = !hu.HIFIS_Houses_HouseStatus.Any() ? new HousingUnitStatus() : new HousingUnitStatus()
                     {
                         HousingStatusName = BaseTableMapper.LanguagePicker(
                         hu.HIFIS_Houses_HouseStatus
@@ -151,7 +151,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
                     wcf.LandlordPersonID = hu.LandlordPersonID;
 
-                    wcf.AddressString = (hu.HIFIS_Addresses.Unit != null ? hu.HIFIS_Addresses.Unit + " - " : "")
+                    wcf.AddressString = hu.HIFIS_Addresses == null ? "" : (hu.HIFIS_Addresses.Unit != null ? hu.HIFIS_Addresses.Unit + " - " : "")
                         + (hu.HIFIS_Addresses.AddressLn1 != null ? hu.HIFIS_Addresses.AddressLn1 : "")
                         + " "
                         + (hu.HIFIS_Addresses.AddressLn2 != null ? hu.HIFIS_Addresses.AddressLn2 : "").TrimEnd(' ')
@@ -202,7 +202,8 @@ namespace HIFIS.DOMAIN.BusinessRules
                     }
 
                     drHousingUnit.Add(ef);
-                    new DataRepository<HIFIS_Addresses>(this.UnitOfWork).Add(ef.HIFIS_Addresses);
+                    if (ef.HIFIS_Addresses != null)
+                        new DataRepository<HIFIS_Addresses>(this.UnitOfWork).Add(ef.HIFIS_Addresses);
 
                     if (wcf.Landlord != null)
                     {
@@ -246,7 +247,8 @@ namespace HIFIS.DOMAIN.BusinessRules
                     }
 
                     ef.OccupancyStatusTypeID = (short)OccupancyStatusTypes.OccupiedByClient;
-                    new DataRepository<HIFIS_Addresses>(this.UnitOfWork).Add(ef.HIFIS_Addresses);
+                    if (ef.HIFIS_Addresses != null)
+                        new DataRepository<HIFIS_Addresses>(this.UnitOfWork).Add(ef.HIFIS_Addresses);
 
                     if (wcf.Landlord != null)
                     {
