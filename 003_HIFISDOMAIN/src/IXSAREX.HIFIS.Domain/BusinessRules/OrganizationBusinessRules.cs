@@ -455,6 +455,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 catch (Exception eError)
                 {
                     Helper.FormatErrorMessageValidationResults(ref retval, eError);
+                    return retval;
                 }
                 if (pOrgTombstone.OrganizationID == 0)
                 {
@@ -1191,7 +1192,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         var omandatoryEF = orgEF.HIFIS_Organizations_Mandatories
                             .Where(m => m.MandatoriesID == mandatory.MandatoriesID).FirstOrDefault();
 
-                        if (omandatoryEF.ForcedByOrgID == null && omandatoryEF.IsForcedMandatoryYN == "N" && omandatoryEF.IsForcedDisabledYN == "N")
+                        if (omandatoryEF != null && omandatoryEF.ForcedByOrgID == null && omandatoryEF.IsForcedMandatoryYN == "N" && omandatoryEF.IsForcedDisabledYN == "N")
                         {
                             omandatoryEF.MandatoryYN = mandatory.MandatoryYN;
                             omandatoryEF.DisabledYN = mandatory.DisabledYN;
