@@ -20,10 +20,19 @@ namespace HIFIS.DOMAIN.BusinessRules
             IRepository<HIFIS_Program_ServiceProviders> programSPRepository = new DataRepository<HIFIS_Program_ServiceProviders>(UnitOfWork);
             IRepository<HIFIS_ProgramSP_Services_Defaults> programDefaultRepository = new DataRepository<HIFIS_ProgramSP_Services_Defaults>(UnitOfWork);
             WCFValidationResult result = new WCFValidationResult(false);
-            var _default = programDefaultRepository.Get(x => x.HIFIS_ProgramServiceProviderID == serviceProviderID && x.ProgramServiceID == serviceID).FirstOrDefault();
-            _default.DefaultYN = value;
-            programDefaultRepository.Update(_default);
-            UnitOfWork.SaveChanges();
+            try
+            {
+                var _default = programDefaultRepository.Get(x => x.HIFIS_ProgramServiceProviderID == serviceProviderID && x.ProgramServiceID == serviceID).FirstOrDefault();
+                if (_default == null)
+                    throw new InvalidOperationException("No default exists for the selected service and service provider.");
+                _default.DefaultYN = value;
+                programDefaultRepository.Update(_default);
+                UnitOfWork.SaveChanges();
+            }
+            catch (Exception ex)
+            {
+                Helper.FormatErrorMessageValidationResults(ref result, ex);
+            }
             return result;
         }
 
