@@ -208,7 +208,7 @@ namespace HIFIS.DOMAIN.BusinessServices
                 toAddress = adminUserEmail;
                 if (!String.IsNullOrEmpty(userEmail) && !String.Equals(adminUserEmail, userEmail))
                 {
-                    toAddress = toAddress + ";" + userEmail;
+                    toAddress = toAddress + "," + userEmail;
                 }
             }
             else if (!String.IsNullOrEmpty(userEmail))
@@ -224,7 +224,7 @@ namespace HIFIS.DOMAIN.BusinessServices
             {
                 System.Configuration.Configuration webConfig = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None);
                 MailSettingsSectionGroup settings = (MailSettingsSectionGroup)webConfig.GetSectionGroup("system.net/mailSettings");
-                if (settings != null && settings.Smtp != null && settings.Smtp.Network != null && !String.IsNullOrEmpty(settings.Smtp.From) && settings.Smtp.From != "SMTP_FROM" && !String.IsNullOrEmpty(settings.Smtp.Network.Host) && settings.Smtp.Network.Host != "SMTP_HOST" && settings.Smtp.Network.Password != "SMTP_PASSWORD" && settings.Smtp.Network.UserName != "SMTP_USERNAME")
+                if (!String.IsNullOrEmpty(toAddress) && settings != null && settings.Smtp != null && settings.Smtp.Network != null && !String.IsNullOrEmpty(settings.Smtp.From) && settings.Smtp.From != "SMTP_FROM" && !String.IsNullOrEmpty(settings.Smtp.Network.Host) && settings.Smtp.Network.Host != "SMTP_HOST" && settings.Smtp.Network.Password != "SMTP_PASSWORD" && settings.Smtp.Network.UserName != "SMTP_USERNAME")
                 {
                     MailMessage message = new MailMessage();
                     message.Bcc.Add(toAddress);
