@@ -175,8 +175,8 @@ namespace HIFIS.DOMAIN.BusinessRules.SPDAT
             }
 
             if (l_13.ScoreYN == true
-                || (l_14.DDHousingYouthv2TypesID != 1
-                    && l_14.DDHousingYouthv2TypesID != 3
+                || (l_14.DDCommonPlaceTypeID != 1
+                    && l_14.DDCommonPlaceTypeID != 3
                     && l_14.DDCommonPlaceTypeID != null)
                 || l_15.ScoreYN == true)
             {
