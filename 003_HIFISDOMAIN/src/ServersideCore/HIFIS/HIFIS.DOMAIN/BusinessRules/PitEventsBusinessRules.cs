@@ -124,6 +124,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             catch (Exception ex)
             {
                 Helper.FormatErrorMessageValidationResults(ref validationResult, ex);
+                throw;
             }
 
             PitSurvey wcf = eFPitSurvey.ToWCF(authentication);
