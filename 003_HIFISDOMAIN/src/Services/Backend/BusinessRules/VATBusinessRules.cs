@@ -260,7 +260,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     foreach (VATQuestionAnswered question in questions)
                     {
                         var qEF = exitingQuestions.Where(qa => qa.HIFIS_VAT_AssessmentQuestions.Component.Equals(question.Component)).FirstOrDefault();
-                        if (exitingQuestions.Count() <= 0)
+                        if (qEF == null)
                         {
                             HIFIS_VAT_Intake_QuestionsAnswered newQuestion = VATMapper.ToEF(question, authentication);
                             drQuestionsAnswered.Add(newQuestion);
