@@ -332,7 +332,7 @@ namespace HIFIS.DOMAIN.BusinessServices
         public void SendHPSExport(int EventID, bool includeCOH, Authentication authentication)
         {
             //Get pitQ 
-            PitQuestionnaire pitq = this.GetPitQuestionnairesList(authentication, false).Find(q => q.PitQuestionnaireID == EventID);
+            PitQuestionnaire pitq = this.GetPitQuestionnairesList(authentication, true).Find(q => q.PitQuestionnaireID == EventID);
 
             //Get Export 
             NHIS.Models.Export.PiTExportHPS export = PitEventsBusinessRules.GetHPSExport(EventID, includeCOH, authentication);
