@@ -210,6 +210,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             catch (Exception exception)
             {
                 Exception ex = exception;
+                throw;
             }
 
             selectedClients.TotalRowsFound = rowcount;
@@ -249,9 +250,9 @@ namespace HIFIS.DOMAIN.BusinessRules
                         {
                             if (!ShowHiddenClients)
                             {
-                                importantInfoSearchFilter += "AND (FT_TBL.IsStealthYN = 'N' AND HIFIS_People.GenderTypeID != " + (int)ClientConstants.MaleID + " " +
+                                importantInfoSearchFilter += "AND ((FT_TBL.IsStealthYN = 'N' AND HIFIS_People.GenderTypeID != " + (int)ClientConstants.MaleID + " " +
                                             "AND HIFIS_People.CurrentAge > " + authentication.YouthAge + ") OR " +
-                                           "(FT_TBL.IsStealthYN = 'N' AND HIFIS_People.CurrentAge <= " + authentication.ChildrenAge + ") ";
+                                           "(FT_TBL.IsStealthYN = 'N' AND HIFIS_People.CurrentAge <= " + authentication.ChildrenAge + ")) ";
                             }
                             else
                             {
@@ -650,12 +651,12 @@ namespace HIFIS.DOMAIN.BusinessRules
                             if (!ShowHiddenClients)
                             {
                                 preselectClients = preselectClients.Where(m => (m.IsStealthYN == "N" && m.HIFIS_People.CurrentAge > authentication.YouthAge) ||
-                                                                               (m.IsStealthYN == "N" && m.HIFIS_People.CurrentAge < authentication.YouthAge));
+                                                                               (m.IsStealthYN == "N" && m.HIFIS_People.CurrentAge <= authentication.ChildrenAge));
                             }
                             else
                             {
                                 preselectClients = preselectClients.Where(m => (m.HIFIS_People.CurrentAge > authentication.YouthAge) ||
-                                                                               (m.HIFIS_People.CurrentAge < authentication.YouthAge));
+                                                                               (m.HIFIS_People.CurrentAge <= authentication.ChildrenAge));
                             }
 
 
@@ -669,6 +670,13 @@ namespace HIFIS.DOMAIN.BusinessRules
                             else
                             {
                                 preselectClients = preselectClients.Where(m => m.HIFIS_People.CurrentAge > authentication.ChildrenAge);
+                            }
+                        }
+                        else if (authentication.SeeYouth && authentication.SeeChildren)
+                        {
+                            if (!ShowHiddenClients)
+                            {
+                                preselectClients = preselectClients.Where(m => m.IsStealthYN == "N");
                             }
                         }
 
@@ -1044,7 +1052,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             if (currentclient.ClientStateTypeID == (int)ClientStateType.Active ||
                 currentclient.ClientStateTypeID == (int)ClientStateType.Inactive)
             {
-                if (client.ClientRacialIdentityTypeID == (int)ClientRacialIdentityTypes.InformationMissing)
+                if (client != null && client.ClientRacialIdentityTypeID == (int)ClientRacialIdentityTypes.InformationMissing)
                 {
                     isInProgress = true;
                 }
