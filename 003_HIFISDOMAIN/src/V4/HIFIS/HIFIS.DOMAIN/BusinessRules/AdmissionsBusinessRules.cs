@@ -34,8 +34,8 @@ namespace HIFIS.DOMAIN.BusinessRules
 
             var serviceExists = staysRepo.Get().Where(s => s.HIFIS_Services.HIFIS_Client_Services.FirstOrDefault().ClientID == stay.PrimaryClientID
             && s.HIFIS_Services.OrganizationID == orgId
-            && ((s.DateStart >= stay.DateStart && (s.DateStart <= stay.DateEnd || stay.DateEnd == null))
-            || (((s.DateEnd <= stay.DateEnd || stay.DateEnd == null) && s.DateEnd >= stay.DateStart))
+            && ((s.DateStart <= stay.DateEnd || stay.DateEnd == null)
+            && (s.DateEnd >= stay.DateStart || s.DateEnd == null)
             )).Select(s => new { s.ServiceID }).Count() > 0;
             return serviceExists;
         }
