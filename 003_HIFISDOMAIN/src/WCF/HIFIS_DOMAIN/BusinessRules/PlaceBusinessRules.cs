@@ -476,8 +476,9 @@ namespace HIFIS.DOMAIN.BusinessRules
 
             if (placeType != null)
             {
+                short parsedPlaceType = short.Parse(placeType);
                 var query = drPlaces.Get(p => ((p.ActiveYN.Equals("Y")) &&
-                                                (p.Name.ToLower().Contains(pString) && p.PlaceTypeID == short.Parse(placeType))))
+                                                (p.Name.ToLower().Contains(pString) && p.PlaceTypeID == parsedPlaceType)))
                                     .ToList()
                                     .OrderBy(o => (HIFIS_PlaceTypeMapper.LanguagePicker(o.HIFIS_PlaceTypes.NameE, o.HIFIS_PlaceTypes.NameF, authentication)));
                 efList = query.Take(pMaximumRows).ToList();
