@@ -35,7 +35,8 @@ namespace HIFIS.DOMAIN.BusinessRules
         internal IdentificationAttachment GetDefaultPhotoPeople(int personID, Authentication authentication)
         {
             IdentificationAttachment DefaultPhoto = null;
-            HIFIS_PeopleIdentificationAttachments PreferredPhoto = drPeople.GetByID(personID).HIFIS_PeopleIdentification.Single(d => d.IdentificationTypeID == 18).HIFIS_PeopleIdentificationAttachments.SingleOrDefault(a => a.DefaultYN == "Y");
+            HIFIS_PeopleIdentificationAttachments PreferredPhoto = 
+                drAttachments.Get(a => a.DefaultYN.Equals("Y") && a.HIFIS_PeopleIdentification.IdentificationTypeID == 18 && a.HIFIS_PeopleIdentification.HIFIS_People.PersonID == personID).FirstOrDefault();
             if (PreferredPhoto != null)
             {
                 IdentificationMapper.ToWCF(out DefaultPhoto, PreferredPhoto);
