@@ -7,16 +7,22 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
     [DataContract()]
     public class BedCountHistory : BaseDataContract
     {
+        [DataMember]
         public int ID { get; set; }
 
+        [DataMember]
         public int OrganizationID { get; set; }
 
+        [DataMember]
         public int BedCount { get; set; }
 
+        [DataMember]
         public Nullable<int> Overflow { get; set; }
 
+        [DataMember]
         public System.DateTime DateTimeModified { get; set; }
 
+        [DataMember]
         public string ActiveYN { get; set; }
     }
 }
