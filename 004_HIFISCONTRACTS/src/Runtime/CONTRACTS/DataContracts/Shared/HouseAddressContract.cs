@@ -24,6 +24,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
         [DataMember]
         public DateTime DateStart { get; set; }
 
+        [DataMember]
         public DateTime? DateEnd { get; set; }
 
     }
