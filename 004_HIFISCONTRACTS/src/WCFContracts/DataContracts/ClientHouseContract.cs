@@ -25,6 +25,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
         [Required]
         public System.DateTime DateStart { get; set; }
 
+        [DataMember]
         public System.DateTime? DateEnd { get; set; }
 
 
