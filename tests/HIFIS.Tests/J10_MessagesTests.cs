@@ -41,6 +41,13 @@ namespace HIFIS.Tests
             Assert.DoesNotContain(service.GetListIncoming(auth, null, true, 0), m => m.MessageID == messageID);
             Assert.True(service.DeleteMessage(messageID, auth).Success);
             Assert.Null(service.SelectMessage(messageID, auth));
+
+            // a recipient without a person is left out
+            Message partly = NewMessage("J10 partly");
+            partly.Recipients.Add(new UserProfile { UserID = 1 });
+            WCFValidationResult sentPartly = service.SendMessage(partly, auth);
+            Assert.True(sentPartly.ObjectID is long, string.Join("; ", sentPartly.ValidationMessages));
+            Assert.Equal(2, service.SelectMessage((int)(long)sentPartly.ObjectID, auth).Recipients.Single().PersonID);
         }
 
         [Fact]
