@@ -57,6 +57,11 @@ namespace HIFIS.Tests
             ClientPagedList byFile = Service.GetClientSearchResults("All J18-0002", 0, 10, null, null, auth);
             Assert.Equal("J18-0002", byFile.SelectedClients.Single().FileNumber);
 
+            // the seeded walk-in client 1 has no date of birth and no racial identity
+            ClientListItem walkIn = Service.GetClientSearchResults("All Walk-In", 0, 10, null, null, auth).SelectedClients.Single(c => c.ClientID == 1);
+            Assert.Null(walkIn.AproximativeAge);
+            Assert.False(Service.CheckRacialIdentityStatus(1, auth));
+
             Assert.Equal(clientID, Service.GetROVFromFileNumber("J18-0001", auth).ClientID);
 
             vitals.LastName = "Quennell-Smith";
