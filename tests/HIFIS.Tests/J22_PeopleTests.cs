@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DOMAIN.BusinessServices;
+using HIFIS.ENUMS.CommonClasses;
 using Xunit;
 
 namespace HIFIS.Tests
@@ -38,6 +39,11 @@ namespace HIFIS.Tests
             Guid adminKey = Guid.Parse(new UsersService().GetByUserName(TestSession.AdminUserName, auth).CurrentUserCode.ToString());
             Assert.Equal("Administrator", service.GetUserPeopleROVitals(adminKey, auth).LastName);
             Assert.Contains(service.GetPagedList("j22-doctor", 6, 0, 10, false, auth).SelectedPeople, p => p.PersonID == personID);
+            Assert.Contains(service.GetList("dara", 7, auth), p => p.PersonID == personID);
+            // an older doctor comes first by date of birth
+            int elderID = Convert.ToInt32(service.InsertVitals(new PeopleVitals { FirstName = "Dale", LastName = "j22-doctor", GenderTypeID = 1,
+                DOB = new DateTime(1965, 11, 20), ActiveYN = "Y", RolesID = new List<short> { 6 } }, auth).ObjectID);
+            Assert.Equal(new[] { elderID, personID }, service.GetPList("j22-doctor", OrderByPeopleList.DOB, OrderByDirection.Ascending, 0, 10, auth).SelectedPeople.Select(p => p.PersonID));
 
             WCFValidationResult address = service.InsertAddress(new PeopleAddress { PersonID = personID, DateStart = new DateTime(2024, 1, 1),
                 Address = new Address { AddressLn1 = "12 Main St", CountryID = 1, PostalCode = "K1A 0B1", MetaDataSearch = "12 Main St" } }, auth);
@@ -70,6 +76,17 @@ namespace HIFIS.Tests
 
             Assert.True(service.RemoveVitalsByID(personID, auth).Success);
             Assert.Equal(0, service.GetVitals(personID, auth).PersonID);
+        }
+
+        [Fact]
+        public void PersonWithoutRolesGetsTheUnassignedRole()
+        {
+            Authentication auth = TestSession.SignIn();
+            WCFValidationResult inserted = service.InsertVitals(new PeopleVitals { FirstName = "Noel", LastName = "J22-noroles", GenderTypeID = 1,
+                ActiveYN = "Y", RolesID = new List<short>() }, auth);
+            Assert.True(inserted.Success, string.Join(" | ", inserted.ValidationMessages));
+            short unassigned = 15;  // seeded people role
+            Assert.Equal(new[] { unassigned }, service.GetVitals(Convert.ToInt32(inserted.ObjectID), auth).RolesID);
         }
     }
 }
