@@ -54,6 +54,7 @@ namespace HIFIS.Tests
             Assert.Contains(page.List, p => p.PlaceID == placeID && p.AddressString.StartsWith("B - 5 J24 Avenue"));
             Assert.Contains(service.GetPagedList(new PlacesFilter { AddressSearch = "j24 avenue" }, new Pagination { Page = 0, Take = 10 }, auth).List, p => p.PlaceID == placeID);
             Assert.Equal(new[] { "J24 Drugstore" }, service.GetSearchList("j24 drug", 10, auth).SelectedPlaces.Select(p => p.PlaceName));
+            Assert.Equal(new[] { "J24 School" }, service.GetSearchList("j24", 10, auth, "1").SelectedPlaces.Select(p => p.PlaceName));
             Assert.Contains(service.GetListByPlaceType(auth, 3), i => Convert.ToInt32(i.Value) == placeID);
             Assert.Contains(3, service.GetUsedPlacesTypes(auth));
             Assert.Contains(service.GetReferalFromList(new PlacesFilter(), auth), i => Convert.ToInt32(i.Value) == placeID && i.Label == "Health - J24 Drugstore");
