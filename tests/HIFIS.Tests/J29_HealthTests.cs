@@ -87,6 +87,11 @@ namespace HIFIS.Tests
             MedicationRecurrence morning = Assert.Single(Assert.Single(onShift.MedicationList).Recurrences, r => r.Recurrance == 3);
             Assert.True(morning.WasTakenToday);
             Assert.Equal((short)2, morning.NumberOfPillsTakenToday);
+            // the evening dose without a pill count
+            Assert.True(service.InsertDispensing(new Dispensing { MedicationID = medicationID, DispensingDate = DateTime.Today, OnBehalfOfPersonID = 2,
+                RecurrenceTypeID = 5, DispensingTypeID = 9 }, auth).Success);
+            onShift = Assert.Single(service.GetListDispensingClient(1, auth, clientID));
+            Assert.True(Assert.Single(Assert.Single(onShift.MedicationList).Recurrences, r => r.Recurrance == 5).WasTakenToday);
 
             Assert.True(service.RemoveDispensing(Convert.ToInt32(dispensed.ObjectID), auth).Success);
             Assert.Equal((short)30, service.GetMedication(medicationID, auth).PillCount);
