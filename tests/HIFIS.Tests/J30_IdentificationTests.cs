@@ -56,6 +56,8 @@ namespace HIFIS.Tests
             int clientID = TestClients.Create(auth, "Photo");
             var documents = new DocumentsService();
             byte[] first = Jpeg(300, 200), second = Jpeg(900, 600);
+            int personID = new ClientService().GetVitals(clientID, auth).PersonID;
+            Assert.Null(new DocumentsService().GetDefaultPhotoOfPeople(personID, auth));  // no photo yet
 
             WCFValidationResult photo = documents.InsertIdentification(new IdentificationAttachment { ClientID = clientID, Name = "first.jpg", MIMEType = "image/jpeg", Body = first }, auth);
             Assert.True(photo.Success, string.Join(" | ", photo.ValidationMessages));
@@ -66,7 +68,6 @@ namespace HIFIS.Tests
             Assert.Equal("second.jpg", current.Name);
             using (var image = Image.FromStream(new MemoryStream(current.Body)))
                 Assert.Equal(new Size(384, 256), image.Size);
-            int personID = new ClientService().GetVitals(clientID, auth).PersonID;
             Assert.Equal(current.Body, new DocumentsService().GetDefaultPhotoOfPeople(personID, auth).Body);
             Identification photos = Assert.Single(service.GetList(clientID, auth).Identifications);
             Assert.Equal(18, photos.IdentificationTypeID);
