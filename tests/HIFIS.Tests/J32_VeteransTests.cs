@@ -23,6 +23,7 @@ namespace HIFIS.Tests
             Assert.True(service.UpdateClient(clientID, 1, auth).Success);
             Assert.Equal((short)1, service.GetVeteranState(clientID, auth));
             Assert.Equal(1, service.GetArmedForces(clientID, auth));
+            Assert.Equal(3, service.GetArmedForces(1, auth));  // the seeded walk-in client has no veteran state
             Assert.True(new IdentificationService().Insert(new Identification { PersonID = new ClientService().GetVitals(clientID, auth).PersonID,
                 IdentificationTypeID = 6, DocumentNo = "K-123456" }, auth).Success);
             Assert.Equal("K-123456", service.GetConflictID(clientID, auth));
