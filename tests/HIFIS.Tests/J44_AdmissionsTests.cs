@@ -5,6 +5,7 @@ using System.Text.RegularExpressions;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DOMAIN.BusinessServices;
 using HIFIS.DOMAIN.ca.hifis.services;
+using HIFIS.ENUMS.Labels;
 using Xunit;
 
 namespace HIFIS.Tests
@@ -119,6 +120,33 @@ namespace HIFIS.Tests
 
             Assert.True(service.Insert(new List<Stay> { NewStay(auth, bob, roomID, beds[1]) }, auth).Success);
             Assert.Equal(2, PublishedBeds(name));
+
+            // a stay booked with a family member
+            int cy = TestClients.Create(auth, "Cy", "J44block");
+            int dee = TestClients.Create(auth, "Dee", "J44block", age: 10);
+            Stay family = NewStay(auth, cy, roomID, beds[0]);
+            family.ClientFamilyIDs.Add(dee);
+            Assert.True(service.Insert(new List<Stay> { family }, auth).Success);
+            WCFValidationResult familyBlocked = service.BlockBookout(new List<int> { cy }, 1, auth);
+            Assert.True(familyBlocked.Success, string.Join(" | ", familyBlocked.ValidationMessages));
+            Assert.Equal(new[] { bob }, service.GetBookedInListForTable(auth).Select(s => s.PrimaryClientID));
+        }
+
+        /// <summary>At a shelter that does not allow concurrent stays, a historical stay within a stay the client already has is refused.</summary>
+        [Fact]
+        public void HistoricalStayOverlappingAnotherIsRefused()
+        {
+            Authentication auth = SignInAtShelter("J44 Historical " + Guid.NewGuid().ToString("N").Substring(0, 6), out _, out _);
+            int ann = TestClients.Create(auth, "Ann", "J44historical");
+            Stay Historical(int startDay, int endDay) => new Stay { PrimaryClientID = ann, OrganizationID = auth.CurrentOrgID, ServiceTypeID = 1,
+                ReasonForServiceTypeID = NeedsShelter, ReasonForDischargeTypeID = 1, IsHistoricalStay = true, ClientFamilyIDs = new List<int>(),
+                DateStart = DateTime.Today.AddDays(startDay), DateEnd = DateTime.Today.AddDays(endDay) };
+            WCFValidationResult earlier = service.Insert(new List<Stay> { Historical(-10, -1) }, auth);
+            Assert.True(earlier.Success, string.Join(" | ", earlier.ValidationMessages));
+
+            WCFValidationResult overlapping = service.Insert(new List<Stay> { Historical(-6, -4) }, auth);
+            Assert.Equal(new[] { Labels.StayOverlapping }, overlapping.ValidationMessages);
+            Assert.Single(service.GetClientAdmissions(ann, false, auth));
         }
     }
 }
