@@ -74,6 +74,24 @@ namespace HIFIS.Tests
 
             Assert.True(service.Remove((int)listed.StayID, auth).Success);
             Assert.Equal(new[] { tomorrow.AddDays(2), tomorrow.AddDays(1) }, service.GetList(auth, new ReservationFilter { ClientID = clientID }).Select(s => s.DateStart).ToArray());
+            // removing it again is an error, not a fault
+            Assert.Equal(ValidationResultCode.Error, service.Remove((int)listed.StayID, auth).ValidationResultCode);
+        }
+
+        [Fact]
+        public void ReservationForAFamilyIsListedForEachMember()
+        {
+            var (roomID, beds) = RoomWithBeds("J45 Family");
+            int parent = TestClients.Create(auth, "Pam", "Familyres");
+            int child = TestClients.Create(auth, "Kit", "Familyres", age: 9);
+            Stay reservation = NewReservation(parent, roomID, beds[0], DateTime.Today.AddDays(1).AddHours(19));
+            reservation.ClientFamilyIDs = new List<int> { child };
+            WCFValidationResult inserted = service.Insert(reservation, auth);
+            Assert.True(inserted.Success, string.Join("; ", inserted.ValidationMessages));
+
+            var admissions = new AdmissionsService();
+            long reservationID = Assert.Single(admissions.GetClientAdmissions(parent, true, auth)).StayID;
+            Assert.Equal(reservationID, Assert.Single(admissions.GetClientAdmissions(child, true, auth)).StayID);
         }
 
         [Fact]
