@@ -108,6 +108,7 @@ namespace HIFIS.Tests
             Assert.True(service.ReplicateActivity(activityID, true, true, true, new List<DateTime> { nextWeek }, auth).Success);
             GroupActivity copy = service.GetClientGroupActivities(auth, new GroupActivitiesFilter { ClientID = client }).Single(a => a.GroupActivityID != activityID);
             Assert.Equal(nextWeek.AddHours(13), copy.DateStart);
+            Assert.Equal(copy.DateStart, service.GetGroupActivity(copy.GroupActivityID, auth).DateEnd);
             Assert.Equal("Science museum", copy.Description);
             Assert.False(service.GetActivityClient(client, copy.GroupActivityID, auth).AttendedYN);
 
