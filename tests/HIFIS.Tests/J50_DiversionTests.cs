@@ -90,6 +90,31 @@ namespace HIFIS.Tests
         }
 
         [Fact]
+        public void PrimaryClientAlsoListedInTheFamilyIsKeptOnce()
+        {
+            int parent = TestClients.Create(auth, "Fay", "Diversion");
+            int child = TestClients.Create(auth, "Finn", "Diversion", age: 6);
+
+            WCFValidationResult inserted = service.Insert(new Diversion
+            {
+                OrganizationID = 1, ReasonForServiceTypeID = 2, NumberOfAdults = 1, NumberOfChildren = 1, PrimaryClientID = parent,
+                ClientsFamilyIDs = new List<int> { parent, child }, AssociatedProgramIDs = new List<int>(), DiversionDateTime = DateTime.Now,
+                CaseWorkerID = 2, ExpectedDestinationTypeID = 1, DiversionStatusTypeID = 5, StepID = 1, WorkFlowCompletedYN = "N"
+            }, auth);
+            Assert.True(inserted.Success, string.Join("; ", inserted.ValidationMessages));
+            int diversionID = ((Diversion)inserted.Result).DiversionID;
+
+            Diversion read = service.Get(diversionID, auth);
+            read.ClientsFamilyIDs = new List<int> { parent, child };
+            read.Comments = "with her son";
+            WCFValidationResult updated = service.Update(read, auth);
+            Assert.True(updated.Success, string.Join("; ", updated.ValidationMessages));
+            read = service.Get(diversionID, auth);
+            Assert.Equal("with her son", read.Comments);
+            Assert.Equal(new[] { parent, child }, read.ClientsFamily.Select(c => c.ClientID).OrderBy(c => c));
+        }
+
+        [Fact]
         public void WorkFlowStepsAreListedAndUpdated()
         {
             // the seeded steps
