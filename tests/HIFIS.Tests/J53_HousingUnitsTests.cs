@@ -128,6 +128,23 @@ namespace HIFIS.Tests
             Assert.Equal(new[] { 1200m }, Service.GetList(auth, filter).Select(u => u.Rent.Value));
         }
 
+        /// <summary>A client's house put in the placement inventory has no status, and a unit may be entered without an address: both are listed.</summary>
+        [Fact]
+        public void UnitsWithoutStatusOrAddressAreListed()
+        {
+            short house = HouseType(auth, "J53 House");
+            int clientID = TestClients.Create(auth, "Hal", "J53Housed");
+            Ok(new ClientService().InsertHousingHistory(new ClientHousingHistory { ClientID = clientID, DateStart = DateTime.Today.AddMonths(-1),
+                HouseDetails = new HousingUnit { HousingTypeID = house, IsInPlacementInventory = true, Address = new Address { AddressLn1 = "4 J53 Street", CountryID = 1 } } }, auth));
+            HousingUnit noAddress = NewUnit(house, 2, null, null, 700m);
+            noAddress.Address = null;
+            Ok(Service.Insert(noAddress, auth));
+
+            var filter = new HousingUnitFilter { HouseTypes = new List<short> { house } };
+            Assert.Equal(new[] { "", "4 J53 Street" }, Service.GetList(auth, filter).Select(u => u.Address.AddressLn1).OrderBy(a => a));
+            Assert.Equal(2, Service.GetPagedList(auth, filter, new Pagination { Page = 0, Take = 10 }).List.Count);
+        }
+
         /// <summary>A program given to organization 1 through ProgramService: the ID of its attachment to the organization.</summary>
         internal static int Program(Authentication auth, string name)
         {
