@@ -52,6 +52,9 @@ namespace HIFIS.Tests
             var sorted = new BarredFilter { ClientID = clientID, ShowAll = true, OrderColumn = "FullName", OrderDescending = false };
             PagedList<Barred> page = service.GetPagedList(auth, sorted, true, new Pagination { Page = 0, Take = 10 });
             Assert.Equal(2, page.FilteredCount);
+            foreach (string column in new[] { "ServiceProviders", "Modules" })
+                Assert.Equal(2, service.GetPagedList(auth, new BarredFilter { ClientID = clientID, ShowAll = true, OrderColumn = column, OrderDescending = false },
+                    true, new Pagination { Page = 0, Take = 10 }).List.Count);
 
             Assert.True(service.Delete(read.ClientBarredPeriodID, auth).Success);
             Assert.Equal(new short[] { 2 }, service.GetList(auth, filter).ClientBarredList.Select(b => b.ReasonBarredTypeID));
