@@ -43,6 +43,7 @@ namespace HIFIS.Tests
             Assert.Equal(1, Service.GetPastTargetDateCount(auth, new CaseFilter { ClientID = clientID }));
             PagedList<Case> page = Service.GetPagedList(auth, new CaseFilter { ClientID = clientID, OrderColumn = "DateStart", OrderDescending = true }, new Pagination { Page = 0, Take = 10 });
             Assert.Equal(caseID, page.List.Single().CaseID);
+            Assert.Equal(caseID, Service.GetPagedList(auth, new CaseFilter { ClientID = clientID }, new Pagination { Page = 0, Take = 10 }).List.Single().CaseID);
 
             read.TargetDate = DateTime.Today.AddDays(30);
             Ok(Service.UpdateCase(read, auth));
