@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DOMAIN.BusinessServices;
 using HIFIS.DOMAIN.NHISService;
@@ -41,7 +42,16 @@ namespace HIFIS.Tests
             HIFIS.CONTRACTS.WCFContracts.DataContracts.File zip = Service.DownloadExportFile(name, auth);
             Assert.Equal("application/zip", zip.MimeType);
             using (ZipFile read = ZipFile.Read(new MemoryStream(zip.ByteArray)))
+            {
                 Assert.Contains(read.EntryFileNames, e => e.EndsWith(".csv"));
+                // survey 501 has no family: its family head number is padded with zeros, as the survey number is
+                foreach (string csv in new[] { "PiTCore.csv", "PiTCoreAllInOne.csv" })
+                {
+                    var rows = new MemoryStream();
+                    read[csv].Extract(rows);
+                    Assert.Contains("\u00A00501,\u00A00000,", Encoding.GetEncoding(1252).GetString(rows.ToArray()));
+                }
+            }
             Assert.Null(Service.DownloadExportFile("../" + name, auth));
 
             // the HPS export: prepared as a zip, and sent to NHIS as an encrypted file named after the event's export ID
@@ -52,6 +62,14 @@ namespace HIFIS.Tests
             string sent = string.Format("PiTHPSExport_{0}_Ottawa_{1:yyyy-MM-dd}.xml.gz.h4e", exportID, DateTime.Now);
             Stream content;
             Assert.True(new NHISClient().DownloadFile(ref sent, out content) > 0);
+
+            // an event no longer active is sent the same way
+            WCFValidationResult past = Service.CreatePitQuestionnaire(TestPit.NewQuestionnaire(auth, false), auth);
+            Ok(past);
+            Service.SendHPSExport((int)past.ObjectID, true, auth);
+            string pastSent = string.Format("PiTHPSExport_{0}_Ottawa_{1:yyyy-MM-dd}.xml.gz.h4e",
+                new NHISClient().GetPITEventRegistration(Service.GetPitQuestionnaire((int)past.ObjectID, auth, false).GUID).ExportID, DateTime.Now);
+            Assert.True(new NHISClient().DownloadFile(ref pastSent, out content) > 0);
         }
     }
 }
