@@ -67,6 +67,12 @@ namespace HIFIS.Tests
             Assert.Null(Service.GetIntakeByID((int)intakeID, auth).DocumentID);
             Assert.Equal(new[] { Labels.msgRecordNotFound }, Service.RemoveVATDocument((int)intakeID, auth).ValidationMessages);
 
+            // An answer to a component not answered before is added to the others
+            intake = Service.GetIntakeByID((int)intakeID, auth);
+            intake.QuestionsAnswered.Add(Answer(questions.Single(q => q.Component == "2").AssessmentQuestionID, "2", 2));
+            Ok(Service.Update(intake, auth));
+            Assert.Equal(6, Service.GetIntakeByID((int)intakeID, auth).ScoreSummary.TotalScore);
+
             Ok(Service.Delete(intakeID, auth));
             Assert.Empty(Service.GetClientList(clientID, VATTypes.VAT, auth));
         }
