@@ -90,6 +90,25 @@ namespace HIFIS.Tests
 
             ScoreSummary score = Service.GetIntakeByID((int)intake.IntakeID, auth).ScoreSummary;
             Assert.Equal((1, 2, 3, 6), (score.PresentingNeedScore, score.HHHScore, score.VulnerabilitiesHousingSupportNeedScore, score.TotalScore));
+
+            // question 14 "Where do you usually sleep?" answered Shelter (1) adds nothing
+            answers[534].DDCommonPlaceTypeID = 1;
+            score = (ScoreSummary)Service.CalculateSPDAT(answers.Values.ToList(), (short)SPDATTypes.spdat_vi_singleAdult_v3, clientID, auth).Result;
+            Assert.Equal(3, score.VulnerabilitiesHousingSupportNeedScore);
+        }
+
+        [Fact]
+        public void VIYouthAndFamilyListsHoldTheirNewerVersions()
+        {
+            // The VI youth list holds youth v2 assessments, the VI family list family v3 ones
+            int clientID = TestClients.Create(auth, "Yves", "Jspdat");
+            foreach (var (type, list) in new[] { (SPDATTypes.spdat_vi_youth_v2, SPDATTypes.SPDATVIYouth), (SPDATTypes.spdat_vi_family_v3, SPDATTypes.SPDATVIFamily) })
+            {
+                WCFValidationResult inserted = Service.Insert(new SPDATIntake { OrganizationID = 1, DateStart = DateTime.Today, PrimaryClientID = clientID,
+                    IntakeTypeID = (short)type, CaseworkerID = 2, ConsentYN = true }, auth);
+                Ok(inserted);
+                Assert.Contains(Service.GetList(auth, list, new SPDATFilter { ClientID = clientID }, true), i => i.IntakeID == (long)inserted.ObjectID);
+            }
         }
 
         [Theory]
