@@ -41,6 +41,10 @@ namespace HIFIS.Tests
             bulletin.ClientIDs = new List<int> { clientID };
             Assert.True(service.Update(bulletin, auth).Success);
             Assert.Equal("J09 first, changed", service.Get(bulletinID, auth).Subject);
+            // a bulletin not saved yet (ID 0) is added by Update
+            WCFValidationResult added = service.Update(NewBulletin("J09 third"), auth);
+            Assert.True(added.ObjectID != null, string.Join("; ", added.ValidationMessages));
+            Assert.Equal("J09 third", service.Get(Convert.ToInt32(added.ObjectID), auth).Subject);
 
             Assert.Contains(service.GetList(auth, new BulletinFilter { GetOpenOnly = true }), b => b.BulletinID == bulletinID);
             Assert.True(service.Acknowledge(bulletinID, auth).Success);
