@@ -25,7 +25,7 @@ namespace HIFIS.Tests
             WCFValidationResult inserted = service.Insert(clientID, new GoodsAndServices
             {
                 OrganizationID = 1, ServiceTypeID = 31, DateStart = DateTime.Today, ReasonForGoodsActivityTypeID = reason,
-                UnitOfMeasureTypeID = each, Comments = "winter kit"
+                UnitOfMeasureTypeID = each, Comments = "winter kit", OutReachAddress = new Address { CountryID = 1, Latitude = 45.42m, Longitude = -75.69m }
             }, auth);
             Assert.True(inserted.Success, string.Join("; ", inserted.ValidationMessages));
             long serviceID = (long)inserted.ObjectID;
@@ -57,9 +57,11 @@ namespace HIFIS.Tests
 
             read.Comments = "winter kit, second visit";
             read.DateStart = DateTime.Today.AddDays(-1);
+            read.OutReachAddress = null;  // left out of the update: the stored address stays
             WCFValidationResult updated = service.Update(read, auth);
             Assert.True(updated.Success, string.Join("; ", updated.ValidationMessages));
             Assert.Equal("winter kit, second visit", service.Get(serviceID, auth).Comments);
+            Assert.Equal(45.42m, service.Get(serviceID, auth).OutReachAddress.Latitude);
 
             GoodsAndServices listed = service.GetList(auth, new GoodsAndServiceFilter { ClientID = clientID, DaysPast = 30 }).Single();
             Assert.Equal(serviceID, listed.ServiceID);
