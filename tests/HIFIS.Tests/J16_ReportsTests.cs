@@ -82,8 +82,11 @@ namespace HIFIS.Tests
             Assert.Equal("J16 bed nights, version 1", Encoding.ASCII.GetString(Service.Download(id, auth).ByteArray));
             Assert.Equal(1, Service.Get(id, auth).VersionNumber);
 
-            // a newer version in the library replaces it; the installed one is archived
+            // a newer version in the library replaces it; the installed one is archived. One for a newer database (61) is left alone
             System.IO.File.WriteAllText(Path.Combine(library, "J16 Bed Nights 60.2.rpt"), "J16 bed nights, version 2");
+            System.IO.File.WriteAllText(Path.Combine(library, "J16 Bed Nights 61.1.rpt"), "J16 bed nights, for database 61");
+            Report offered = Assert.Single(Service.ReportLists(auth).HIFISReportList, r => r.ID == id).NextUpdReport;
+            Assert.Equal((60, 2), (offered.DBVersion, offered.VersionNumber));
             Ok(Service.UpdateFromResources(id, auth));
             ReportCollection lists = Service.ReportLists(auth);
             Report updated = Assert.Single(lists.HIFISReportList, r => r.GUID == guid);
