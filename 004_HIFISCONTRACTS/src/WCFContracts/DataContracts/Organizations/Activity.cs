@@ -1,0 +1,8 @@
+using System.Web;
+
+namespace HIFIS.CONTRACTS.WCFContracts.DataContracts.Organizations
+{
+    class Services
+    {
+    }
+}
