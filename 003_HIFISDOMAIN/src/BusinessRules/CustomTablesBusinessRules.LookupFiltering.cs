@@ -34,10 +34,10 @@ namespace HIFIS.DOMAIN.BusinessRules
                            lkpList,
                            cdata => cdata.NumericValue,
                            lkp => (int?)lkp.ID,
-                           (cdata, lkp) => new bv<HIFIS_CustomData, LkpTables>(cdata, lkp)
-                       ).Any(cd => cd.cdata.HIFIS_CustomFields.FieldTypeID == (int)ENUMS.CommonClasses.CustomTableFieldTypes.LookupTablesDropDown
-                                   && cd.cdata.HIFIS_CustomFields.Position == iFieldPosition
-                                   && cd.lkp.NameE.Contains(ctfilters.StringSearch)
+                           (cdata, lkp) => new CustomDataWithLookup<HIFIS_CustomData, LkpTables>(cdata, lkp)
+                       ).Any(cd => cd.Data.HIFIS_CustomFields.FieldTypeID == (int)ENUMS.CommonClasses.CustomTableFieldTypes.LookupTablesDropDown
+                                   && cd.Data.HIFIS_CustomFields.Position == iFieldPosition
+                                   && cd.Lookup.NameE.Contains(ctfilters.StringSearch)
                        )
                    )
                 );
@@ -50,10 +50,10 @@ namespace HIFIS.DOMAIN.BusinessRules
                           lkpList,
                           cdata => cdata.NumericValue,
                           lkp => (int?)lkp.ID,
-                          (cdata, lkp) => new bv<HIFIS_CustomData, LkpTables>(cdata, lkp)
-                      ).Any(cd => cd.cdata.HIFIS_CustomFields.FieldTypeID == (int)ENUMS.CommonClasses.CustomTableFieldTypes.LookupTablesDropDown
-                                  && cd.cdata.HIFIS_CustomFields.Position == iFieldPosition
-                                  && cd.lkp.NameF.Contains(ctfilters.StringSearch)
+                          (cdata, lkp) => new CustomDataWithLookup<HIFIS_CustomData, LkpTables>(cdata, lkp)
+                      ).Any(cd => cd.Data.HIFIS_CustomFields.FieldTypeID == (int)ENUMS.CommonClasses.CustomTableFieldTypes.LookupTablesDropDown
+                                  && cd.Data.HIFIS_CustomFields.Position == iFieldPosition
+                                  && cd.Lookup.NameF.Contains(ctfilters.StringSearch)
                       )
                   )
                );

@@ -5,16 +5,16 @@ namespace HIFIS.DOMAIN.BusinessRules
     /// </summary>
     /// <typeparam name="TData">The custom data value</typeparam>
     /// <typeparam name="TLookup">The lookup table row</typeparam>
-    internal class bv<TData, TLookup>
+    internal class CustomDataWithLookup<TData, TLookup>
     {
-        public bv(TData cdata, TLookup lkp)
+        public CustomDataWithLookup(TData data, TLookup lookup)
         {
-            this.cdata = cdata;
-            this.lkp = lkp;
+            this.Data = data;
+            this.Lookup = lookup;
         }
 
-        public TData cdata { get; set; }
+        public TData Data { get; set; }
 
-        public TLookup lkp { get; set; }
+        public TLookup Lookup { get; set; }
     }
 }
