@@ -22,7 +22,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         protected DataRepository<HIFIS_People> drPeople;
         protected DataRepository<HIFIS_Clients> drClients;
         protected DataRepository<HIFIS_ClientHistoryChanges> drClientHistory;
-        protected DataRepository<HIFIS_Groups> bln;
+        protected DataRepository<HIFIS_Groups> drGroups;
         protected DataRepository<HIFIS_People_Groups> drPeopleGroups;
         protected DataRepository<HIFIS_Client_Services> drClientServices;
         protected DataRepository<HIFIS_PeopleIdentification> drID;
@@ -35,7 +35,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             drPeople = new DataRepository<HIFIS_People>(UnitOfWork);
             drClients = new DataRepository<HIFIS_Clients>(UnitOfWork);
             drClientHistory = new DataRepository<HIFIS_ClientHistoryChanges>(UnitOfWork);
-            bln = new DataRepository<HIFIS_Groups>(UnitOfWork);
+            drGroups = new DataRepository<HIFIS_Groups>(UnitOfWork);
             drPeopleGroups = new DataRepository<HIFIS_People_Groups>(UnitOfWork);
             drClientServices = new DataRepository<HIFIS_Client_Services>(UnitOfWork);
             drID = new DataRepository<HIFIS_PeopleIdentification>(UnitOfWork);

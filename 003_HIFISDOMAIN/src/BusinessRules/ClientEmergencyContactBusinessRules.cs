@@ -19,13 +19,11 @@ namespace HIFIS.DOMAIN.BusinessRules
 {
     class ClientEmergencyContactBusinessRules : ClientBusinessRules
     {
-        protected DataRepository<HIFIS_Groups> drGroups;
         protected DataRepository<HIFIS_PeopleGroupsComments> drGroupsComments;
 
         public ClientEmergencyContactBusinessRules(UnitOfWork UnitOfWork)
             : base(UnitOfWork)
         {
-            drGroups = new DataRepository<HIFIS_Groups>(UnitOfWork);
             drGroupsComments = new DataRepository<HIFIS_PeopleGroupsComments>(UnitOfWork);
             drPeopleGroups = new DataRepository<HIFIS_People_Groups>(UnitOfWork);
         }

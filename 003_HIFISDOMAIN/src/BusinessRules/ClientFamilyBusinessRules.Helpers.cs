@@ -13,7 +13,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         private bool IsHeadOfOtherFamily(HIFIS_People_Groups currentGroupMembership)
         {
             var peopleGroups = drPeopleGroups.Get();
-            var groups = bln.Get();
+            var groups = drGroups.Get();
             var query = from cg in peopleGroups
                         join g in groups on cg.GroupID equals g.GroupID
                         where (cg.DateEnd == null || cg.DateEnd > DateTime.Today)
@@ -54,7 +54,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
         private List<HIFIS_Groups> GetNonHeadGroups(int pID, Authentication authentication)
         {
-            var groups = bln.Get();
+            var groups = drGroups.Get();
             var peopleGroups = drPeopleGroups.Get();
             var result = (from g in groups
                           join cg in peopleGroups on g.GroupID equals cg.GroupID
@@ -67,7 +67,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
         private List<HIFIS_Groups> GetHeadGroups(int pID, Authentication authentication)
         {
-            var groups = bln.Get();
+            var groups = drGroups.Get();
             var peopleGroups = drPeopleGroups.Get();
             var result = (from g in groups
                           join cg in peopleGroups on g.GroupID equals cg.GroupID

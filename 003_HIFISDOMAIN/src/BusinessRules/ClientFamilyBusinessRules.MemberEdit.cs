@@ -73,7 +73,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                             GroupHeadPersonID = newHeadOfHousehold.PersonID
                         };
 
-                        bln.Update(groupEF, updatedGroup);
+                        drGroups.Update(groupEF, updatedGroup);
                     }
                     else if (wcf.GroupRoleTypeID == (short)ClientGroupRoleTypes.FamilyHead)
                     {
@@ -86,7 +86,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         }
 
                         //Take care or replacing head
-                        HIFIS_Groups group = bln.Get(null, null, "HIFIS_People_Groups.HIFIS_People.HIFIS_Creator,HIFIS_People_Groups.HIFIS_People.HIFIS_Nationalities,HIFIS_People_Groups.HIFIS_People.HIFIS_People_Groups,HIFIS_People_Groups.HIFIS_People.HIFIS_Clients,HIFIS_People_Groups.HIFIS_People.HIFIS_Staff,HIFIS_People_Groups.HIFIS_People.HIFIS_Staff_Alerts").Where(g => g.HIFIS_People_Groups.Any(p => p.PeopleGroupID == wcf.PeopleGroupID)).FirstOrDefault();
+                        HIFIS_Groups group = drGroups.Get(null, null, "HIFIS_People_Groups.HIFIS_People.HIFIS_Creator,HIFIS_People_Groups.HIFIS_People.HIFIS_Nationalities,HIFIS_People_Groups.HIFIS_People.HIFIS_People_Groups,HIFIS_People_Groups.HIFIS_People.HIFIS_Clients,HIFIS_People_Groups.HIFIS_People.HIFIS_Staff,HIFIS_People_Groups.HIFIS_People.HIFIS_Staff_Alerts").Where(g => g.HIFIS_People_Groups.Any(p => p.PeopleGroupID == wcf.PeopleGroupID)).FirstOrDefault();
                         var oldHead = drPeopleGroups.Get(null, null, "HIFIS_People.HIFIS_Creator,HIFIS_People.HIFIS_Nationalities,HIFIS_People.HIFIS_People_Groups,HIFIS_People.HIFIS_Clients,HIFIS_People.HIFIS_Staff,HIFIS_People.HIFIS_Staff_Alerts,HIFIS_Groups").Where(pg => pg.GroupID == group.GroupID && pg.PersonID == group.GroupHeadPersonID && (pg.DateEnd == null || pg.DateEnd > DateTime.Now)).FirstOrDefault();
                         oldHead.DateEnd = DateTime.Now;
                         drPeopleGroups.Update(oldHead);
@@ -118,7 +118,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                             GroupHeadPersonID = wcf.PersonID
                         };
 
-                        bln.Update(group, updatedGroup);
+                        drGroups.Update(group, updatedGroup);
                     }
 
                     editedMember.DateEnd = DateTime.Now;
@@ -138,7 +138,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         {
                             HIFIS_Groups updatedGroup = editedMember.HIFIS_Groups;
                             updatedGroup.DateEnd = wcf.DateEnd;
-                            bln.Update(updatedGroup);
+                            drGroups.Update(updatedGroup);
                         }
                         else
                         {
@@ -179,7 +179,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                                 GroupHeadPersonID = lostFamilyHead.PersonID
                             };
 
-                            bln.Update(group, updatedGroup);
+                            drGroups.Update(group, updatedGroup);
                         }
                     }
                     else
@@ -203,7 +203,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         }
         internal GroupContract GetFamilyHeader(FamilyFilters filter, Authentication authentication)
         {
-            var result = bln.Get(null, null, "HIFIS_People.HIFIS_Clients,HIFIS_People_Groups.HIFIS_People")
+            var result = drGroups.Get(null, null, "HIFIS_People.HIFIS_Clients,HIFIS_People_Groups.HIFIS_People")
                         .Where(g => g.GroupID == filter.GroupID)
                         .Select(x => new GroupContract()
                         {

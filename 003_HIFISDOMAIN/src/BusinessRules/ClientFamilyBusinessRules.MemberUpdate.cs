@@ -150,7 +150,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
             
             var groupMemberships = from cg in drPeopleGroups.Get()
-                                   join g in bln.Get() on cg.GroupID equals g.GroupID                                  
+                                   join g in drGroups.Get() on cg.GroupID equals g.GroupID                                  
                                    where (cg.DateEnd == null || cg.DateEnd > DateTime.Today) &&
                                    (g.DateEnd == null || g.DateEnd > DateTime.Today) &&
                                    g.GroupTypeID == (int)Enums.GroupTypes.Family &&
@@ -189,7 +189,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         private bool IsMemberOfOtherFamily(Data.HIFIS_People_Groups currentGroupMembership)
         {
             var previousMemberships = from cg in drPeopleGroups.Get()
-                                      join g in bln.Get() on cg.GroupID equals g.GroupID
+                                      join g in drGroups.Get() on cg.GroupID equals g.GroupID
                                       where (cg.DateEnd == null || cg.DateEnd > DateTime.Today) &&
                                       (g.DateEnd == null || g.DateEnd > DateTime.Today) &&
                                       g.GroupTypeID == (int)Enums.GroupTypes.Family &&

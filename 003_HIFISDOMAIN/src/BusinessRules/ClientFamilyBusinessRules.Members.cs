@@ -226,7 +226,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     var c = drPeopleGroups.Get(f => f.GroupID == ef.GroupID).Count();
                     if (c == 1)
                     {
-                        bln.RemoveAll(g => g.GroupID == ef.GroupID);
+                        drGroups.RemoveAll(g => g.GroupID == ef.GroupID);
                     }
 
                     UnitOfWork.SaveChanges();
@@ -276,7 +276,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             valResult.ValidationResultCode = ValidationResultCode.InvalidIdProvided;
             valResult.ObjectID = pGroupID;
 
-            var bGroup = bln.Get(f => f.GroupID == pGroupID).FirstOrDefault();
+            var bGroup = drGroups.Get(f => f.GroupID == pGroupID).FirstOrDefault();
 
             if (bGroup != null)
             {
@@ -294,11 +294,11 @@ namespace HIFIS.DOMAIN.BusinessRules
                             }
                         }
                         bGroup.DateEnd = DateTime.Today;
-                        bln.Update(bGroup);
+                        drGroups.Update(bGroup);
                     }
                     else
                     {
-                        bln.Remove(bGroup);
+                        drGroups.Remove(bGroup);
                     }
 
                     UnitOfWork.SaveChanges();

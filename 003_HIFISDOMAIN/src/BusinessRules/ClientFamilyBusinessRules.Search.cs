@@ -37,7 +37,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             pSearchString = pSearchString.ToLower();
 
             //Open families the person is not a current member of, with their members and the client file of their head
-            IQueryable<HIFIS_Groups> query = bln.Get(g => g.GroupTypeID == (short)GroupTypes.Family
+            IQueryable<HIFIS_Groups> query = drGroups.Get(g => g.GroupTypeID == (short)GroupTypes.Family
                 && (g.DateEnd == null || g.DateEnd > DateTime.Today)
                 && !g.HIFIS_People_Groups.Any(pg => pg.PersonID == personID && (pg.DateEnd == null || pg.DateEnd > DateTime.Today)),
                 null, "HIFIS_People.HIFIS_Clients,HIFIS_People_Groups.HIFIS_People.HIFIS_GenderTypes");

@@ -78,7 +78,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 grp.HIFIS_People_Groups.Add(pg);
 
                 //Add group to context
-                bln.Add(grp);
+                drGroups.Add(grp);
 
                 //Save initial updates
                 UnitOfWork.SaveChanges();
@@ -87,7 +87,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 int gid = grp.GroupID;
                 grp.GroupCode = GenerateFamilyCode(gid);
                  
-                bln.Update(grp);
+                drGroups.Update(grp);
           
 
                 //Save final updates
@@ -284,7 +284,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         return result;
                     }
 
-                    var group = bln.GetByID(wcf.GroupID);
+                    var group = drGroups.GetByID(wcf.GroupID);
                     int prevHeadID = group.GroupHeadPersonID;
                     HIFIS_People_Groups prevHead = group.HIFIS_People_Groups.Where(pg => pg.PersonID == group.GroupHeadPersonID).Where(pg => pg.DateEnd == null || pg.DateEnd > DateTime.Now).FirstOrDefault();
                     prevHead.DateEnd = DateTime.Now;
@@ -306,7 +306,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     //set new family head in Groups
                     group.GroupHeadClientID = wcf.ClientID;
                     group.GroupHeadPersonID = wcf.PersonID;
-                    bln.Update(group);
+                    drGroups.Update(group);
                 }
 
                 //Convert input WCF object into an EF object

@@ -89,7 +89,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             int personID = drClients.Get().Where(c => c.ClientID == clientID).FirstOrDefault().PersonID;
 
             var hifisGroups =
-                bln.Get(g => g.GroupTypeID == (int)GroupTypes.Family, null, null)
+                drGroups.Get(g => g.GroupTypeID == (int)GroupTypes.Family, null, null)
                 .Where(g => g.HIFIS_People_Groups.Any(pg => pg.PersonID == personID && (pg.DateEnd == null || pg.DateEnd > DateTime.Now)))
                 .OrderBy(g => g.DateStart)
                 .ToList();
@@ -147,7 +147,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         {
             // Get the records
             var filteredFamilies =
-                bln.Get(g => g.GroupTypeID == (int)GroupTypes.Family, null, null) //Family ID is 1
+                drGroups.Get(g => g.GroupTypeID == (int)GroupTypes.Family, null, null) //Family ID is 1
                 .Where(g => g.HIFIS_People_Groups.Any(pg => pg.PersonID == filter.PersonID));
             if (!filter.GetInactive) filteredFamilies =
                         filteredFamilies.Where(g => g.HIFIS_People_Groups.Any(pg => pg.PersonID == filter.PersonID && (pg.DateEnd == null || pg.DateEnd > DateTime.Now)));
@@ -208,7 +208,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             else
             {
                 //If relationship has no family, get the family for info
-                HIFIS_Groups thisGroup = bln.Get(f => f.GroupID.Equals(groupID)).FirstOrDefault();
+                HIFIS_Groups thisGroup = drGroups.Get(f => f.GroupID.Equals(groupID)).FirstOrDefault();
                 if (thisGroup != null)
                 {
                     group = ClientMapper.ToWCF(thisGroup, authentication);
@@ -234,7 +234,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         /// <returns></returns>
         internal GroupContract GetGroup(int groupID, Authentication authentication)
         {
-            HIFIS_Groups thisGroup = bln.Get(f => f.GroupID==groupID).FirstOrDefault();
+            HIFIS_Groups thisGroup = drGroups.Get(f => f.GroupID==groupID).FirstOrDefault();
             GroupContract groupContract = ClientMapper.ToWCF(thisGroup, authentication);
             return groupContract;
 
@@ -287,7 +287,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             returnObj.DateEnd = null ;
             returnObj.DateStart = DateTime.Today ;
             returnObj.EmergencyContactYN = "N" ;
-            returnObj.Family = ClientMapper.ToWCF(bln.Get(f => f.GroupID.Equals(pGroupID)).FirstOrDefault(), authentication);
+            returnObj.Family = ClientMapper.ToWCF(drGroups.Get(f => f.GroupID.Equals(pGroupID)).FirstOrDefault(), authentication);
 
             returnObj.FamilyHead = PeopleMapper.ToWCF(GetPerson(personID));
             returnObj.GroupHeadYN = "N";
