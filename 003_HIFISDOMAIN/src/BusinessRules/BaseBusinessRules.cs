@@ -19,7 +19,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         private UnitOfWork _UnitOfWork;
         protected UnitOfWork UnitOfWork { get { return _UnitOfWork; } }
         protected string LogServiceSource = "Unknown";
-        protected string blp = "Unknown";
+        protected string logMethodSource = "Unknown";
 
         public BaseBusinessRules(UnitOfWork UnitOfWork)
         {
@@ -96,7 +96,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
         public void WCFLog(string logMessage)
         {
-            Debug.WriteLine("WCFLog: " + AppDomain.CurrentDomain.BaseDirectory + ", Source: " + LogServiceSource + "." + blp + ", Message: " + logMessage);
+            Debug.WriteLine("WCFLog: " + AppDomain.CurrentDomain.BaseDirectory + ", Source: " + LogServiceSource + "." + logMethodSource + ", Message: " + logMessage);
 
             string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log");
             bool folderExists = Directory.Exists(folder);
@@ -118,7 +118,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
             using (var txtWriter = File.AppendText(file))
             {
-                txtWriter.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.FFFF") + " TRACE Log: " + LogServiceSource + "." + blp + ": " + logMessage);
+                txtWriter.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.FFFF") + " TRACE Log: " + LogServiceSource + "." + logMethodSource + ": " + logMessage);
             }
         }
 

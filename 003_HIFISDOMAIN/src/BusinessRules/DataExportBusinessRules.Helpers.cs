@@ -134,7 +134,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             return user;
         }
 
-        internal string LogMethodSource { set { blp = value; } }
+        internal string LogMethodSource { set { logMethodSource = value; } }
 
         internal new void WCFLog(string logMessage)
         {

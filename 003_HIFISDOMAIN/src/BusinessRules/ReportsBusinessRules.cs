@@ -132,7 +132,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
         public WCFValidationResult Build(Parameters wcf, Authentication authentication)
         {
-            base.blp = "Build(HifisReportParameters,Authentication)";
+            base.logMethodSource = "Build(HifisReportParameters,Authentication)";
             var Result = new WCFValidationResult(false);
             // default failure result.
 
