@@ -216,9 +216,9 @@ namespace HIFIS.DOMAIN.BusinessRules
                 if (wcf.Cities != null)
                 {
                     drGeoRegCity.RemoveAll(g => g.GeoRegion == wcf.GeoRegionID);
-                    foreach (HIFIS_GeoRegion_CityTypes geooo in geoRegion.HIFIS_GeoRegion_CityTypes)
+                    foreach (HIFIS_GeoRegion_CityTypes regionCity in geoRegion.HIFIS_GeoRegion_CityTypes)
                     {
-                        drGeoRegCity.Add(geooo);
+                        drGeoRegCity.Add(regionCity);
                     }
                 }
                 else

@@ -15,12 +15,12 @@ namespace HIFIS.DOMAIN.BusinessRules
             {
                 int icolPosition = ctfilters.OrderFieldPosition;
                 int orderType = ctfilters.FieldTypesArray[ctfilters.OrderColumnPosition - 1];
-                bool fmc = ctfilters.OrderDescending != null && (bool)ctfilters.OrderDescending;
+                bool orderDescending = ctfilters.OrderDescending != null && (bool)ctfilters.OrderDescending;
                 switch (orderType)
                 {
                     case 1:  //'Alphanumeric
                     default:
-                        if (fmc)
+                        if (orderDescending)
                         {
                             filteredQuery = filteredQuery.OrderByDescending(s => s.HIFIS_CustomData.FirstOrDefault(c => c.HIFIS_CustomFields.Position == icolPosition).TextValue);
                         }
@@ -31,7 +31,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
                         break;
                     case 6:  //'Number
-                        if (fmc)
+                        if (orderDescending)
                         {
                             filteredQuery = filteredQuery.OrderByDescending(s => s.HIFIS_CustomData.FirstOrDefault(c => c.HIFIS_CustomFields.Position == icolPosition).NumericValue);
                         }
@@ -44,7 +44,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
                     case 8:
                     case 14:  //'Decimal
-                        if (fmc)
+                        if (orderDescending)
                         {
                             filteredQuery = filteredQuery.OrderByDescending(s => s.HIFIS_CustomData.FirstOrDefault(c => c.HIFIS_CustomFields.Position == icolPosition).DecimalValue);
                         }
@@ -55,7 +55,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
                         break;
                     case 4:  // 'YesNo
-                        if (fmc)
+                        if (orderDescending)
                         {
                             filteredQuery = filteredQuery.OrderByDescending(s => s.HIFIS_CustomData.FirstOrDefault(c => c.HIFIS_CustomFields.Position == icolPosition).BooleanValue);
                         }
@@ -68,7 +68,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     case 2:
                     case 7:
                     case 10:  //'Date and Time
-                        if (fmc)
+                        if (orderDescending)
                         {
                             filteredQuery = filteredQuery.OrderByDescending(s => s.HIFIS_CustomData.FirstOrDefault(c => c.HIFIS_CustomFields.Position == icolPosition).DateValue)
                                 .ThenByDescending(s => s.HIFIS_CustomData.FirstOrDefault(c => c.HIFIS_CustomFields.Position == icolPosition).TimeValue);
@@ -84,14 +84,14 @@ namespace HIFIS.DOMAIN.BusinessRules
 
                         if (authentication.CurrentCulture == "en-CA")
                         {
-                            if (fmc)
+                            if (orderDescending)
                                 filteredQuery = filteredQuery.OrderByDescending(l => l.HIFIS_CustomData.FirstOrDefault(c => c.HIFIS_CustomFields.Position == icolPosition).HIFIS_CustomDataDropDownSelected.FirstOrDefault().HIFIS_CustomLookUps.NameE);
                             else
                                 filteredQuery = filteredQuery.OrderBy(l => l.HIFIS_CustomData.FirstOrDefault(c => c.HIFIS_CustomFields.Position == icolPosition).HIFIS_CustomDataDropDownSelected.FirstOrDefault().HIFIS_CustomLookUps.NameE);
                         }
                         else
                         {
-                            if (fmc)
+                            if (orderDescending)
                                 filteredQuery = filteredQuery.OrderByDescending(l => l.HIFIS_CustomData.FirstOrDefault(c => c.HIFIS_CustomFields.Position == icolPosition).HIFIS_CustomDataDropDownSelected.FirstOrDefault().HIFIS_CustomLookUps.NameF);
                             else
                                 filteredQuery = filteredQuery.OrderBy(l => l.HIFIS_CustomData.FirstOrDefault(c => c.HIFIS_CustomFields.Position == icolPosition).HIFIS_CustomDataDropDownSelected.FirstOrDefault().HIFIS_CustomLookUps.NameF);
@@ -103,7 +103,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
                         if (authentication.CurrentCulture == "en-CA")
                         {
-                            if (fmc)
+                            if (orderDescending)
                             {
                                 filteredQuery = filteredQuery
                                     .OrderByDescending(s => s.HIFIS_CustomData
@@ -125,7 +125,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         }
                         else
                         {
-                            if (fmc)
+                            if (orderDescending)
                             {
                                 filteredQuery = filteredQuery
                                .OrderByDescending(s => s.HIFIS_CustomData
@@ -150,7 +150,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         var qCountry = new DataRepository<HIFIS_CountryTypes>(base.UnitOfWork).Get();
                         if (authentication.CurrentCulture == "en-CA")
                         {
-                            if (fmc)
+                            if (orderDescending)
                             {
                                 filteredQuery = filteredQuery
                                .OrderByDescending(s => s.HIFIS_CustomData
@@ -172,7 +172,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         }
                         else
                         {
-                            if (fmc)
+                            if (orderDescending)
                             {
                                 filteredQuery = filteredQuery
                                 .OrderByDescending(s => s.HIFIS_CustomData
@@ -195,7 +195,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         break;
                     case 22:  //'Location
                         var qLocation = drPlaces.Get();
-                        if (fmc)
+                        if (orderDescending)
                         {
                             filteredQuery = filteredQuery
                               .OrderByDescending(s => s.HIFIS_CustomData
@@ -220,7 +220,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
                         if (authentication.CurrentCulture == "en-CA")
                         {
-                            if (fmc)
+                            if (orderDescending)
                             {
                                 filteredQuery = filteredQuery
                                .OrderByDescending(s => s.HIFIS_CustomData
@@ -241,7 +241,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         }
                         else
                         {
-                            if (fmc)
+                            if (orderDescending)
                             {
                                 filteredQuery = filteredQuery
                                 .OrderByDescending(s => s.HIFIS_CustomData
@@ -264,7 +264,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         break;
                     case 28:  //'Organization
                         var qOrganization = new DataRepository<HIFIS_Organizations>(base.UnitOfWork).Get();
-                        if (fmc)
+                        if (orderDescending)
                         {
                             filteredQuery = filteredQuery
                              .OrderByDescending(s => s.HIFIS_CustomData
@@ -286,7 +286,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         break;
                     case 27:  //'Client
                         var qClients = new DataRepository<HIFIS_Clients>(base.UnitOfWork).Get();
-                        if (fmc)
+                        if (orderDescending)
                         {
                             filteredQuery = filteredQuery
                             .OrderByDescending(s => s.HIFIS_CustomData
@@ -308,7 +308,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         break;
                     case 26:  //'People
                         var qPeoples = new DataRepository<HIFIS_People>(base.UnitOfWork).Get();
-                        if (fmc)
+                        if (orderDescending)
                         {
                             filteredQuery = filteredQuery
                             .OrderByDescending(s => s.HIFIS_CustomData
@@ -334,7 +334,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                         break;
 
                     case 13:  //'Document
-                        if (fmc)
+                        if (orderDescending)
                         {
                             filteredQuery = filteredQuery.OrderByDescending(l => l.HIFIS_CustomData.FirstOrDefault(c => c.HIFIS_CustomFields.Position == icolPosition).HIFIS_Documents.Name);
                         }

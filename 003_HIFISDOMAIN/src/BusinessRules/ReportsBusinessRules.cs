@@ -122,9 +122,9 @@ namespace HIFIS.DOMAIN.BusinessRules
                 }
                 else { throw new NullReferenceException(); }
             }
-            catch (Exception wrttmpfldr)
+            catch (Exception ex)
             {
-                Helper.FormatErrorMessageValidationResults(ref Result, wrttmpfldr);
+                Helper.FormatErrorMessageValidationResults(ref Result, ex);
             }
 
             return Result;

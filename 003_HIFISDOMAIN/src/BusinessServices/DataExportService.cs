@@ -217,8 +217,8 @@ namespace HIFIS.DOMAIN.BusinessServices
             }
 
             string exportType = info.ExportType == DataExportTypes.TestExport ? "(Test Export) " : "";
-            string extypeAutouuu = info.AutoExport ? "Auto " : "";
-            string subject = info.Success ? exportType + "HIFIS " + extypeAutouuu + "Data Export Complete" : exportType + "HIFIS " + extypeAutouuu + "Data Export Failed";
+            string autoExportPrefix = info.AutoExport ? "Auto " : "";
+            string subject = info.Success ? exportType + "HIFIS " + autoExportPrefix + "Data Export Complete" : exportType + "HIFIS " + autoExportPrefix + "Data Export Failed";
             string body = info.Success ? exportType + "We have successfully received the Data Export! \n \n Sincerely \n HIFIS" : exportType + "Looks like an error occurred during the Data Export! \n \n Sincerely \n HIFIS";
             try
             {
