@@ -13,7 +13,6 @@ namespace HIFIS.DOMAIN.BusinessRules
 
     using User = HIFIS.DATA.EntityDataModel.HIFIS_UserProfiles;
     using Person = HIFIS.DATA.EntityDataModel.HIFIS_People;
-    using PeopleV = HIFIS.CONTRACTS.WCFContracts.DataContracts.PeopleVitals;
     using ER = HIFIS.DOMAIN.Classes.Helper;
     using EF = HIFIS.DATA.EntityDataModel;
     using HIFIS.ENUMS.CommonClasses;

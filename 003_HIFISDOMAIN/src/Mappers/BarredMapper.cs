@@ -1,5 +1,5 @@
 using System.Linq;
-using x = HIFIS.CONTRACTS.WCFContracts.DataContracts;
+using WCF = HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using ef = HIFIS.DATA.EntityDataModel;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 
@@ -7,9 +7,9 @@ namespace HIFIS.DOMAIN.Mappers
 {
     public static class BarredMapper
     {
-        public static x.Barred ToWCF(ef.HIFIS_Client_Barred_Periods EF, Authentication authentication)
+        public static WCF.Barred ToWCF(ef.HIFIS_Client_Barred_Periods EF, Authentication authentication)
         {
-            x.Barred Barred = new x.Barred();
+            WCF.Barred Barred = new WCF.Barred();
             Barred.ClientBarredPeriodID = EF.ClientBarredPeriodID;
             Barred.ClientID = EF.ClientID;
             Barred.Comments = EF.Comments;
@@ -28,9 +28,9 @@ namespace HIFIS.DOMAIN.Mappers
             return Barred;
         }
         
-        public static x.Barred ToWCF_Mini(ef.HIFIS_Client_Barred_Periods EF, Authentication authentication)
+        public static WCF.Barred ToWCF_Mini(ef.HIFIS_Client_Barred_Periods EF, Authentication authentication)
         {
-            x.Barred Barred = new x.Barred();
+            WCF.Barred Barred = new WCF.Barred();
             Barred.ClientBarredPeriodID = EF.ClientBarredPeriodID;
             Barred.ClientID = EF.ClientID;
             Barred.DateEnd = EF.DateEnd;
@@ -45,10 +45,10 @@ namespace HIFIS.DOMAIN.Mappers
             return Barred;
         }
 
-        public static x.Barred ToWCF(ef.HIFIS_Organizations_Client_Barred_Periods ef, Authentication authentication)
+        public static WCF.Barred ToWCF(ef.HIFIS_Organizations_Client_Barred_Periods ef, Authentication authentication)
         {
 
-            x.Barred Barred = new x.Barred();
+            WCF.Barred Barred = new WCF.Barred();
             Barred.ClientBarredPeriodID = ef.ClientBarredPeriodID;
             Barred.ClientID = ef.HIFIS_Client_Barred_Periods.ClientID;
             Barred.Comments = ef.HIFIS_Client_Barred_Periods.Comments;

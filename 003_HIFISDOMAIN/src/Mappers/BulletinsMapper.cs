@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DataDataContracts = HIFIS.DATA.EntityDataModel;
+using EF = HIFIS.DATA.EntityDataModel;
 
 namespace HIFIS.DOMAIN.Mappers
 {
     public static class BulletinsMapper
     {
-        public static CONTRACTS.WCFContracts.DataContracts.Bulletin ToWCFList(DataDataContracts.HIFIS_Bulletins pEF, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
+        public static CONTRACTS.WCFContracts.DataContracts.Bulletin ToWCFList(EF.HIFIS_Bulletins pEF, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
         {
             var wcf = new CONTRACTS.WCFContracts.DataContracts.Bulletin();
             wcf.BulletinID = pEF.BulletinID;
@@ -44,7 +44,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static List<CONTRACTS.WCFContracts.DataContracts.ClientListItem> ToWCF(List<DataDataContracts.HIFIS_Clients> pEF, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
+        public static List<CONTRACTS.WCFContracts.DataContracts.ClientListItem> ToWCF(List<EF.HIFIS_Clients> pEF, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
         {
             List<CONTRACTS.WCFContracts.DataContracts.ClientListItem> wcfList = new List<CONTRACTS.WCFContracts.DataContracts.ClientListItem>();
 
@@ -56,7 +56,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcfList;
         }
 
-        public static CONTRACTS.WCFContracts.DataContracts.ClientListItem ToWCF(DataDataContracts.HIFIS_Clients pEF, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
+        public static CONTRACTS.WCFContracts.DataContracts.ClientListItem ToWCF(EF.HIFIS_Clients pEF, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
         {
             CONTRACTS.WCFContracts.DataContracts.ClientListItem client = new CONTRACTS.WCFContracts.DataContracts.ClientListItem();
 
@@ -80,7 +80,7 @@ namespace HIFIS.DOMAIN.Mappers
             return client;
         }
 
-        public static CONTRACTS.WCFContracts.DataContracts.BulletinsUser ToWCF(DataDataContracts.HIFIS_Bulletins_Users pEF, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
+        public static CONTRACTS.WCFContracts.DataContracts.BulletinsUser ToWCF(EF.HIFIS_Bulletins_Users pEF, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
         {
             var wcf = new CONTRACTS.WCFContracts.DataContracts.BulletinsUser();
             wcf.BulletinUserID = pEF.BulletinUserID;
@@ -100,7 +100,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static CONTRACTS.WCFContracts.DataContracts.BulletinPriorityTypes ToWCF(DataDataContracts.HIFIS_BulletinPriorityTypes pEF, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
+        public static CONTRACTS.WCFContracts.DataContracts.BulletinPriorityTypes ToWCF(EF.HIFIS_BulletinPriorityTypes pEF, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
         {
             var wcf = new CONTRACTS.WCFContracts.DataContracts.BulletinPriorityTypes();
             wcf.NameE = pEF.NameE;
@@ -110,7 +110,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static CONTRACTS.WCFContracts.DataContracts.BulletinsClient ToWCF(DataDataContracts.HIFIS_Bulletins_Clients pEF, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
+        public static CONTRACTS.WCFContracts.DataContracts.BulletinsClient ToWCF(EF.HIFIS_Bulletins_Clients pEF, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
         {
             var wcf = new CONTRACTS.WCFContracts.DataContracts.BulletinsClient();
             wcf.BulletinClientID = pEF.BulletinClientID;
@@ -132,7 +132,7 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static CONTRACTS.WCFContracts.DataContracts.BulletinsOrganizations ToWCF(DataDataContracts.HIFIS_BulletinsOrganizations ef, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
+        public static CONTRACTS.WCFContracts.DataContracts.BulletinsOrganizations ToWCF(EF.HIFIS_BulletinsOrganizations ef, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
         {
             var wcf = new CONTRACTS.WCFContracts.DataContracts.BulletinsOrganizations();
             wcf.BulletinOrganizationID = ef.BulletinOrganizationID;
@@ -142,14 +142,14 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static List<CONTRACTS.WCFContracts.DataContracts.OrganizationBasic> ToWCF(List<DataDataContracts.HIFIS_Organizations> ef, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
+        public static List<CONTRACTS.WCFContracts.DataContracts.OrganizationBasic> ToWCF(List<EF.HIFIS_Organizations> ef, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
         {
             List<CONTRACTS.WCFContracts.DataContracts.OrganizationBasic> wcf = new List<CONTRACTS.WCFContracts.DataContracts.OrganizationBasic>();
             wcf.AddRange(ef.Select(ob => OrganizationMapper.ToWcf(ob, authentication)));
             return wcf;
         }
 
-        public static CONTRACTS.WCFContracts.DataContracts.OrganizationBasic ToWCF(DataDataContracts.HIFIS_Organizations ef, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
+        public static CONTRACTS.WCFContracts.DataContracts.OrganizationBasic ToWCF(EF.HIFIS_Organizations ef, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
         {
             var wcf = new CONTRACTS.WCFContracts.DataContracts.OrganizationBasic();
             wcf.OrganizationID = ef.OrganizationID;
@@ -157,14 +157,14 @@ namespace HIFIS.DOMAIN.Mappers
             return wcf;
         }
 
-        public static DataDataContracts.HIFIS_BulletinsOrganizations ToEF(DataDataContracts.HIFIS_BulletinsOrganizations ef, CONTRACTS.WCFContracts.DataContracts.Bulletin wcf, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
+        public static EF.HIFIS_BulletinsOrganizations ToEF(EF.HIFIS_BulletinsOrganizations ef, CONTRACTS.WCFContracts.DataContracts.Bulletin wcf, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
         {
             ef.OrganizationID = wcf.NewServiceProviderID;
             ef.BulletinID = wcf.BulletinID;
             return ef;
         }
 
-        public static DataDataContracts.HIFIS_Bulletins ToEF(DataDataContracts.HIFIS_Bulletins ef, CONTRACTS.WCFContracts.DataContracts.Bulletin wcf, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
+        public static EF.HIFIS_Bulletins ToEF(EF.HIFIS_Bulletins ef, CONTRACTS.WCFContracts.DataContracts.Bulletin wcf, CONTRACTS.WCFContracts.DataContracts.Authentication authentication)
         {
             ef.BulletinID = wcf.BulletinID;
             ef.BulletinPriorityTypeID = wcf.BulletinPriorityTypeID;
@@ -173,7 +173,7 @@ namespace HIFIS.DOMAIN.Mappers
             ef.DateStart = wcf.DateStart;
             ef.DateEnd = wcf.DateEnd;
 
-            ef.HIFIS_Bulletins_Clients = wcf.ClientIDs == null ? null : wcf.ClientIDs.Select(c => new DataDataContracts.HIFIS_Bulletins_Clients 
+            ef.HIFIS_Bulletins_Clients = wcf.ClientIDs == null ? null : wcf.ClientIDs.Select(c => new EF.HIFIS_Bulletins_Clients 
             {
                 ClientID = c,
                 BulletinID = wcf.BulletinID

@@ -1,6 +1,5 @@
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using System.Linq;
-using dovm = HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using dom = HIFIS.DATA.EntityDataModel;
 
 namespace HIFIS.DOMAIN.Mappers
