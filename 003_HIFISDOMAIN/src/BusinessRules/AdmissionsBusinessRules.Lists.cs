@@ -52,7 +52,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         internal List<Stay> GetBookedInListForGraphicalView(Authentication authentication)
         {
             var staysDataRepository = new DataRepository<HIFIS_Stays>(UnitOfWork);
-            var EN = HIFISUserCache.GetUserVitals(authentication).CurrentCulture == "en-CA";
+            var isEnglish = HIFISUserCache.GetUserVitals(authentication).CurrentCulture == "en-CA";
             var canSeeStealth = Helper.HasRight(authentication.CurrentOrgID, 908, authentication);
 
             var bookedInStays = staysDataRepository.Get(s => s.HIFIS_Services.OrganizationID == authentication.CurrentOrgID
@@ -86,7 +86,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                     DateStart = s.stay.DateStart,
                     ExpectedBookOutDate = s.stay.ExpectedDepartureDate,
                     ReasonForServiceTypeID = s.stay.HIFIS_Services.ReasonForServiceTypeID,
-                    ReasonForServiceName = EN ? s.stay.HIFIS_Services.HIFIS_ReasonForServiceTypes.NameE : s.stay.HIFIS_Services.HIFIS_ReasonForServiceTypes.NameF,
+                    ReasonForServiceName = isEnglish ? s.stay.HIFIS_Services.HIFIS_ReasonForServiceTypes.NameE : s.stay.HIFIS_Services.HIFIS_ReasonForServiceTypes.NameF,
                     IsIntoxicated = s.stay.IntoxicationYN == "Y",
                     IsAssistanceRequired = s.stay.RequiresAssistanceYN == "Y",
                     RoomID = s.roomBed.RoomID,
@@ -101,7 +101,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         private IQueryable<Stay> GetClientAdmissionsQuery(long clientId, Authentication authentication)
         {
             var staysDataRepository = new DataRepository<HIFIS_Stays>(UnitOfWork);
-            var EN = HIFISUserCache.GetUserVitals(authentication).CurrentCulture == "en-CA";
+            var isEnglish = HIFISUserCache.GetUserVitals(authentication).CurrentCulture == "en-CA";
             int clientID = (int)clientId;
 
             return staysDataRepository.Get(s => s.HIFIS_Services.HIFIS_Client_Services.Any(cs => cs.ClientID == clientID)
@@ -117,9 +117,9 @@ namespace HIFIS.DOMAIN.BusinessRules
                     DateEnd = s.DateEnd,
                     ExpectedBookOutDate = s.ExpectedDepartureDate,
                     ReasonForServiceTypeID = s.HIFIS_Services.ReasonForServiceTypeID,
-                    ReasonForServiceName = EN ? s.HIFIS_Services.HIFIS_ReasonForServiceTypes.NameE : s.HIFIS_Services.HIFIS_ReasonForServiceTypes.NameF,
+                    ReasonForServiceName = isEnglish ? s.HIFIS_Services.HIFIS_ReasonForServiceTypes.NameE : s.HIFIS_Services.HIFIS_ReasonForServiceTypes.NameF,
                     ReasonForDischargeTypeID = s.ReasonForDischargeID,
-                    ReasonForDischargeName = EN ? s.HIFIS_ReasonForDischargeTypes.NameE : s.HIFIS_ReasonForDischargeTypes.NameF,
+                    ReasonForDischargeName = isEnglish ? s.HIFIS_ReasonForDischargeTypes.NameE : s.HIFIS_ReasonForDischargeTypes.NameF,
                     RoomName = s.HIFIS_StaysRoomBedsHistory.OrderByDescending(d => d.DateStart).FirstOrDefault().HIFIS_Rooms.RoomName,
                     BedName = s.HIFIS_StaysRoomBedsHistory.OrderByDescending(d => d.DateStart).FirstOrDefault().HIFIS_Beds.BedName
                 });

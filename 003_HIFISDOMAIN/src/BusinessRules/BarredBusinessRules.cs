@@ -272,7 +272,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 query = query.Where(x => x.DateEnd <= filters.ToDate);
             }
             //Selection of ordering
-            bool EN = HIFISUserCache.GetUserVitals(authentication).CurrentCulture == "en-CA";
+            bool isEnglish = HIFISUserCache.GetUserVitals(authentication).CurrentCulture == "en-CA";
             if (!Classes.Helper.IsEmptyOrNull(filters.OrderColumn))
             {
                 if ((bool)filters.OrderDescending)
@@ -286,7 +286,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                             query = query.OrderByDescending(x => x.HIFIS_Organizations_Client_Barred_Periods.Max(y => y.HIFIS_Organizations.Name));
                             break;
                         case "Modules":
-                            query = query.OrderByDescending(x => x.HIFIS_Barred_Modules.Max(y => EN ? y.HIFIS_ServiceRestrictionsModuleTypes.NameE : y.HIFIS_ServiceRestrictionsModuleTypes.NameF));
+                            query = query.OrderByDescending(x => x.HIFIS_Barred_Modules.Max(y => isEnglish ? y.HIFIS_ServiceRestrictionsModuleTypes.NameE : y.HIFIS_ServiceRestrictionsModuleTypes.NameF));
                             break;
                         case "StartDate":
                             query = query.OrderByDescending(x => x.DateStart);
@@ -295,7 +295,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                             query = query.OrderByDescending(x => x.DateEnd);
                             break;
                         case "ReasonServiceRestricted":
-                            query = query.OrderByDescending(x => EN ? x.HIFIS_ReasonBarredTypes.NameE : x.HIFIS_ReasonBarredTypes.NameF);
+                            query = query.OrderByDescending(x => isEnglish ? x.HIFIS_ReasonBarredTypes.NameE : x.HIFIS_ReasonBarredTypes.NameF);
                             break;
                         default:
                             query = query.OrderByDescending(x => x.HIFIS_Clients.HIFIS_People.LastName + ", " + x.HIFIS_Clients.HIFIS_People.FirstName);
@@ -313,7 +313,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                             query = query.OrderBy(x => x.HIFIS_Organizations_Client_Barred_Periods.Min(y => y.HIFIS_Organizations.Name));
                             break;
                         case "Modules":
-                            query = query.OrderBy(x => x.HIFIS_Barred_Modules.Min(y => EN ? y.HIFIS_ServiceRestrictionsModuleTypes.NameE : y.HIFIS_ServiceRestrictionsModuleTypes.NameF));
+                            query = query.OrderBy(x => x.HIFIS_Barred_Modules.Min(y => isEnglish ? y.HIFIS_ServiceRestrictionsModuleTypes.NameE : y.HIFIS_ServiceRestrictionsModuleTypes.NameF));
                             break;
                         case "StartDate":
                             query = query.OrderBy(x => x.DateStart);
@@ -322,7 +322,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                             query = query.OrderBy(x => x.DateEnd);
                             break;
                         case "ReasonServiceRestricted":
-                            query = query.OrderBy(x => EN ? x.HIFIS_ReasonBarredTypes.NameE : x.HIFIS_ReasonBarredTypes.NameF);
+                            query = query.OrderBy(x => isEnglish ? x.HIFIS_ReasonBarredTypes.NameE : x.HIFIS_ReasonBarredTypes.NameF);
                             break;
                         default:
                             query = query.OrderBy(x => x.HIFIS_Clients.HIFIS_People.LastName + ", " + x.HIFIS_Clients.HIFIS_People.FirstName);

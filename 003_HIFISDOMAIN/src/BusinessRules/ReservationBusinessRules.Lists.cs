@@ -49,7 +49,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
         private System.Linq.Expressions.Expression<Func<HIFIS_Reservations, Stay>> ToReservationListItem(Authentication authentication)
         {
-            bool EN = HIFISUserCache.GetUserVitals(authentication).CurrentCulture == "en-CA";
+            bool isEnglish = HIFISUserCache.GetUserVitals(authentication).CurrentCulture == "en-CA";
             return res => new Stay
             {
                 StayID = res.ReservationID,
@@ -70,7 +70,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 DateEnd = res.DateEnd,
                 ExpectedBookOutDate = res.ExpectedDepartureDate,
                 ReasonForServiceTypeID = res.HIFIS_Services.ReasonForServiceTypeID,
-                ReasonForServiceName = EN ? res.HIFIS_Services.HIFIS_ReasonForServiceTypes.NameE : res.HIFIS_Services.HIFIS_ReasonForServiceTypes.NameF,
+                ReasonForServiceName = isEnglish ? res.HIFIS_Services.HIFIS_ReasonForServiceTypes.NameE : res.HIFIS_Services.HIFIS_ReasonForServiceTypes.NameF,
                 RoomID = res.HIFIS_StaysRoomBedsHistory.OrderByDescending(d => d.DateStart).FirstOrDefault().RoomID,
                 RoomName = res.HIFIS_StaysRoomBedsHistory.OrderByDescending(d => d.DateStart).FirstOrDefault().HIFIS_Rooms.RoomName,
                 BedID = res.HIFIS_StaysRoomBedsHistory.OrderByDescending(d => d.DateStart).FirstOrDefault().BedID,
