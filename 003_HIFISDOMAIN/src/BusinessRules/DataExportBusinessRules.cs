@@ -8,7 +8,6 @@ using HIFIS.DATA.UnitsOfWork;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.ENUMS;
 using Zen.Barcode;
-using HIFIS_Image = HIFIS.DATA.EntityDataModel.HIFIS_Image;
 
 using Ionic.Zip;
 using System.Web.Hosting;

@@ -16,7 +16,6 @@ using System.Linq.Expressions;
 using System.Net;
 using System.Reflection;
 using System.Threading;
-using static HIFIS.DATA.EntityDataModel.HIFIS_Article;
 
 namespace HIFIS.DOMAIN.Classes
 {
