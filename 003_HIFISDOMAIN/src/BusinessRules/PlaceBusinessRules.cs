@@ -480,7 +480,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 var query = drPlaces.Get(p => ((p.ActiveYN.Equals("Y")) &&
                                                 (p.Name.ToLower().Contains(pString) && p.PlaceTypeID == parsedPlaceType)))
                                     .ToList()
-                                    .OrderBy(o => (HIFIS_PlaceTypeMapper.LanguagePicker(o.HIFIS_PlaceTypes.NameE, o.HIFIS_PlaceTypes.NameF, authentication)));
+                                    .OrderBy(o => (BaseTableMapper.LanguagePicker(o.HIFIS_PlaceTypes.NameE, o.HIFIS_PlaceTypes.NameF, authentication)));
                 efList = query.Take(pMaximumRows).ToList();
             }
             else
@@ -488,7 +488,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 var query = drPlaces.Get(p => ((p.ActiveYN.Equals("Y")) &&
                                                (p.Name.ToLower().Contains(pString))))
                                     .ToList()
-                                    .OrderBy(o => (HIFIS_PlaceTypeMapper.LanguagePicker(o.HIFIS_PlaceTypes.NameE, o.HIFIS_PlaceTypes.NameF, authentication)));
+                                    .OrderBy(o => (BaseTableMapper.LanguagePicker(o.HIFIS_PlaceTypes.NameE, o.HIFIS_PlaceTypes.NameF, authentication)));
                 efList = query.Take(pMaximumRows).ToList();
             }
 
