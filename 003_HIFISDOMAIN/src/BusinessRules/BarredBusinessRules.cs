@@ -42,7 +42,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             IQueryable<DATA.EntityDataModel.HIFIS_Client_Barred_Periods> EF;
             if (OrgFilter)
             {
-                var hasStealthRight = Classes.Helper.HasRight(authentication.CurrentOrgID, (int)DataContracts.RightsEnum.CanAccessStealth, authentication);
+                var hasStealthRight = Classes.Helper.HasRight(authentication.CurrentOrgID, (int)ENUMS.CommonClasses.UserRights.Client_Hide, authentication);
                 EF = applyFilters(drClientBarredPeriods.Get().Where(p => p.HIFIS_Organizations_Client_Barred_Periods.Any(s => s.OrganizationID == authentication.CurrentOrgID)
                                                                     && (hasStealthRight && p.HIFIS_Clients.IsStealthYN == "Y"
                                                                                           || p.HIFIS_Clients.IsStealthYN == "N"))
@@ -74,7 +74,7 @@ namespace HIFIS.DOMAIN.BusinessRules
             var pagedList = new DataContracts.PagedList<Barred>();
 
 
-            var hasStealthRight = Classes.Helper.HasRight(authentication.CurrentOrgID, (int)DataContracts.RightsEnum.CanAccessStealth, authentication);
+            var hasStealthRight = Classes.Helper.HasRight(authentication.CurrentOrgID, (int)ENUMS.CommonClasses.UserRights.Client_Hide, authentication);
 
             var unFilteredBarred = drClientBarredPeriods.Get();
 
