@@ -191,7 +191,7 @@ namespace Npgsql.Membership
         internal static bool IsUniqueViolation(Exception ex)
         {
             var pg = ex as PostgresException;
-            return pg != null && pg.SqlState == "23505";
+            return pg != null && pg.SqlState == PostgresErrorCodes.UniqueViolation;
         }
     }
 }

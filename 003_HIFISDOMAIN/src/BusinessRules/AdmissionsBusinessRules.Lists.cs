@@ -5,6 +5,7 @@ using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.EntityDataModel;
 using HIFIS.DATA.Repositories;
 using HIFIS.DOMAIN.Classes;
+using HIFIS.ENUMS.CommonClasses;
 
 namespace HIFIS.DOMAIN.BusinessRules
 {
@@ -53,7 +54,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         {
             var staysDataRepository = new DataRepository<HIFIS_Stays>(UnitOfWork);
             var isEnglish = HIFISUserCache.GetUserVitals(authentication).CurrentCulture == "en-CA";
-            var canSeeStealth = Helper.HasRight(authentication.CurrentOrgID, 908, authentication);
+            var canSeeStealth = Helper.HasRight(authentication.CurrentOrgID, (int)UserRights.ClientSearch_Hidden, authentication);
 
             var bookedInStays = staysDataRepository.Get(s => s.HIFIS_Services.OrganizationID == authentication.CurrentOrgID
                                                         && s.DateEnd == null

@@ -39,7 +39,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         private IQueryable<HIFIS_Reservations> GetOpenReservations(Authentication authentication)
         {
             short canceled = (short)ReservationStatusTypes.Canceled;
-            bool canSeeStealth = Helper.HasRight(authentication.CurrentOrgID, 908, authentication);
+            bool canSeeStealth = Helper.HasRight(authentication.CurrentOrgID, (int)UserRights.ClientSearch_Hidden, authentication);
             return drReservations.Get(r => r.HIFIS_Services.OrganizationID == authentication.CurrentOrgID
                 && r.DateEnd == null
                 && (r.ReservationStatusID == null || r.ReservationStatusID != canceled)

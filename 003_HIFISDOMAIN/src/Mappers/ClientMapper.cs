@@ -4,6 +4,7 @@ using AutoMapper;
 using System.Linq;
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.EntityDataModel;
+using HIFIS.ENUMS.CommonClasses;
 using HIFIS.ENUMS.Labels;
 
 namespace HIFIS.DOMAIN.Mappers
@@ -254,7 +255,7 @@ namespace HIFIS.DOMAIN.Mappers
                 wcf.ClientRacialIdentitiesTypeID.Add(1);
                 entity.HIFIS_Client_RacialIdentities.Add(new HIFIS_Client_RacialIdentities()
                 {
-                    ClientRacialIdentityTypeID = 1,
+                    ClientRacialIdentityTypeID = (short)ClientRacialIdentityTypes.InformationMissing,
                     ClientID = wcf.ClientID,
                     DateStart = DateTime.Now
                 });
@@ -307,7 +308,7 @@ namespace HIFIS.DOMAIN.Mappers
 				pWCF.ClientRacialIdentitiesTypeID.Add(1);
 				entity.HIFIS_Client_RacialIdentities.Add(new HIFIS_Client_RacialIdentities()
 				{
-					ClientRacialIdentityTypeID = 1,
+					ClientRacialIdentityTypeID = (short)ClientRacialIdentityTypes.InformationMissing,
 					ClientID = pWCF.ClientID,
 					DateStart = DateTime.Now
 				});

@@ -1,5 +1,6 @@
 using HIFIS.CONTRACTS.WCFContracts.DataContracts;
 using HIFIS.DATA.EntityDataModel;
+using HIFIS.ENUMS.CommonClasses;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -78,7 +79,7 @@ namespace HIFIS.DOMAIN.Mappers
             if (wcf.RolesID.Count() == 0)
             {
                 wcf.RolesID.Add(15); // setting the Unkown as role for a new person when none have been selected
-                ef.HIFIS_People_PeopleRoles.Add(new HIFIS_People_PeopleRoles { PeopleRoleTypeID = 15, PersonID = wcf.PersonID, DateStart = DateTime.Now });
+                ef.HIFIS_People_PeopleRoles.Add(new HIFIS_People_PeopleRoles { PeopleRoleTypeID = (short)PeopleRoleTypes.Unassigned, PersonID = wcf.PersonID, DateStart = DateTime.Now });
             }
             else
             {
@@ -110,7 +111,7 @@ namespace HIFIS.DOMAIN.Mappers
             if (wcf.RolesID.Count() == 0)
             {
                 wcf.RolesID.Add(15); // setting the Unkown as role for a new person when none have been selected
-                ef.HIFIS_People_PeopleRoles.Add(new HIFIS_People_PeopleRoles { PeopleRoleTypeID = 15, PersonID = wcf.PersonID, DateStart = DateTime.Now });
+                ef.HIFIS_People_PeopleRoles.Add(new HIFIS_People_PeopleRoles { PeopleRoleTypeID = (short)PeopleRoleTypes.Unassigned, PersonID = wcf.PersonID, DateStart = DateTime.Now });
             }
             else
             {

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Linq.Expressions;
 using HIFIS.DATA.EntityDataModel;
+using HIFIS.ENUMS.CommonClasses;
 using NHIS.Models.Export;
 
 namespace HIFIS.DOMAIN.Mappers
@@ -183,13 +184,13 @@ namespace HIFIS.DOMAIN.Mappers
             {
                 surveynum = qa.HIFIS_PiTSurvey.SurveyNo.ToString(),
                 qnumber = qa.HIFIS_PiTQuestions.QuestionNo == 0 ? qa.HIFIS_PiTQuestions.GUID.ToString() ?? "L00" : "L" + (qa.HIFIS_PiTQuestions.QuestionNo < 10 ? "0" + qa.HIFIS_PiTQuestions.QuestionNo : qa.HIFIS_PiTQuestions.QuestionNo.ToString()),
-                answer = qa.HIFIS_PiTQuestions.QuestionTypeID == 2 ? qa.YNValue
-                        : qa.HIFIS_PiTQuestions.QuestionTypeID == 3 ? qa.NumericValue.Value.ToString()
-                        : qa.HIFIS_PiTQuestions.QuestionTypeID == 5 ? qa.DateValue.Value.ToString()
-                        : qa.HIFIS_PiTQuestions.QuestionTypeID == 6 ? qa.HIFIS_PiTQuestions.HIFIS_PiTQuestionDropDown
+                answer = qa.HIFIS_PiTQuestions.QuestionTypeID == (short)PitQuestionTypes.YesNo ? qa.YNValue
+                        : qa.HIFIS_PiTQuestions.QuestionTypeID == (short)PitQuestionTypes.Numeric ? qa.NumericValue.Value.ToString()
+                        : qa.HIFIS_PiTQuestions.QuestionTypeID == (short)PitQuestionTypes.Date ? qa.DateValue.Value.ToString()
+                        : qa.HIFIS_PiTQuestions.QuestionTypeID == (short)PitQuestionTypes.DropdownSingle ? qa.HIFIS_PiTQuestions.HIFIS_PiTQuestionDropDown
                             .Where(pqd => pqd.PitQuestionDropDownId.ToString() == qa.LegacyAnswers)
                             .Select(pqd => isEnglish ? pqd.Name : pqd.NameF).FirstOrDefault()
-                        : (qa.HIFIS_PiTQuestions.QuestionTypeID == 7 || qa.HIFIS_PiTQuestions.QuestionTypeID == 15) ? "^*-/QUESTION-TYPE:MULTISELECT\\-*^"
+                        : (qa.HIFIS_PiTQuestions.QuestionTypeID == (short)PitQuestionTypes.DropdownMultiple || qa.HIFIS_PiTQuestions.QuestionTypeID == (short)PitQuestionTypes.DropdownMultipleAddition) ? LOCAL_MULTI_QUESTION
                         : qa.TextValue
             });
     }
