@@ -46,7 +46,7 @@ namespace HIFIS.Tests
             Assert.Equal(clientHouseID, Service.GetFull(retentionID, auth).ClientHouseID);
             Assert.Equal(clientID, Service.GetVitals(retentionID, auth).ClientsFamily.Single().ClientID);
             Assert.Equal(retentionID, Service.GetList(auth, new HousingRetentionFilter { ClientIDs = new List<int> { clientID } }).Single().HouseRetentionID);
-            Assert.Equal(new object[] { clientID }, Service.GetClientsInHousingList(retentionID, auth).Select(c => (object)Convert.ToInt32(c.Value)));
+            Assert.Equal(new[] { clientID }, Service.GetClientsInHousingList(retentionID, auth).Select(c => Convert.ToInt32(c.Value)));
             Assert.Contains(Service.GetNotificationList(auth, new HousingRetentionFilter { DaysPast = 7 }), n => n.HouseRetentionID == retentionID);
 
             read.NextScheduledFollowUp = DateTime.Today.AddDays(60);

@@ -85,8 +85,7 @@ namespace HIFIS.DOMAIN.Mappers
             {
                 foreach (short roleType in wcf.RolesID)
                 {
-                    int roleTypeID = roleType;
-                    ef.HIFIS_People_PeopleRoles.Add(new HIFIS_People_PeopleRoles { PeopleRoleTypeID = (short)roleTypeID, PersonID = wcf.PersonID, DateStart = DateTime.Now });
+                    ef.HIFIS_People_PeopleRoles.Add(new HIFIS_People_PeopleRoles { PeopleRoleTypeID = roleType, PersonID = wcf.PersonID, DateStart = DateTime.Now });
                 }
             }
 
@@ -117,8 +116,7 @@ namespace HIFIS.DOMAIN.Mappers
             {
                 foreach (short roleType in wcf.RolesID)
                 {
-                    int roleTypeID = roleType;
-                    ef.HIFIS_People_PeopleRoles.Add(new HIFIS_People_PeopleRoles { PeopleRoleTypeID = (short)roleTypeID, PersonID = wcf.PersonID, DateStart = DateTime.Now });
+                    ef.HIFIS_People_PeopleRoles.Add(new HIFIS_People_PeopleRoles { PeopleRoleTypeID = roleType, PersonID = wcf.PersonID, DateStart = DateTime.Now });
                 }
 
             }

@@ -151,7 +151,7 @@ namespace HIFIS.DATA.Repositories
         public void RemoveAll<TKey>(IEnumerable<TKey> ids)
         {
             foreach (TKey id in ids)
-                Remove((object)id);
+                Remove(id);
         }
     }
 }
