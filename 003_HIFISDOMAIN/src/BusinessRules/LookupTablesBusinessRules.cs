@@ -33,7 +33,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
         //DESCRIPTION:      Returns a specific lookup table
 
-        internal LookupTable GetLookupTable(int lookupTablesID, bool excludeUnsubscribed, Authentication authentication)
+        internal LookupTable GetLookupTable(int lookupTablesID, bool excludeUnsubscribed, Authentication authentication, int? orgID = null)
         {
 
             LookupTable lookuptable;
@@ -50,7 +50,7 @@ namespace HIFIS.DOMAIN.BusinessRules
 
                 lookuptable = LookupTablesMapper.ToWCF(lookupresults.FirstOrDefault());
 
-                String sqlString = string.Format("SELECT a.*, b.* FROM {0} a LEFT OUTER JOIN {1} b ON a.ID=b.LookupID AND b.OrgID={2}", lookuptable.TableName, lookuptable.TableName + "_SP", authentication.CurrentOrgID);
+                String sqlString = string.Format("SELECT a.*, b.* FROM {0} a LEFT OUTER JOIN {1} b ON a.ID=b.LookupID AND b.OrgID={2}", lookuptable.TableName, lookuptable.TableName + "_SP", orgID ?? authentication.CurrentOrgID);
 
 
                 lookuptable.Lookups = context.Database.SqlQuery<GenericTableLookUp>(sqlString).ToList();
@@ -127,12 +127,7 @@ namespace HIFIS.DOMAIN.BusinessRules
         {
             try
             {
-                LookupTable lookup = GetLookupTable(lookupTableID, true, authentication);
-
-                // build the subscribed values and their sequence from the org being reordered
-                HIFISEntities context = new HIFISEntities();
-                lookup.Lookups = context.Database.SqlQuery<GenericTableLookUp>(string.Format("SELECT a.*, b.* FROM {0} a INNER JOIN {1} b ON a.ID=b.LookupID AND b.OrgID={2}", lookup.TableName, lookup.TableName + "_SP", OrgID)).ToList();
-                lookup.Lookups = lookup.Lookups.OrderBy(l => l.Sequence).ToList();
+                LookupTable lookup = GetLookupTable(lookupTableID, true, authentication, OrgID);
 
                 if (lookup.Lookups.Any(l => l.Sequence != null)) // if at least one of the subscribed values has a sequence in the existing order
                 {
