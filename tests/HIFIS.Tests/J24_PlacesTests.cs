@@ -15,6 +15,18 @@ namespace HIFIS.Tests
         private IPlaceService service =>
             (IPlaceService)Activator.CreateInstance(Type.GetType("HIFIS.DOMAIN.BusinessServices.PlaceService, HIFIS.DOMAIN", true), true);
 
+        /// <summary>A new place whose address lies in the seeded geo region (regions are kept on update).</summary>
+        internal static int PlaceInRegion(Authentication auth, string name, short geoRegionID)
+        {
+            var places = new J24_PlacesTests();
+            int placeID = Convert.ToInt32(places.service.InsertPlace(new Place { Name = name, PlaceTypeID = 1, ActiveYN = "Y", ReferrerCategTypeID = 1, ReferableFromYN = "Y",
+                ReferableToYN = "Y", Address = new Address { AddressLn1 = "1 " + name + " Road", CountryID = 1, MetaDataSearch = "1 " + name.ToLower() + " road" } }, auth).ObjectID);
+            Place place = places.service.SelectPlace(placeID, auth);
+            place.Address.GeoRegionIDs = new List<short> { geoRegionID };
+            Assert.True(places.service.UpdatePlace(place, auth).Success);
+            return placeID;
+        }
+
         [Fact]
         public void PlaceWithAddressServicesAndContactsIsKept()
         {

@@ -21,12 +21,16 @@ namespace HIFIS.Tests
             int memberID = TestClients.Create(auth, "Turnawaymember");
 
             WCFValidationResult family = service.Insert(Turnaway(clientID, new List<int> { memberID }, "No bed left for two"), auth);
-            WCFValidationResult single = service.Insert(Turnaway(clientID, new List<int>(), "No bed left"), auth);
+            Turnaway referred = Turnaway(clientID, new List<int>(), "No bed left");
+            referred.ToReferrerPlaceID = J24_PlacesTests.PlaceInRegion(auth, "J42 Hostel", 2);
+            WCFValidationResult single = service.Insert(referred, auth);
             Assert.True(family.Success, string.Join(" | ", family.ValidationMessages));
             Assert.True(single.Success, string.Join(" | ", single.ValidationMessages));
 
             var filter = new TurnawayFilters { ClientID = clientID };
             Assert.Equal(2, service.GetList(auth, filter).Count);
+            // referred to a place (and from none): the list gives the place's region
+            Assert.Equal((short)2, service.GetList(auth, filter).Single(t => t.ClientsFamily.Count == 0).ToReferrerGeoID);
             Turnaway read = service.Get(service.GetList(auth, filter).Single(t => t.ClientsFamily.Count == 1).TurnawayID, auth);
             Assert.Equal("No bed left for two", read.Comments);
             Assert.Equal("Turnaway", read.PrimaryClientLastName);
@@ -35,7 +39,7 @@ namespace HIFIS.Tests
 
             read.Comments = "No bed left, referred";
             read.NumberOfAdults = 2;
-            read.ClientsFamilyIDs = new List<int>();
+            read.ClientsFamilyIDs = null;  // no family list: the family is emptied
             WCFValidationResult updated = service.Update(read, auth);
             Assert.True(updated.Success, string.Join(" | ", updated.ValidationMessages));
             read = service.Get(read.TurnawayID, auth);
@@ -51,7 +55,7 @@ namespace HIFIS.Tests
         public void AnonymousTurnawayIsReadBack()
         {
             Authentication auth = TestSession.SignIn();
-            Turnaway anonymous = Turnaway(null, new List<int>(), "Walk-in turned away");
+            Turnaway anonymous = Turnaway(null, null, "Walk-in turned away");  // no family list
             anonymous.Anonymous = new Anonymous { NoOfAdults = 1, NoOfChildren = 1, GenderTypeID = 2, AgeCategoryTypeID = 1, PresumedAboriginalYN = "N" };
             Assert.True(service.Insert(anonymous, auth).Success);
 

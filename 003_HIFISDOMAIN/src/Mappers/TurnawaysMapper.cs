@@ -123,22 +123,22 @@ namespace HIFIS.DOMAIN.Mappers {
                             .FirstOrDefault().GeoRegionID
                         : null;
                 }
+            }
 
-                if (ef.HIFIS_Services.HIFIS_Places1 != null && ef.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses != null) {
-                    if (ef.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses != null && ef.HIFIS_Services.HIFIS_Places1
-                        .HIFIS_Addresses.HIFIS_Addresses_GeoRegion.Count() > 0) {
-                        wcf.FromReferrerGeoID = ef.HIFIS_Services.FromReferrerPlaceID ==
-                                                ef.HIFIS_Services.HIFIS_Places1.PlaceID &&
-                                                wcf.FromReferrerGeoID == null
-                            ? (short?) ef.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses.HIFIS_Addresses_GeoRegion
-                                .FirstOrDefault().GeoRegionID
-                            : wcf.FromReferrerGeoID;
-                        wcf.ToReferrerGeoID = ef.HIFIS_Services.ToReferrerPlaceID ==
-                                              ef.HIFIS_Services.HIFIS_Places1.PlaceID && wcf.ToReferrerGeoID == null
-                            ? (short?) ef.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses.HIFIS_Addresses_GeoRegion
-                                .FirstOrDefault().GeoRegionID
-                            : wcf.ToReferrerGeoID;
-                    }
+            if (ef.HIFIS_Services.HIFIS_Places1 != null && ef.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses != null) {
+                if (ef.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses != null && ef.HIFIS_Services.HIFIS_Places1
+                    .HIFIS_Addresses.HIFIS_Addresses_GeoRegion.Count() > 0) {
+                    wcf.FromReferrerGeoID = ef.HIFIS_Services.FromReferrerPlaceID ==
+                                            ef.HIFIS_Services.HIFIS_Places1.PlaceID &&
+                                            wcf.FromReferrerGeoID == null
+                        ? (short?) ef.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses.HIFIS_Addresses_GeoRegion
+                            .FirstOrDefault().GeoRegionID
+                        : wcf.FromReferrerGeoID;
+                    wcf.ToReferrerGeoID = ef.HIFIS_Services.ToReferrerPlaceID ==
+                                          ef.HIFIS_Services.HIFIS_Places1.PlaceID && wcf.ToReferrerGeoID == null
+                        ? (short?) ef.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses.HIFIS_Addresses_GeoRegion
+                            .FirstOrDefault().GeoRegionID
+                        : wcf.ToReferrerGeoID;
                 }
             }
 
@@ -178,7 +178,7 @@ namespace HIFIS.DOMAIN.Mappers {
             ret.EffectiveDateAndTime = wcf.EffectiveDateAndTime;
             ret.OnBehalfOfID = wcf.OnBehalfOfID;
             ret.ReasonsForTurnawayTypeID = wcf.ReasonsForTurnawayTypeID;
-            foreach (var i in wcf.ClientsFamilyIDs) {
+            foreach (var i in wcf.ClientsFamilyIDs ?? Enumerable.Empty<int>()) {
                 ef.HIFIS_Client_Services.Add(new HIFIS_Client_Services() {
                     ClientID = i,
                     PrimaryClientYN = i == ret.PrimaryClientID ? "Y" : "N"
@@ -200,7 +200,7 @@ namespace HIFIS.DOMAIN.Mappers {
                 ret.HIFIS_Services.HIFIS_Services_SP_Programs.Add(nef);
             }
 
-            ret.HIFIS_Clients_Turnaways = wcf.ClientsFamilyIDs?.Select(c => new HIFIS_Clients_Turnaways() {
+            ret.HIFIS_Clients_Turnaways = (wcf.ClientsFamilyIDs ?? Enumerable.Empty<int>()).Select(c => new HIFIS_Clients_Turnaways() {
                 ClientID = c,
                 TurnawayID = wcf.TurnawayID
             }).ToList();
@@ -225,13 +225,13 @@ namespace HIFIS.DOMAIN.Mappers {
             if (wcf.Anonymous==null)
             {
                 ef.PrimaryClientID = wcf.PrimaryClientID;
-                ef.HIFIS_Clients_Turnaways = wcf.ClientsFamilyIDs?.Select(c => new HIFIS_Clients_Turnaways() {
+                ef.HIFIS_Clients_Turnaways = (wcf.ClientsFamilyIDs ?? Enumerable.Empty<int>()).Select(c => new HIFIS_Clients_Turnaways() {
                     ClientID = c,
                     TurnawayID = wcf.TurnawayID
                 }).ToList();
                 BaseTableMapper.ToEF(ef.HIFIS_Clients_Turnaways, wcf, authentication);
                 
-                foreach (var i in wcf.ClientsFamilyIDs) {
+                foreach (var i in wcf.ClientsFamilyIDs ?? Enumerable.Empty<int>()) {
                     ef.HIFIS_Services.HIFIS_Client_Services.Add(new HIFIS_Client_Services() {
                         ClientID = i,
                         PrimaryClientYN = i == ef.PrimaryClientID ? "Y" : "N",
