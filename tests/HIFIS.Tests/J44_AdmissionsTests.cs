@@ -62,7 +62,9 @@ namespace HIFIS.Tests
             int bob = TestClients.Create(auth, "Bob", "J44booked");
             Assert.Equal(3, service.GetAvailableBedsInfo(auth).Count);
 
-            WCFValidationResult booked = service.Insert(new List<Stay> { NewStay(auth, ann, roomID, beds[0]), NewStay(auth, bob, roomID, beds[1]) }, auth);
+            Stay annIn = NewStay(auth, ann, roomID, beds[0]);
+            annIn.ReferredToID = J24_PlacesTests.PlaceInRegion(auth, "J44 Clinic", 3);
+            WCFValidationResult booked = service.Insert(new List<Stay> { annIn, NewStay(auth, bob, roomID, beds[1]) }, auth);
             Assert.True(booked.Success, string.Join(" | ", booked.ValidationMessages));
 
             // the stays, in the table and graphical views and the client's stays; the beds taken; the beds published
@@ -73,8 +75,10 @@ namespace HIFIS.Tests
             Stay annStay = service.GetStay((int)Assert.Single(service.GetClientAdmissions(ann, false, auth)).StayID, false, auth);
             Assert.Equal(ann, annStay.PrimaryClientID);
             Assert.Equal("Room 1", annStay.RoomName);
+            Assert.Equal((short)3, annStay.ReferredToGeoID);  // referred to a place, from none
             Assert.Equal(new[] { roomID + "/" + beds[2] }, service.GetAvailableBedsInfo(auth).Select(b => (string)b.Value));
             Assert.Equal(1, PublishedBeds(name));
+            Assert.Equal(1, Assert.Single(organizations.GetShelters(new List<int> { auth.CurrentOrgID }, true, auth).ShelterTombstones).TotalAvailableRooms);
             AdmissionsStatistics statistics = Assert.Single(service.GetAdmissionsStatistics(auth, new BaseFilters { StringSearch = name }, new Pagination { Take = 10 }).List);
             Assert.Equal(3, statistics.TotalBedsCount);
             Assert.Equal(1, statistics.AvailableBeds);

@@ -42,7 +42,9 @@ namespace HIFIS.Tests
             int clientID = TestClients.Create(auth, "Rita", "Reserved");
             DateTime tomorrow = DateTime.Today.AddDays(1).AddHours(18);
 
-            WCFValidationResult inserted = service.Insert(NewReservation(clientID, roomID, beds[0], tomorrow), auth);
+            Stay reservation = NewReservation(clientID, roomID, beds[0], tomorrow);
+            reservation.ReferredToID = J24_PlacesTests.PlaceInRegion(auth, "J45 Drop-in", 2);
+            WCFValidationResult inserted = service.Insert(reservation, auth);
             Assert.True(inserted.Success, string.Join("; ", inserted.ValidationMessages));
             Stay listed = Assert.Single(service.GetList(auth, new ReservationFilter { ClientID = clientID }));
 
@@ -53,6 +55,7 @@ namespace HIFIS.Tests
             Assert.Equal("J45 Reservations 1", read.RoomName);
             Assert.Equal("Bed 1", read.BedName);
             Assert.Equal("late arrival", read.Comments);
+            Assert.Equal((short)2, read.ReferredToGeoID);  // referred to a place, from none
             Assert.Equal((short)ReservationStatusTypes.Pending, read.ReservationStatusTypeID);
 
             read.BedID = beds[1];

@@ -771,7 +771,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 List<BedTombstone> bedsWCF = new List<BedTombstone>();
                 foreach (var b in bedsEF)
                 {
-                    BedTombstone bedWCF = new BedTombstone();
+                    BedTombstone bedWCF = new BedTombstone() { ShelterID = b.HIFIS_Rooms.OrganizationID, isTaken = b.HIFIS_StaysRoomBedsHistory.Any(h => h.DateEnd == null) };
                     //don't use the mapper I changed this to a simple add simply because we will now be using custom mappers
                     //for the specific needs of each front-end initiative (resy - resident header beds columns?)
                     bedsWCF.Add(bedWCF);

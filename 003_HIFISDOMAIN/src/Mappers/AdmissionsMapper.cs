@@ -56,12 +56,12 @@ namespace HIFIS.DOMAIN.Mappers
                     stayWCF.FromReferrerGeoID = (stayEntity.HIFIS_Services.FromReferrerPlaceID == stayEntity.HIFIS_Services.HIFIS_Places.PlaceID) ? (short?)stayEntity.HIFIS_Services.HIFIS_Places.HIFIS_Addresses.HIFIS_Addresses_GeoRegion.FirstOrDefault().GeoRegionID : null;
                     stayWCF.ReferredToGeoID = (stayEntity.HIFIS_Services.ToReferrerPlaceID == stayEntity.HIFIS_Services.HIFIS_Places.PlaceID) ? (short?)stayEntity.HIFIS_Services.HIFIS_Places.HIFIS_Addresses.HIFIS_Addresses_GeoRegion.FirstOrDefault().GeoRegionID : null;
                 }
-                // Set referrer GeoIds from the second place (if any)
-                if (stayEntity.HIFIS_Services.HIFIS_Places1 != null && stayEntity.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses != null && stayEntity.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses.HIFIS_Addresses_GeoRegion.Count() > 0)
-                {
-                    stayWCF.FromReferrerGeoID = (stayEntity.HIFIS_Services.FromReferrerPlaceID == stayEntity.HIFIS_Services.HIFIS_Places1.PlaceID) ? (short?)stayEntity.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses.HIFIS_Addresses_GeoRegion.FirstOrDefault().GeoRegionID : stayWCF.FromReferrerGeoID;
-                    stayWCF.ReferredToGeoID = (stayEntity.HIFIS_Services.ToReferrerPlaceID == stayEntity.HIFIS_Services.HIFIS_Places1.PlaceID) ? (short?)stayEntity.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses.HIFIS_Addresses_GeoRegion.FirstOrDefault().GeoRegionID : stayWCF.ReferredToGeoID;
-                }
+            }
+            // Set referrer GeoIds from the second place (if any)
+            if (stayEntity.HIFIS_Services.HIFIS_Places1 != null && stayEntity.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses != null && stayEntity.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses.HIFIS_Addresses_GeoRegion.Count() > 0)
+            {
+                stayWCF.FromReferrerGeoID = (stayEntity.HIFIS_Services.FromReferrerPlaceID == stayEntity.HIFIS_Services.HIFIS_Places1.PlaceID) ? (short?)stayEntity.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses.HIFIS_Addresses_GeoRegion.FirstOrDefault().GeoRegionID : stayWCF.FromReferrerGeoID;
+                stayWCF.ReferredToGeoID = (stayEntity.HIFIS_Services.ToReferrerPlaceID == stayEntity.HIFIS_Services.HIFIS_Places1.PlaceID) ? (short?)stayEntity.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses.HIFIS_Addresses_GeoRegion.FirstOrDefault().GeoRegionID : stayWCF.ReferredToGeoID;
             }
             // Get most recent Room/Bed (i.e, the one with no EndDate or, if all have one, the one with the latest DateStart)
             HIFIS_StaysRoomBedsHistory maxRoomBed = stayEntity.HIFIS_StaysRoomBedsHistory.Where(r => !r.DateEnd.HasValue).FirstOrDefault();

@@ -66,14 +66,14 @@ namespace HIFIS.DOMAIN.Mappers
                     stayWCF.FromReferrerGeoID = (resEntity.HIFIS_Services.FromReferrerPlaceID == resEntity.HIFIS_Services.HIFIS_Places.PlaceID) ? resEntity.HIFIS_Services.HIFIS_Places.HIFIS_Addresses.HIFIS_Addresses_GeoRegion.FirstOrDefault().GeoRegionID : (short?)null;
                     stayWCF.ReferredToGeoID = (resEntity.HIFIS_Services.ToReferrerPlaceID == resEntity.HIFIS_Services.HIFIS_Places.PlaceID) ? resEntity.HIFIS_Services.HIFIS_Places.HIFIS_Addresses.HIFIS_Addresses_GeoRegion.FirstOrDefault().GeoRegionID : (short?)null;
                 }
+            }
 
-                if (resEntity.HIFIS_Services.HIFIS_Places1 != null)
+            if (resEntity.HIFIS_Services.HIFIS_Places1 != null)
+            {
+                if (resEntity.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses != null && resEntity.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses.HIFIS_Addresses_GeoRegion.Count() > 0)
                 {
-                    if (resEntity.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses != null && resEntity.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses.HIFIS_Addresses_GeoRegion.Count() > 0)
-                    {
-                        stayWCF.FromReferrerGeoID = (resEntity.HIFIS_Services.FromReferrerPlaceID == resEntity.HIFIS_Services.HIFIS_Places1.PlaceID) ? resEntity.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses.HIFIS_Addresses_GeoRegion.FirstOrDefault().GeoRegionID : stayWCF.FromReferrerGeoID;
-                        stayWCF.ReferredToGeoID = (resEntity.HIFIS_Services.ToReferrerPlaceID == resEntity.HIFIS_Services.HIFIS_Places1.PlaceID) ? resEntity.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses.HIFIS_Addresses_GeoRegion.FirstOrDefault().GeoRegionID : stayWCF.ReferredToGeoID;
-                    }
+                    stayWCF.FromReferrerGeoID = (resEntity.HIFIS_Services.FromReferrerPlaceID == resEntity.HIFIS_Services.HIFIS_Places1.PlaceID) ? resEntity.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses.HIFIS_Addresses_GeoRegion.FirstOrDefault().GeoRegionID : stayWCF.FromReferrerGeoID;
+                    stayWCF.ReferredToGeoID = (resEntity.HIFIS_Services.ToReferrerPlaceID == resEntity.HIFIS_Services.HIFIS_Places1.PlaceID) ? resEntity.HIFIS_Services.HIFIS_Places1.HIFIS_Addresses.HIFIS_Addresses_GeoRegion.FirstOrDefault().GeoRegionID : stayWCF.ReferredToGeoID;
                 }
             }
 
