@@ -27,7 +27,9 @@ namespace HIFIS.Tests
             WCFValidationResult inserted = service.Insert(NewBulletin("J09 first", new List<int> { clientID }), auth);
             Assert.True(inserted.ObjectID != null, string.Join("; ", inserted.ValidationMessages));
             int bulletinID = Convert.ToInt32(inserted.ObjectID);
-            service.Insert(NewBulletin("J09 second"), auth);
+            Bulletin second = NewBulletin("J09 second");
+            second.DateEnd = null;  // open-ended: listed too, with no end date
+            int secondID = Convert.ToInt32(service.Insert(second, auth).ObjectID);
 
             Bulletin bulletin = service.Get(bulletinID, auth);
             Assert.Equal("High", bulletin.BulletinPriorityTypeName);
@@ -36,6 +38,7 @@ namespace HIFIS.Tests
             Assert.Equal(new[] { "J09 first", "J09 second" }, service.GetList(auth, new BulletinFilter { OrganizationID = 1, ShowAll = false })
                 .Select(b => b.Subject).Where(s => s.StartsWith("J09")).OrderBy(s => s).ToArray());
             Assert.Equal(bulletinID, service.GetList(auth, new BulletinFilter { ClientID = clientID }).Single().BulletinID);
+            Assert.Null(service.GetList(auth, new BulletinFilter { OrganizationID = 1 }).Single(b => b.BulletinID == secondID).DateEnd);
 
             bulletin.Subject = "J09 first, changed";
             bulletin.ClientIDs = new List<int> { clientID };

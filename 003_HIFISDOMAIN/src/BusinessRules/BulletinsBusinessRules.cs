@@ -76,7 +76,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 b.HIFIS_BulletinPriorityTypes.NameE,
                 BulletinPriorityTypeName = isEnglish ? b.HIFIS_BulletinPriorityTypes.NameE : b.HIFIS_BulletinPriorityTypes.NameF,
                 DateStart = b.DateStart,
-                DateEnd = (System.DateTime)b.DateEnd,
+                DateEnd = b.DateEnd,
                 Subject = b.Subject,
                 Clients = b.HIFIS_Bulletins_Clients.Select(cs => new ClientMeta()
                  {

@@ -43,7 +43,7 @@ namespace HIFIS.CONTRACTS.WCFContracts.DataContracts
         /// The end date of the bulletin.
         /// </summary>
         [DataMember]
-        public DateTime DateEnd { get; set; }
+        public DateTime? DateEnd { get; set; }
 
         /// <summary>
         /// A list of clients mentioned in the bulletin.
