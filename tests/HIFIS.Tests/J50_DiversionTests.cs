@@ -77,10 +77,11 @@ namespace HIFIS.Tests
             {
                 ServiceID = read.serviceIDgs, GoodsActivitiesID = read.GoodsActivitiesID, OrganizationID = 1, ServiceTypeID = 31, DateStart = DateTime.Today,
                 ReasonForGoodsActivityTypeID = reasonForGoods, DiversionID = diversionID, ActivityItemID = housingSearch, Activity = new Activity { Minutes = 45 },
-                ClientIDs = new List<int> { parent }
+                ClientIDs = new List<int> { parent }, SessionID = 0  // 0: no session
             }, false, auth);
             Assert.True(done.Success, string.Join("; ", done.ValidationMessages));
             Assert.Equal(45, Assert.Single(activities().GetList(read.GoodsActivitiesID, auth)).Minutes);
+            Assert.Null(goods().Get(read.serviceIDgs, auth).SessionID);
 
             Assert.True(service.Cancel(diversionID, auth).Success);
             Assert.Equal(6, service.Get(diversionID, auth).DiversionStatusTypeID);

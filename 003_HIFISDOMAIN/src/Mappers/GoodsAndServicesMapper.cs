@@ -201,7 +201,7 @@ namespace HIFIS.DOMAIN.Mappers
             ef.NumberOfPeople = wcf.NumberOfPeople;
             ef.Comments = wcf.Comments;
             ef.ProgramServiceProviderID = wcf.ProgramServiceProviderID;
-            ef.SessionID = wcf.ServiceID != 0 ? wcf.SessionID : null;
+            ef.SessionID = wcf.ServiceID != 0 && wcf.SessionID != 0 ? wcf.SessionID : null;
             //Map from BaseDataContract
             BaseTableMapper.ToEF(ef, wcf, authentication);
 
@@ -263,7 +263,7 @@ namespace HIFIS.DOMAIN.Mappers
             ef.NumberOfPeople = wcf.NumberOfPeople;
             ef.Comments = wcf.Comments;
             ef.ProgramServiceProviderID = wcf.ProgramServiceProviderID;
-            ef.SessionID = wcf.ServiceID != 0 ? wcf.SessionID : null;
+            ef.SessionID = wcf.ServiceID != 0 && wcf.SessionID != 0 ? wcf.SessionID : null;
 
             //Map from BaseDataContract
             BaseTableMapper.ToEF(ef, wcf, authentication);
