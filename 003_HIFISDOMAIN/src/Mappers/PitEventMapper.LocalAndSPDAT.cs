@@ -104,7 +104,7 @@ namespace HIFIS.DOMAIN.Mappers
 
                         ? qa.RefusedYN == "Y" ? Refused : (isEnglish ? qa.HIFIS_SPDAT_HistoryofHousingTypes.NameE : qa.HIFIS_SPDAT_HistoryofHousingTypes.NameF)
 
-                        : qa.HIFIS_SPDAT_AssessmentQuestions.QuestionTypeID == 3
+                        : qa.HIFIS_SPDAT_AssessmentQuestions.QuestionTypeID == 6 // Family History of Housing
 
                         ? qa.RefusedYN == "Y" ? Refused : (isEnglish ? qa.HIFIS_SPDAT_HistoryofHousingFamilyTypes.NameE : qa.HIFIS_SPDAT_HistoryofHousingFamilyTypes.NameF)
 
