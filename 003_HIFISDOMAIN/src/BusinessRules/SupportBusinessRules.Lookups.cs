@@ -337,27 +337,21 @@ namespace HIFIS.DOMAIN.BusinessRules
                 case EmailMessageType.AccountCreated:
 
                     messageEn +=  Labels.msgMailMessageAccountCreated ;
-                    messageEn +=  Labels.msgMailMessageAccountCreated ;
 
-                    subject +=  Labels.msgMailSubjectAccountCreated;
                     subject +=  Labels.msgMailSubjectAccountCreated;
 
                     break;
                 case EmailMessageType.AccountEnabled:
 
                     messageEn +=  Labels.msgMailMessageAccountEnabled;
-                    messageEn += Labels.msgMailMessageAccountEnabled;
 
-                    subject +=  Labels.msgMailSubjectAccountEnabled;
                     subject +=  Labels.msgMailSubjectAccountEnabled;
 
                     break;
                 case EmailMessageType.AccountDisabled:
 
                     messageEn +=  Labels.msgMailMessageAccountDisabled;
-                    messageEn +=  Labels.msgMailMessageAccountDisabled;
 
-                    subject +=  Labels.msgMailSubjectAccountDisabled;
                     subject +=  Labels.msgMailSubjectAccountDisabled;
 
 
@@ -365,9 +359,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 case EmailMessageType.AccountLocked:
 
                     messageEn +=  Labels.msgMailMessageAccountLocked;
-                    messageEn +=  Labels.msgMailMessageAccountLocked;
 
-                    subject +=  Labels.msgMailSubjectAccountLocked;
                     subject +=  Labels.msgMailSubjectAccountLocked;
 
 
@@ -375,9 +367,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 case EmailMessageType.AccountUnlocked:
 
                     messageEn +=  Labels.msgMailMessageAccountUnlocked;
-                    messageEn +=  Labels.msgMailMessageAccountUnlocked;
 
-                    subject +=  Labels.msgMailSubjectAccountUnlocked;
                     subject +=  Labels.msgMailSubjectAccountUnlocked;
 
 
@@ -386,9 +376,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                 case EmailMessageType.ResetPassword:
 
                     messageEn +=  Labels.msgMailMessageResetPassword;
-                    messageEn +=  Labels.msgMailMessageResetPassword;
 
-                    subject +=  Labels.msgMailSubjectResetPassword;
                     subject +=  Labels.msgMailSubjectResetPassword;
 
                     break;
