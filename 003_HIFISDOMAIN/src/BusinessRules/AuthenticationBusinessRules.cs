@@ -512,10 +512,6 @@ namespace HIFIS.DOMAIN.BusinessRules
             string strNewPassword = "";
 
             strNewPassword = provider.ResetPassword(pUserName, pAnswer);
-            if (provider.ChangePassword(pUserName, strNewPassword, "123456"))
-            {
-                strNewPassword = "123456";
-            }
             return strNewPassword;
         }
 

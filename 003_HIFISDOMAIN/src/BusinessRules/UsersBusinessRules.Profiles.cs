@@ -224,8 +224,6 @@ namespace HIFIS.DOMAIN.BusinessRules
                 MembershipUser aspNetUser;
 
                 string pass = Membership.GeneratePassword(14, 3);
-                if (isPIT)
-                    pass = "pit" + wcf.UserName.ToLower();
                 try
                 {
                     aspNetUser = Membership.CreateUser(wcf.UserName, pass);
