@@ -19,11 +19,12 @@ namespace HIFIS.TWOFACTOR.AUTH
         }
 
         /// <summary>
-        /// Publishes the token that is valid now for the security key to the program's log, from which it reaches the user.
+        /// Notes in the program's log that a token was asked for; the token itself is not written there: the user's
+        /// authenticator reads it from the same security key.
         /// </summary>
         public void PublishToken(string securityKey)
         {
-            NLogger.Info("Two-factor token: {0}", CreateToken(securityKey));
+            NLogger.Info("Two-factor token requested");
         }
 
         /// <summary>
