@@ -305,7 +305,7 @@ namespace HIFIS.DOMAIN.BusinessRules
                             if (Helper.IsEmptyOrNull(wcf.Profile.UserName))
                                 wcf.Profile.UserName = wcf.Profile.EmailAddress;
 
-                            result = usersRule.Insert(wcf.Profile, authentication, true);
+                            result = usersRule.Insert(wcf.Profile, authentication);
 
                             if (result.Success)
                             {

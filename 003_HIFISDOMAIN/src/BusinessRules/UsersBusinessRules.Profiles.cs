@@ -187,9 +187,8 @@ namespace HIFIS.DOMAIN.BusinessRules
         /// </summary>
         /// <param name="wcf"></param>
         /// <param name="authentication"></param>
-        /// <param name="isPIT"></param>
         /// <returns></returns>
-        internal WCFValidationResult Insert(UserProfile wcf, Authentication authentication, bool isPIT=false)
+        internal WCFValidationResult Insert(UserProfile wcf, Authentication authentication)
         {
             //validate uniqueness of user name. Membership should prevent duplicates.
             WCFValidationResult wvr = new WCFValidationResult(false);

@@ -259,7 +259,7 @@ namespace HIFIS.DOMAIN.BusinessServices
 
         public WCFValidationResult Insert(UserProfile wcf, Authentication authentication)
         {
-            return this.br.Insert(wcf, authentication, false);
+            return this.br.Insert(wcf, authentication);
         }
 
         public WCFValidationResult Update(UserProfile wcf, Authentication authentication)
